@@ -13,11 +13,8 @@ using Newtonsoft.Json.Linq;
 using System.Net.Http.Headers;
 using Devart.Data.SQLite;
 using Cyrillic.Convert;
-using INIFileParser;
 using System.Net.Http;
 using System.Drawing.Printing;
-using Syncfusion.Licensing;
-using AutoUpdaterDotNET;
 
 
 namespace ixvinix

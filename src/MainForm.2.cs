@@ -19,10 +19,11 @@ using System.Data.Common;
 
 using System.Net.Http.Headers;
 
-using AutoUpdaterDotNET;
 using System.Drawing.Printing;
 
 using Devart.Data.SQLite;
+
+namespace ixvinix;
 
 public partial class MainForm : KryptonForm
 {

@@ -1,8 +1,9 @@
 using System;
 using System.Windows.Forms;
-using MetroFramework.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using System.Diagnostics;
+
+namespace ixvinix;
 
 public partial class MainForm : KryptonForm
 {

@@ -10,7 +10,6 @@ using Devart.Data.SQLite;
 using ixvinix;
 using MetroFramework;
 using System.Media;
-using AutoUpdaterDotNET;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
 using QRCoder;

@@ -12,7 +12,6 @@ using System.Management;
 using System.Threading;
 using System.Windows.Forms;
 using ixvinix;
-using Syncfusion.Windows.Forms.PdfViewer;
 using System.Runtime.CompilerServices;
 
 namespace ixvinix

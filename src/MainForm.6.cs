@@ -5,7 +5,6 @@ using ComponentFactory.Krypton.Toolkit;
 using Devart.Data.SQLite;
 using MetroFramework;
 using System.Management;
-using AutoUpdaterDotNET;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Cyrillic.Convert;
@@ -14,14 +13,10 @@ using QRCoder;
 using System.Text;
 using System.Drawing.Printing;
 using System.Collections.Generic;
-using Syncfusion.Licensing;
 using Microsoft.Win32;
 using System.IO.Compression;
 using ixvinix;
-using formatiranje;
 using System.Media;
-using MetroFramework.Components;
-using Syncfusion.Windows.Forms;
 
 namespace ixvinix
 {

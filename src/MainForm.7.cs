@@ -22,7 +22,6 @@ using System.Windows.Forms;
 using Cyrillic.Convert;
 using Devart.Data.SQLite;
 using Newtonsoft.Json;
-using static ComponentFactory.Krypton.Toolkit.ButtonSpecAny;
 
 namespace ixvinix
 {

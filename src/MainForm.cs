@@ -10,6 +10,8 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 
+namespace ixvinix;
+
 public partial class MainForm : KryptonForm
 {
     List<sync_invoice.ItemR> invoice_item(string idRow)

@@ -321,9 +321,9 @@ namespace ixvinix
                 // Saving happens only after printing. The totals passed here are the payment
                 // amounts as finally chosen above.
                 long writtenInvoice = 0;
-                writtenInvoice = write_invoice(totalAmount, pmtCash, pmtCard, pmtCheck, pmtWireTransfer, pmtVoucher, pmtMobileMoney, pmtOther,
+                writtenInvoice = myVar.write_invoice(this, totalAmount, pmtCash, pmtCard, pmtCheck, pmtWireTransfer, pmtVoucher, pmtMobileMoney, pmtOther,
                                                _sdcDateTime, sdcDateTime, invoiceNumber,
-                                               _legitArg1, result, _invoiceType);
+                                               _legitArg1, result, _invoiceType, transactionType, selectDG);
             }
 
             #endregion

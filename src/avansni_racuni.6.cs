@@ -10,7 +10,6 @@ using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Text.Json;
 using ComponentFactory.Krypton.Toolkit;
-using Resources_Dictionary;
 
 namespace ixvinix
 {
@@ -277,7 +276,7 @@ namespace ixvinix
                 {
                     // write_invoice returns the new row id. Only a positive id triggers the
                     // cancellation flag.
-                    ret_id = write_invoice(this, totalAmount, atC, atK, atCh, atW, atV, atM, atO, vrijeme_fisk, toUpd, invoiceNumber, atVN, data, _invoiceType);
+                    ret_id = myVar.write_invoice(this, totalAmount, atC, atK, atCh, atW, atV, atM, atO, vrijeme_fisk, toUpd, invoiceNumber, atVN, data, _invoiceType, 0, selectDG);
                 
                 // ako je ovo odobravanej ili ponistenj racun update statusa za odobrenja ponistenja
                 if (ret_id > 0)

@@ -9,7 +9,6 @@ using Cyrillic.Convert;
 using Devart.Data.SQLite;
 using MetroFramework;
 using MetroFramework.Controls;
-using MetroFramework.Forms;
 using QRCoder;
 using XanderUI;
 using System.Drawing;

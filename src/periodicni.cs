@@ -1,7 +1,5 @@
 using Cyrillic.Convert;
 using Devart.Data.SQLite;
-using INIFileParser;
-using INIFileParser.Interface;
 using System;
 using System.ComponentModel;
 using System.Drawing;

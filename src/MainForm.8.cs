@@ -1,0 +1,34 @@
+using System;
+using ComponentFactory.Krypton.Toolkit;
+
+namespace ixvinix
+{
+    public partial class MainForm : KryptonForm
+    {
+        /// <summary>
+        /// Customers changed since Session.last_sync_pp; the mark moves only when some came.
+        /// </summary>
+        private void sync_pp()
+        {
+            if (Session.check_net_connect)
+            {
+                statusOperacije.Text = "Sinhronizacija kupaca je započeta " + DateTime.Now.ToString("HH:mm:ss");
+                string lastSyncPP = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                int i = myVar.preuzmiPP(Session.last_sync_pp);
+                statusMreze.Text = "::: On line ::: ";
+                statusOperacije.Text = "Sinhronizacija kupaca je zavrčena " + DateTime.Now.ToString("HH:mm:ss") + ". Sinhronizovano je " + Math.Max(i, 0).ToString() + " kupaca.";
+                if (i > 0) Session.last_sync_pp = lastSyncPP;
+            }
+            else
+            {
+                statusMreze.Text = "::: Off line ::: ";
+                statusOperacije.Text = "Koristite off line verziju programa. Proverite što pre internet konekciju";
+            }
+        }
+
+        private void pregledIydatihAvansnihRačunaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            this.CheckMdiChildren(new avansni_racuni());
+        }
+    }
+}

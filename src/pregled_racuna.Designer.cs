@@ -1,0 +1,7 @@
+namespace ixvinix
+{
+    partial class pregled_racuna
+    {
+        private void InitializeComponent() { throw new System.NotImplementedException(); }
+    }
+}
