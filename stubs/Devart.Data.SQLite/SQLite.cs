@@ -237,7 +237,12 @@ namespace Devart.Data.SQLite
         public override object this[string name] => GetValue(GetOrdinal(name));
 
         public override string GetName(int ordinal) => inner.GetName(ordinal);
-        public override int GetOrdinal(string name) => inner.GetOrdinal(name);
+        public override int GetOrdinal(string name)
+        {
+            int ordinal = inner.GetOrdinal(name); // case-insensitive, -1 when missing
+            if (ordinal < 0) throw new IndexOutOfRangeException(name);
+            return ordinal;
+        }
         public override string GetDataTypeName(int ordinal) => inner.GetDataTypeName(ordinal);
 
         // Mono maps the declared type: REAL -> Single, INT -> Int32, DATETIME -> DateTime, NUMERIC -> Decimal.
