@@ -129,7 +129,11 @@ namespace Devart.Data.SQLite
             return new SQLiteDataReader(IsEmpty ? null : Build().ExecuteReader(behavior));
         }
 
-        public override object ExecuteScalar() => throw new NotSupportedException();
+        public override object ExecuteScalar()
+        {
+            if (IsEmpty) return null;
+            using (var command = Build()) return command.ExecuteScalar();
+        }
         public override void Prepare() { }
         public override void Cancel() { }
         protected override DbParameter CreateDbParameter() => new SQLiteParameter();
