@@ -101,6 +101,7 @@ public partial class MainForm : KryptonForm
                 // Sends the pairs left over after the last full batch.
                 if (records > 0)
                 {
+                    commandText += "; COMMIT;";
                     using (SQLiteConnection conn = new SQLiteConnection(myClass.connStr))
                     {
                         conn.Open();

@@ -133,7 +133,8 @@ namespace ixvinix
 					client.BackColor = Color.FromArgb(171, 171, 171);
 					client.Dock = DockStyle.Fill;
 					// Clearing WS_EX_CLIENTEDGE removes the sunken border around the MDI client
-					// area.
+					// area. Where user32.dll is missing (Mono) the calls throw, and the border stays.
+					try {
 					int lStyle = GetWindowLong(client.Handle, GWL_EXSTYLE);
 					lStyle &= ~(WS_EX_CLIENTEDGE);
 					SetWindowLong(client.Handle, GWL_EXSTYLE, lStyle);
@@ -141,6 +142,7 @@ namespace ixvinix
 					// removed border takes effect, while the other flags keep the window's size,
 					// position, Z order and activation unchanged.
 					SetWindowPos(client.Handle, IntPtr.Zero, 0, 0, 0, 0, (SWP_NOACTIVATE | SWP_NOZORDER | SWP_NOMOVE | SWP_NOSIZE | SWP_NOOWNERZORDER | SWP_FRAMECHANGED));
+					} catch { }
 					// A form has at most one MdiClient, so the search stops at the first one
 					// found.
 					break;
@@ -268,8 +270,8 @@ namespace ixvinix
 
 
 					// The first row read for each sifra is kept. Every following row with the same
-					// sifra is queued for deletion by id.
-					rs.Read();
+					// sifra is queued for deletion by id. An empty artikli (a new database) has none.
+					if (!rs.Read()) { rs.Close(); return; }
 					var _id = rs["id"].ToString();
 					var _sifra = rs["sifra"].ToString();
 					sql = "";
@@ -358,10 +360,11 @@ namespace ixvinix
 				sync_kasiri();
 				sync_vta();
 				sync_dnevni_izvestaji();				
+				// Agreed prices ask for changes since last_sync_pp, so they run before sync_pp moves it.
+				sync_agreedprices();
 				sync_pp();
 				sync_art();
 				sync_art_q();
-				sync_agreedprices();
 				send_invoiceAsync(); 
 				check_parameters();
 				// sync_period is given in seconds. For example, a value of 60 gives a sleep of
@@ -528,6 +531,11 @@ namespace ixvinix
 					}
 					statusOperacije.Text = "Sinhronizacija fiskalnih isečaka  je zavrčena " + DateTime.Now.ToString("HH:mm:ss") + ". Sinhronizovano je " + count + " racuna.";
 					_infoStatus.Text = "";
+				}
+				else
+				{
+					statusMreze.Text = "::: Off line ::: ";
+					statusOperacije.Text = "Koristite off line verziju programa. Proverite što pre internet konekciju";
 				}
 			}
 			catch (Exception err)

@@ -27,6 +27,9 @@ namespace ixvinix
         /// </summary>
         private void printInvoiceCopy(object sender, System.Drawing.Printing.PrintPageEventArgs ev)
         {
+            // Mono lays printed text out in points whatever the page unit, so the whole page is drawn
+            // in points to keep text, lines and the QR code in place.
+            ev.Graphics.PageUnit = GraphicsUnit.Point;
             string[] matches = new string[9999];
             // Journals saved with CRLF line endings split here. If only one element comes back,
             // the text used bare LF, so it is split again on "\n". Any value assigned before this

@@ -21,6 +21,9 @@ namespace ixvinix
 
         private void printInvoice(Object sender, PrintPageEventArgs ev)
         {
+            // Mono lays printed text out in points whatever the page unit, so the whole page is drawn
+            // in points to keep text, lines and the QR code in place.
+            ev.Graphics.PageUnit = GraphicsUnit.Point;
             // The array size is irrelevant because Regex.Split replaces it. Splitting on CRLF
             // first and falling back to LF handles journals with either line ending.
             string[] racunLinija = new string[9999];

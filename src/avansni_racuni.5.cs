@@ -66,9 +66,9 @@ namespace ixvinix
                 // Duplicate rows with the same sifra are deleted first, keeping the highest id, so
                 // that no item is summed twice. The sums are then grouped per rate label, ordered
                 // by porezProc, so the last line belongs to the highest rate.
-                string sqlRefund = "DELETE t1 FROM " + serverName + " t1 JOIN " + serverName + " t2 " +
+                string sqlRefund = "DELETE FROM " + serverName + " WHERE id IN (SELECT t1.id FROM " + serverName + " t1 JOIN " + serverName + " t2 " +
                  " ON t1.sifra = t2.sifra " +
-                 " AND t1.id < t2.id; " +
+                 " AND t1.id < t2.id); " +
                  "select sum(ukupno_sa_popustom) as ukupno , porezProc, porez, oznaka_stope, jm from " + serverName +
                  " GROUP BY oznaka_stope ORDER BY porezProc;";
 

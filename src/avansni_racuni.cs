@@ -426,7 +426,7 @@ namespace ixvinix
                 {
                     // Dropping the table first means every call starts with an empty table of this
                     // layout, named per machine.
-                    string sql = string.Format("drop table if EXISTS '{0}'; CREATE TABLE IF NOT EXISTS '{0}' ([id] integer  PRIMARY KEY NOT NULL, [sifra] varchar(35)  NULL, [barCode] varchar(35)  NULL, [naziv] varchar(50)  NULL, [kolicina] float  NULL, [porez] integer  NULL, [cena] float  NULL,  [ukupno] float  NULL, [porezProc] integer  NULL, [storno] VARCHAR(1) DEFAULT 'N' NULL, [idArt] integer, [id_p_stope] integer, [oznaka_stope] varchar(2),  [jm] varchar(10),  [roba] integer  )", serverName);
+                    string sql = string.Format("drop table if EXISTS '{0}'; CREATE TABLE IF NOT EXISTS '{0}' ([id] integer  PRIMARY KEY NOT NULL, [sifra] varchar(35)  NULL, [barCode] varchar(35)  NULL, [naziv] varchar(50)  NULL, [kolicina] float  NULL, [porez] integer  NULL, [cena] float  NULL,  [ukupno] float  NULL, [porezProc] integer  NULL, [storno] VARCHAR(1) DEFAULT 'N' NULL, [idArt] integer, [id_p_stope] integer, [oznaka_stope] varchar(2),  [jm] varchar(10),  [roba] integer, [popust] float DEFAULT 0, [cena_sa_popustom] float, [ukupno_sa_popustom] float )", serverName);
 
                     conn.Open();
 

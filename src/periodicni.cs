@@ -86,6 +86,10 @@ namespace ixvinix
         private void printPeriodicniIzvestaj(object sender, PrintPageEventArgs ev)
         {
             float linesPerPage = 0;
+            // Mono draws text in points whatever the page unit, and then clips it away; in points
+            // scaled by 0.72 one unit is 1/100 inch, as the layout below expects.
+            ev.Graphics.PageUnit = GraphicsUnit.Point;
+            ev.Graphics.ScaleTransform(0.72f, 0.72f);
             Font myFont = new Font("Courier New", 8);
             SolidBrush myBrush = new SolidBrush(Color.Black);
 

@@ -17,6 +17,11 @@ namespace ixvinix
     {
         private void printInvoiceCopy(object sender, PrintPageEventArgs ev)
         {
+            // Mono lays printed text out in points whatever the page unit (text in a rectangle is
+            // clipped away otherwise), so the page is drawn in points scaled to the hundredths of an
+            // inch the layout is written in.
+            ev.Graphics.PageUnit = GraphicsUnit.Point;
+            ev.Graphics.ScaleTransform(0.72f, 0.72f);
             string[] jnal = new string[9999];
             // Journal lines are split on CRLF first; if that yields a single element, the text is
             // taken as LF-only and split again.
@@ -26,17 +31,17 @@ namespace ixvinix
                 jnal = Regex.Split(journal, "\n");
             }
 
-            Font drawFont = new Font("Couriel New", 8);
+            Font drawFont = new Font("Courier New", 8);
             SolidBrush drawBrush = new SolidBrush(System.Drawing.Color.Black);
             // A refund copy is recognised only by this exact Cyrillic marker anywhere in the
             // journal. It alone decides whether the buyer signature line is printed on 80 mm
             // paper.
             bool isKopija = jnal.Any(s => s != null && s.Contains("КОПИЈА - РЕФУНДАЦИЈА"));
 
-            Font fontPeople = new Font("Couriel New", 10);
+            Font fontPeople = new Font("Courier New", 10);
             SolidBrush brushPeople = new SolidBrush(Color.Black);
 
-            Font prviRed = new Font("Couriel New", 8);
+            Font prviRed = new Font("Courier New", 8);
             float stampArea = 0;
 
             // Printable width in page units: 275 for 80 mm paper and 192 for anything narrower.
@@ -70,7 +75,7 @@ namespace ixvinix
             jnal[0] = myVar.centeredString(jnal[0], myClass.paperSize / 2-4, '=');
 
 
-            StringFormat stringFormatHeader = new StringFormat();
+            StringFormat stringFormatHeader = new StringFormat(StringFormatFlags.NoWrap);
             stringFormatHeader.LineAlignment = StringAlignment.Center;
             stringFormatHeader.Alignment = StringAlignment.Center;
             // With Center alignment on both axes, the text is centred inside a box that is
@@ -420,7 +425,7 @@ namespace ixvinix
             posT += 15;
             i++;
 
-            Font fontGL = new Font("Couriel New", 12);
+            Font fontGL = new Font("Courier New", 12);
             SolidBrush brushGL = new SolidBrush(Color.Black);
 
             // The partner name loses its '=' padding and gets two spaces each side before being

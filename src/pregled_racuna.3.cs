@@ -28,6 +28,11 @@ namespace ixvinix
         /// </summary>
         private void printInvoice(object sender, System.Drawing.Printing.PrintPageEventArgs ev)
         {
+            // Mono lays printed text out in points whatever the page unit (text in a rectangle is
+            // clipped away otherwise), so the page is drawn in points scaled to the hundredths of an
+            // inch the layout is written in.
+            ev.Graphics.PageUnit = GraphicsUnit.Point;
+            ev.Graphics.ScaleTransform(0.72f, 0.72f);
             string[] fromFile = new string[9999];
             // Journals are split on CRLF first; if that yields a single element the text is taken
             // to use bare LF, so a one-line journal is also split a second time, to the same
@@ -38,16 +43,14 @@ namespace ixvinix
                 fromFile = Regex.Split(journal, "\n");
             }
 
-            // The family name "Couriel New" is passed as written; GDI+ substitutes a default
-            // family when a name is not installed, so column alignment depends on that fallback
-            // being monospaced.
-            Font drawFont = new Font("Couriel New", 8);
+            // The journal is laid out in columns, so it is printed in a monospaced font.
+            Font drawFont = new Font("Courier New", 8);
             SolidBrush drawBrush = new SolidBrush(Color.Black);
 
-            Font drawFontBold = new Font("Couriel New", 10);
+            Font drawFontBold = new Font("Courier New", 10);
             SolidBrush drawBrushBold = new SolidBrush(Color.Black);
 
-            Font fontInvoice = new Font("Couriel New", 8);
+            Font fontInvoice = new Font("Courier New", 8);
 
             float xMaxLen = 0;
             // Printable width in page units: 275 for 80 mm paper, 192 for any other value of
@@ -90,7 +93,7 @@ namespace ixvinix
             fromFile[0] = fromFile[0].Replace("=", "");
             fromFile[0] = myVar.centeredString(fromFile[0], myClass.paperSize / 2 - 4, '=');
 
-            StringFormat drawFormat2 = new StringFormat();
+            StringFormat drawFormat2 = new StringFormat(StringFormatFlags.NoWrap);
             drawFormat2.LineAlignment = System.Drawing.StringAlignment.Center;
             drawFormat2.Alignment = System.Drawing.StringAlignment.Center;
 

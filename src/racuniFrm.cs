@@ -1,10 +1,227 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Text.Json;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
+using Cyrillic.Convert;
+using Devart.Data.SQLite;
+using QRCoder;
 
 namespace ixvinix
 {
+    /// <summary>
+    /// The receipt form: the cashier logs in, puts articles with quantities into the cart table
+    /// and issues a normal or an advance sale through the fiscal service, which is printed and saved.
+    /// </summary>
     public partial class racuniFrm : KryptonForm
     {
-        public racuniFrm() { throw new NotImplementedException(); }
+        myClass myVar = new myClass();
+        string journal = "";
+        string verificationUrl = "";
+
+        public racuniFrm()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The per-machine cart table, dropped and made again empty at each login, with the layout the other forms use.
+        /// </summary>
+        void kreirajTempTabelu()
+        {
+            izvrsi(string.Format("drop table if exists '{0}'; create table '{0}' ([id] integer PRIMARY KEY NOT NULL, [sifra] varchar(35) NULL, [barCode] varchar(35) NULL, " +
+                "[naziv] varchar(50) NULL, [kolicina] float NULL, [porez] integer NULL, [cena] float NULL, [ukupno] float NULL, [porezProc] integer NULL, " +
+                "[storno] VARCHAR(1) DEFAULT 'N' NULL, [idArt] integer, [id_p_stope] integer, [oznaka_stope] varchar(2), [jm] varchar(10), [roba] integer)", myClass.korpa()));
+        }
+
+        int izvrsi(string sql, params object[] vrednosti)
+        {
+            using (var conn = new SQLiteConnection(myClass.connStr))
+            {
+                conn.Open();
+                var cmd = new SQLiteCommand(sql, conn);
+                for (int i = 0; i < vrednosti.Length; i++) cmd.Parameters.AddWithValue("p" + i, vrednosti[i]);
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
+        private void prijava_Click(object sender, EventArgs e)
+        {
+            using (var conn = new SQLiteConnection(myClass.connStr))
+            {
+                conn.Open();
+                var cmd = new SQLiteCommand("select id, ime, manager from kasiri where korisnicko_ime = :k and password = :p and dozvoljeno = 1", conn);
+                cmd.Parameters.AddWithValue("k", korisnickoIme.Text.Trim());
+                cmd.Parameters.AddWithValue("p", lozinka.Text);
+                var rdr = cmd.ExecuteReader();
+                if (!rdr.Read())
+                {
+                    MessageBox.Show("Pogrešno korisničko ime ili lozinka.");
+                    return;
+                }
+                Session.id_kasira = myVar.toInt32(rdr["id"].ToString());
+                Session.is_manager = myVar.toInt(rdr["manager"].ToString()) == 1;
+                kasirLabel.Text = "Kasir: " + rdr["ime"];
+            }
+            kreirajTempTabelu();
+            loginPanel.Visible = false;
+            prodajaPanel.Visible = true;
+            AcceptButton = dodaj;
+            artikal.Focus();
+        }
+
+        /// <summary>
+        /// Puts the article found by code, bar code or name into the cart with the typed quantity.
+        /// </summary>
+        private void dodaj_Click(object sender, EventArgs e)
+        {
+            string t = artikal.Text.Trim();
+            int n = t.Length == 0 ? 0 : izvrsi("insert into " + myClass.korpa() + " (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba) " +
+                "select sifra, barcode, naziv_artikla, :p1, nazivStope, cena, cena * :p1, procenat_stope, id_art, id_p_stope, nazivStope, jm, roba from artikli " +
+                "where sifra = :p0 or barcode = :p0 or naziv_artikla like '%' || :p0 || '%' order by sifra = :p0 desc, barcode = :p0 desc limit 1", t, myVar.toDouble(kolicina.Text));
+            if (n == 0)
+            {
+                MessageBox.Show("Artikal nije pronađen.");
+                return;
+            }
+            artikal.Text = "";
+            kolicina.Text = "1";
+            prikaziKorpu();
+        }
+
+        void prikaziKorpu()
+        {
+            dgKorpa.Rows.Clear();
+            double ukupno = 0;
+            using (var conn = new SQLiteConnection(myClass.connStr))
+            {
+                conn.Open();
+                var rdr = new SQLiteCommand("select sifra, naziv, kolicina, cena, ukupno, oznaka_stope from " + myClass.korpa() + " order by id", conn).ExecuteReader();
+                while (rdr.Read())
+                {
+                    dgKorpa.Rows.Add(rdr["sifra"], rdr["naziv"], rdr["kolicina"], rdr["cena"], rdr["ukupno"], rdr["oznaka_stope"]);
+                    ukupno += myVar.toDouble(rdr["ukupno"].ToString());
+                }
+            }
+            ukupnoLabel.Text = "Ukupno: " + ukupno.ToString("N2");
+        }
+
+        /// <summary>
+        /// The cart's lines as fiscal items: name cut to 35 characters, label in Cyrillic in production, otherwise "A".
+        /// </summary>
+        List<Invoice.Item> invoice_item()
+        {
+            var items = new List<Invoice.Item>();
+            using (var conn = new SQLiteConnection(myClass.connStr))
+            {
+                conn.Open();
+                var rdr = new SQLiteCommand("select * from " + myClass.korpa(), conn).ExecuteReader();
+                while (rdr.Read())
+                {
+                    string itemName = rdr["naziv"].ToString().Replace("\t", "");
+                    if (itemName.Length > 35) itemName = itemName.Substring(0, 35);
+                    items.Add(new Invoice.Item
+                    {
+                        name = itemName,
+                        quantity = Math.Round(myVar.toDouble(rdr["kolicina"].ToString()), 3).ToString(),
+                        labels = new string[] { myClass.production == 1 ? rdr["oznaka_stope"].ToString().ToSerbianCyrilic() : "A" },
+                        unitPrice = Math.Round(myVar.toDouble(rdr["cena"].ToString()), 2).ToString(),
+                        totalAmount = Math.Round(myVar.toDouble(rdr["ukupno"].ToString()), 2).ToString()
+                    });
+                }
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// Sends the cart to the fiscal service as a normal sale, or an advance sale when checked;
+        /// a signed answer is printed and saved, and the cart is emptied.
+        /// </summary>
+        private void izdaj_Click(object sender, EventArgs e)
+        {
+            List<Invoice.Item> items = invoice_item();
+            if (items.Count == 0)
+            {
+                MessageBox.Show("Korpa je prazna.");
+                return;
+            }
+            int invoiceType = avansni.Checked ? 4 : 0;
+            double pmtCash = myVar.toDouble(iznos_gotovina.Text);
+            double pmtCard = myVar.toDouble(iznos_kartica.Text);
+            double pmtCheck = myVar.toDouble(iznos_cek.Text);
+            double pmtWireTransfer = myVar.toDouble(iznos_virman.Text);
+            double pmtVoucher = myVar.toDouble(iznos_vaucer.Text);
+            double pmtOther = myVar.toDouble(drugo_iznos.Text);
+
+            var payment = new List<Invoice.Payment>();
+            if (pmtCash != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtCash, 2).ToString(), paymentType = 1 });
+            if (pmtCard != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtCard, 2).ToString(), paymentType = 2 });
+            if (pmtCheck != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtCheck, 2).ToString(), paymentType = 3 });
+            if (pmtWireTransfer != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtWireTransfer, 2).ToString(), paymentType = 4 });
+            if (pmtVoucher != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtVoucher, 2).ToString(), paymentType = 5 });
+            if (pmtOther != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtOther, 2).ToString(), paymentType = 0 });
+
+            Invoice newInvoice = new Invoice
+            {
+                cashier = myVar.seekKasir(),
+                invoiceType = invoiceType,
+                transactionType = 0,
+                invoiceNumber = "1124/1.1",
+                payment = payment,
+                options = new Invoice.Options { OmitQRCodeGen = 1, OmitTextualRepresentation = 0 },
+                items = items
+            };
+            string _get = Regex.Unescape(JsonSerializer.Serialize(newInvoice));
+            _get = _get.Replace("\"dateAndTimeOfIssue\":null,", "").Replace("\"buyerCostCenterId\":null,", "");
+
+            myVar.LogFailure(_get);
+            var result = myVar.sendDataToSrvPOSTAsync(_get, myClass.path_api);
+            string sdcDateTime = null;
+            try { sdcDateTime = result.sdcDateTime; } catch { }
+            if (sdcDateTime == null)
+            {
+                MessageBox.Show("Fiskalni servis nije potpisao račun. Račun nije izdat ni sačuvan.");
+                return;
+            }
+            // "MM/dd/yyyy HH:mm:ss" from the service becomes ISO for the database, and MM.dd.yyyy plus the time for datum.
+            sdcDateTime = sdcDateTime.Substring(6, 4) + "-" + sdcDateTime.Substring(0, 2) + "-" + sdcDateTime.Substring(3, 2) + "T" + sdcDateTime.Substring(11, 8) + "+01:00";
+            string _sdcDateTime = sdcDateTime.Substring(5, 2) + "." + sdcDateTime.Substring(8, 2) + "." + sdcDateTime.Substring(0, 4) + sdcDateTime.Substring(10);
+            journal = result.journal;
+            verificationUrl = result.verificationUrl;
+
+            PrintDocument p = new PrintDocument();
+            p.PrinterSettings.PrinterName = myClass.PrinterName;
+            p.PrintPage += new PrintPageEventHandler(printInvoice);
+            p.Print();
+
+            myVar.write_invoice(this, (string)result.totalAmount, pmtCash, pmtCard, pmtCheck, pmtWireTransfer, pmtVoucher, 0, pmtOther,
+                _sdcDateTime, sdcDateTime, (string)result.invoiceNumber, "", result, invoiceType);
+
+            izvrsi("delete from " + myClass.korpa());
+            prikaziKorpu();
+            foreach (var box in new[] { iznos_gotovina, iznos_kartica, iznos_cek, iznos_virman, iznos_vaucer, drugo_iznos }) box.Text = "";
+            avansni.Checked = false;
+        }
+
+        /// <summary>
+        /// The journal as the service wrote it, line by line in a monospace font, and the QR code of verificationUrl below.
+        /// </summary>
+        private void printInvoice(object sender, PrintPageEventArgs ev)
+        {
+            // In points, so that text and image land in the same units (Mono draws printed text in points).
+            ev.Graphics.PageUnit = GraphicsUnit.Point;
+            Font font = new Font(FontFamily.GenericMonospace, 8);
+            float y = 5;
+            foreach (string line in Regex.Split(journal, "\r?\n"))
+            {
+                ev.Graphics.DrawString(line, font, Brushes.Black, 5, y);
+                y += font.GetHeight(ev.Graphics);
+            }
+            QRCode qrCode = new QRCode(new QRCodeGenerator().CreateQrCode(verificationUrl, QRCodeGenerator.ECCLevel.Q));
+            ev.Graphics.DrawImage(qrCode.GetGraphic(20), 30, y + 5, 140, 140);
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -13,16 +14,35 @@ namespace ixvinix.Tests
     {
         public static MainForm Otvori()
         {
-            var f = new MainForm();
-            var nit = (Thread)typeof(MainForm).GetField("sync_artThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-            nit?.Abort();
-            nit?.Join();
+            var f = Pokreni();
             Okruzenje.NovaBaza();
             return f;
         }
 
-        public static ToolStripMenuItem Stavka(MainForm f, string ime) =>
-            f.MainMenuStrip.Items.Find(ime, true).OfType<ToolStripMenuItem>().Single();
+        /// <summary>
+        /// The main window started on the database as it is, its sync thread stopped.
+        /// </summary>
+        public static MainForm Pokreni()
+        {
+            var f = new MainForm();
+            Zaustavi(f);
+            return f;
+        }
+
+        public static Thread Nit(MainForm f) => (Thread)typeof(MainForm).GetField("sync_artThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+
+        public static void Zaustavi(MainForm f)
+        {
+            var nit = Nit(f);
+            nit?.Abort();
+            nit?.Join();
+        }
+
+        // Mono's Items.Find(ime, true) does not look into drop-down items, so the menus are walked here.
+        public static ToolStripMenuItem Stavka(MainForm f, string ime) => Sve(f.MainMenuStrip.Items).Single(s => s.Name == ime);
+
+        static IEnumerable<ToolStripMenuItem> Sve(ToolStripItemCollection stavke) =>
+            stavke.OfType<ToolStripMenuItem>().SelectMany(s => new[] { s }.Concat(Sve(s.DropDownItems)));
 
         public static void Meni(MainForm f, string ime) => Stavka(f, ime).PerformClick();
 

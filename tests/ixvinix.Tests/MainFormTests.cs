@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using Xunit;
+
+namespace ixvinix.Tests
+{
+    /// <summary>
+    /// The start of the program (J1), its exit question (J21), and the rules the start rests on:
+    /// the database made from schema.sql, the settings, the server check.
+    /// </summary>
+    [Collection("program")]
+    public class MainFormTests
+    {
+        [Fact]
+        public void J1_start_priprema_bazu_prikazuje_status_otvara_racune_i_pokrece_sinhronizaciju()
+        {
+            Okruzenje.NovaBaza();
+            Okruzenje.Upit("drop table json");
+            MainForm f;
+            using (var d = new Dijalozi())
+            {
+                f = Glavna.Pokreni();
+                Glavna.Pokreni().Dispose();
+                Assert.Empty(d.Prikazani);
+            }
+            Assert.Equal(1L, Okruzenje.Vrednost("select count(*) from sqlite_master where type = 'table' and name = 'json'"));
+            Assert.Equal(9L, Okruzenje.Vrednost("select count(*) from prefiksi"));
+            Assert.Equal("SN: " + FingerPrint.Value(), Glavna.Status(f, "SerialNumberLabel"));
+            Assert.Contains("Proverite internet konekciju", Glavna.Status(f, "datum_isteka"));
+            Assert.IsType<racuniFrm>(Assert.Single(f.MdiChildren));
+            Assert.False(Glavna.Nit(f).ThreadState.HasFlag(ThreadState.Unstarted));
+            f.Dispose();
+            Okruzenje.NovaBaza();
+        }
+
+        [Fact]
+        public void J21_izlaz_pita_a_na_Ne_program_i_sinhronizacija_rade_dalje()
+        {
+            MainForm f = null;
+            try
+            {
+                using (var d = new Dijalozi("No"))
+                {
+                    f = new MainForm();
+                    Glavna.Meni(f, "exitToolStripMenuItem");
+                    Assert.Equal(new[] { "Izlazak iz programa" }, d.Prikazani);
+                }
+                Assert.True(Glavna.Nit(f).IsAlive);
+            }
+            finally
+            {
+                Glavna.Zaustavi(f);
+                f.Dispose();
+                Okruzenje.NovaBaza();
+            }
+        }
+
+        // The schema is made by myClass's static constructor, which has already run here, so a
+        // new application domain stands for a first start.
+        [Fact]
+        public void Baza_se_pravi_iz_schema_sql_kad_je_nema()
+        {
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "db", "base.db"));
+            var domen = AppDomain.CreateDomain("prvi start", null, AppDomain.CurrentDomain.SetupInformation);
+            try { domen.DoCallBack(PrviStart); }
+            finally { AppDomain.Unload(domen); }
+            Assert.Equal(1L, Okruzenje.Vrednost("select count(*) from system_table"));
+            Assert.Equal(3L, Okruzenje.Vrednost("select count(*) from sqlite_master where type = 'view'"));
+            Okruzenje.NovaBaza();
+        }
+
+        static void PrviStart() => RuntimeHelpers.RunClassConstructor(typeof(myClass).TypeHandle);
+
+        [Fact]
+        public void proveriKonfiguraciju_ponovo_cita_podesavanja()
+        {
+            myClass.server_address = myClass.path_api = myClass.PrinterName = "";
+            Session.id_mag = "";
+            Assert.True(Session.proveriKonfiguraciju);
+            Assert.Equal("http://127.0.0.1:8088", myClass.server_address);
+            Assert.Equal("http://127.0.0.1:8088/api/v3/invoices", myClass.path_api);
+            Assert.Equal("PDF", myClass.PrinterName);
+            Assert.Equal("1", Session.id_mag);
+        }
+
+        [Fact]
+        public void check_net_connect_vazi_samo_dok_server_odgovara()
+        {
+            Assert.True(Session.check_net_connect);
+            var slobodan = new TcpListener(IPAddress.Loopback, 0);
+            slobodan.Start();
+            int port = ((IPEndPoint)slobodan.LocalEndpoint).Port;
+            slobodan.Stop();
+            string adresa = myClass.server_address;
+            myClass.server_address = "http://127.0.0.1:" + port;
+            try { Assert.False(Session.check_net_connect); }
+            finally { myClass.server_address = adresa; }
+        }
+    }
+}
