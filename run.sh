@@ -20,7 +20,7 @@ test)
   runner=$(find ~/.nuget/packages/xunit.runner.console/2.9.3/tools -name xunit.console.exe | grep net472 | head -n 1)
   xml=$(mktemp)
   status=0
-  xvfb-run -a -s "-screen 0 1280x900x24" mono "$runner" tests/ixvinix.Tests/bin/Debug/net48/ixvinix.Tests.dll -noshadow -xml "$xml" || status=$?
+  timeout 900 xvfb-run -a -s "-screen 0 1280x900x24" mono "$runner" tests/ixvinix.Tests/bin/Debug/net48/ixvinix.Tests.dll -noshadow -xml "$xml" || status=$?
   passed=$(grep -o 'result="Pass"' "$xml" | wc -l); failed=$(grep -o 'result="Fail"' "$xml" | wc -l)
   echo "$passed passed, $failed failed"
   exit $status

@@ -148,6 +148,8 @@ namespace ixvinix
 					break;
 				}
 			}
+			// The licence line is written before the sync thread starts writing the status bar.
+			check_parameters();
 			try
 			{
                 // This must run before the receipt form opens and before the sync thread starts,
@@ -180,8 +182,6 @@ namespace ixvinix
 				MessageBox.Show(err.Message.ToString());
 				sinhronizujeSveArtikleToolStripMenuItem_Click(null, null);
 			}
-			
-			check_parameters();
 		}
 
 		/// <summary>

@@ -27,9 +27,11 @@ namespace ixvinix
         /// </summary>
         private void printInvoiceCopy(object sender, System.Drawing.Printing.PrintPageEventArgs ev)
         {
-            // Mono lays printed text out in points whatever the page unit, so the whole page is drawn
-            // in points to keep text, lines and the QR code in place.
+            // Mono lays printed text out in points whatever the page unit (text in a rectangle is
+            // clipped away otherwise), so the page is drawn in points scaled to the hundredths of an
+            // inch the layout is written in.
             ev.Graphics.PageUnit = GraphicsUnit.Point;
+            ev.Graphics.ScaleTransform(0.72f, 0.72f);
             string[] matches = new string[9999];
             // Journals saved with CRLF line endings split here. If only one element comes back,
             // the text used bare LF, so it is split again on "\n". Any value assigned before this
@@ -39,14 +41,14 @@ namespace ixvinix
             {
                 matches = System.Text.RegularExpressions.Regex.Split(journal, "\n");
             }
-            Font printFont1 = new Font("Couriel New", 8);
+            Font printFont1 = new Font("Courier New", 8);
             SolidBrush drawBrush = new SolidBrush(Color.Black);
             // A refund copy is detected by this marker anywhere in the journal. It adds the
             // customer signature line below the QR code, but only on 80 mm paper.
             bool tmpK = matches.Any(s => s is string && s.Contains("КОПИЈА - РЕФУНДАЦИЈА"));
-            Font printFontKupac = new Font("Couriel New", 10);
+            Font printFontKupac = new Font("Courier New", 10);
             SolidBrush drawBrushKupac = new SolidBrush(Color.Black);
-            Font printFontQR = new Font("Couriel New", 8);
+            Font printFontQR = new Font("Courier New", 8);
             float widthPrintRectangle = 0;
             // Printable widths are 275 units for 80 mm paper and 192 for anything else, so every
             // value other than 80 gets the narrow layout.
@@ -84,7 +86,7 @@ namespace ixvinix
 
 
 
-            StringFormat myStringAlignCenter = new StringFormat();
+            StringFormat myStringAlignCenter = new StringFormat(StringFormatFlags.NoWrap);
             myStringAlignCenter.LineAlignment = StringAlignment.Center;
             myStringAlignCenter.Alignment = StringAlignment.Center;
             RectangleF printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
@@ -381,7 +383,7 @@ namespace ixvinix
             lastint++;
 
 
-            Font printFontCur = new Font("Couriel New", 12);
+            Font printFontCur = new Font("Courier New", 12);
             SolidBrush drawBrushCur = new SolidBrush(Color.Black);
             // This journal line is drawn larger (12 pt) with custom letter spacing: -7 between
             // characters and one measured space width for spaces. It starts at x=10 with no

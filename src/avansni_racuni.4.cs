@@ -21,9 +21,11 @@ namespace ixvinix
 
         private void printInvoice(Object sender, PrintPageEventArgs ev)
         {
-            // Mono lays printed text out in points whatever the page unit, so the whole page is drawn
-            // in points to keep text, lines and the QR code in place.
+            // Mono lays printed text out in points whatever the page unit (text in a rectangle is
+            // clipped away otherwise), so the page is drawn in points scaled to the hundredths of an
+            // inch the layout is written in.
             ev.Graphics.PageUnit = GraphicsUnit.Point;
+            ev.Graphics.ScaleTransform(0.72f, 0.72f);
             // The array size is irrelevant because Regex.Split replaces it. Splitting on CRLF
             // first and falling back to LF handles journals with either line ending.
             string[] racunLinija = new string[9999];
@@ -33,13 +35,13 @@ namespace ixvinix
                 racunLinija = System.Text.RegularExpressions.Regex.Split(journal, "\n");
             }
 
-            Font fontRacuna = new Font("Couriel New", 8);
+            Font fontRacuna = new Font("Courier New", 8);
             SolidBrush fontRacunaColor = new SolidBrush(Color.Black);
 
-            Font fontBold = new Font("Couriel New", 10);
+            Font fontBold = new Font("Courier New", 10);
             SolidBrush fontBoldColor = new SolidBrush(Color.Black);
 
-            Font fontVerification = new Font("Couriel New", 8);
+            Font fontVerification = new Font("Courier New", 8);
 
             float rectWidth = 0;
 
@@ -78,7 +80,7 @@ namespace ixvinix
             // centeredString is given half the paper width in millimetres minus 4 as its width, so
             // 36 on 80 mm paper and 25 on 58 mm paper.
             racunLinija[0] = myVar.centeredString(racunLinija[0], (myClass.paperSize / 2) - 4, '=');
-            StringFormat format = new StringFormat();
+            StringFormat format = new StringFormat(StringFormatFlags.NoWrap);
             format.LineAlignment = StringAlignment.Center;
             format.Alignment = StringAlignment.Center;
 

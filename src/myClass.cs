@@ -188,7 +188,8 @@ namespace ixvinix
 
         /// <summary>
         /// Draws text a character at a time: each character advances by its measured width plus
-        /// extraSpacing, a space by spaceWidth.
+        /// extraSpacing, but never by less than the letter itself (Mono measures without the
+        /// padding the spacing takes back), a space by spaceWidth.
         /// </summary>
         public void DrawStringWithAdjustedSpacing(Graphics g, string text, Font font, Brush brush, PointF start, float extraSpacing, float spaceWidth)
         {
@@ -198,7 +199,7 @@ namespace ixvinix
                 if (c == ' ') { x += spaceWidth; continue; }
                 string s = c.ToString();
                 g.DrawString(s, font, brush, x, start.Y);
-                x += g.MeasureString(s, font).Width + extraSpacing;
+                x += Math.Max(g.MeasureString(s, font).Width + extraSpacing, g.MeasureString(s, font, PointF.Empty, StringFormat.GenericTypographic).Width);
             }
         }
 

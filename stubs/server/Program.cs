@@ -12,7 +12,8 @@
 //   POST /addInvoice (receipts and daily reports).
 // Fiscal:       POST /api/v3/invoices, POST /api/v3/pin, GET /v/?vl={invoiceNumber} (verification URL).
 // E-invoice:    POST /api/publicApi/sales-invoice/ubl.
-// Anything else: 404, logged to the console. Tests start it in-process with Program.Start.
+// GET / answers "ok" (the client's connection check). Anything else: 404, logged to the console.
+// Tests start it in-process with Program.Start.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -95,10 +96,10 @@ namespace StandIn
             string path = q < 0 ? raw : raw.Substring(0, q);
             string[] s = path.TrimStart('/').Split('/').Select(Uri.UnescapeDataString).ToArray();
             string body = method == "POST" ? new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd() : null;
-            Console.WriteLine("{0:HH:mm:ss} {1} {2}", DateTime.Now, method, Uri.UnescapeDataString(path));
             string route = method + " " + s[0] + "/" + s.Length;
             switch (route)
             {
+                case "GET /1": SendText(ctx, 200, "text/plain", "ok"); return;
                 case "GET responseArt/4": Send(ctx, 200, Articles(s[1], Since(s[2]))); return;
                 case "GET responseErasedArt/3": Send(ctx, 200, List(Rows("erasedArticles"), "id_art")); return;
                 case "GET responseCol/4": Send(ctx, 200, Quantities(s[1], Since(s[2]))); return;
@@ -121,7 +122,7 @@ namespace StandIn
                     if (signed != null) { SendText(ctx, 200, "text/plain", (string)signed["journal"]); return; }
                     break;
             }
-            Console.WriteLine("  -> 404 (no such route)");
+            Console.WriteLine("{0:HH:mm:ss} {1} {2} -> 404 (no such route)", DateTime.Now, method, Uri.UnescapeDataString(path));
             SendText(ctx, 404, "text/plain", "not found");
         }
 

@@ -31,11 +31,19 @@ namespace ixvinix.Tests
 
         public static Thread Nit(MainForm f) => (Thread)typeof(MainForm).GetField("sync_artThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
 
+        /// <summary>
+        /// Lets the thread's first pass finish (it then sleeps sync_period seconds), so the abort
+        /// never lands in the middle of a sync or of a status bar update.
+        /// </summary>
         public static void Zaustavi(MainForm f)
         {
             var nit = Nit(f);
-            nit?.Abort();
-            nit?.Join();
+            if (nit == null) return;
+            var sat = System.Diagnostics.Stopwatch.StartNew();
+            for (int mirno = 0; mirno < 6 && sat.ElapsedMilliseconds < 15000; Thread.Sleep(50))
+                mirno = (nit.ThreadState & ThreadState.WaitSleepJoin) != 0 ? mirno + 1 : 0;
+            nit.Abort();
+            nit.Join();
         }
 
         // Mono's Items.Find(ime, true) does not look into drop-down items, so the menus are walked here.
