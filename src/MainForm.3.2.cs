@@ -123,11 +123,6 @@ namespace ixvinix
                     // br counts only reports the server accepted, not all rows read.
                     statusOperacije.Text = "Sinhronizacija dnevnih izveštaja je zavrčena " + DateTime.Now.ToString("HH:mm:ss") + ". Sinhronizovano je " + br.ToString() + " dnevnih računa.";
                 }
-                else
-                {
-                    statusMreze.Text = "::: Off line ::: ";
-                    statusOperacije.Text = "Koristite off line verziju programa. Proverite što pre internet konekciju";
-                }
             }
             catch (Exception)
             {

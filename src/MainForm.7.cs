@@ -360,11 +360,10 @@ namespace ixvinix
 				sync_kasiri();
 				sync_vta();
 				sync_dnevni_izvestaji();				
-				// Agreed prices ask for changes since last_sync_pp, so they run before sync_pp moves it.
-				sync_agreedprices();
 				sync_pp();
 				sync_art();
 				sync_art_q();
+				sync_agreedprices();
 				send_invoiceAsync(); 
 				check_parameters();
 				// sync_period is given in seconds. For example, a value of 60 gives a sleep of
@@ -531,11 +530,6 @@ namespace ixvinix
 					}
 					statusOperacije.Text = "Sinhronizacija fiskalnih isečaka  je zavrčena " + DateTime.Now.ToString("HH:mm:ss") + ". Sinhronizovano je " + count + " racuna.";
 					_infoStatus.Text = "";
-				}
-				else
-				{
-					statusMreze.Text = "::: Off line ::: ";
-					statusOperacije.Text = "Koristite off line verziju programa. Proverite što pre internet konekciju";
 				}
 			}
 			catch (Exception err)

@@ -6,7 +6,8 @@ namespace ixvinix
     public partial class MainForm : KryptonForm
     {
         /// <summary>
-        /// Customers changed since Session.last_sync_pp; the mark moves only when some came.
+        /// Customers changed since Session.last_sync_pp, and the agreed prices of the same span,
+        /// which also ask since that mark; the mark moves only when some customers came.
         /// </summary>
         private void sync_pp()
         {
@@ -15,6 +16,7 @@ namespace ixvinix
                 statusOperacije.Text = "Sinhronizacija kupaca je započeta " + DateTime.Now.ToString("HH:mm:ss");
                 string lastSyncPP = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 int i = myVar.preuzmiPP(Session.last_sync_pp);
+                sync_agreedprices();
                 statusMreze.Text = "::: On line ::: ";
                 statusOperacije.Text = "Sinhronizacija kupaca je zavrčena " + DateTime.Now.ToString("HH:mm:ss") + ". Sinhronizovano je " + Math.Max(i, 0).ToString() + " kupaca.";
                 if (i > 0) Session.last_sync_pp = lastSyncPP;

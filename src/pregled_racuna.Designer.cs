@@ -151,7 +151,6 @@ namespace ixvinix
             // seek_btn
             // 
             this.seek_btn.BackgroundColor = System.Drawing.Color.White;
-            this.seek_btn.ButtonImage = global::ixvinix.Properties.Resources.search;
             this.seek_btn.ButtonStyle = XanderUI.XUIButton.Style.ButtonText;
             this.seek_btn.ButtonText = "Pronađi";
             this.seek_btn.ClickBackColor = System.Drawing.Color.White;
@@ -611,7 +610,6 @@ namespace ixvinix
             // odustani
             // 
             this.odustani.BackgroundColor = System.Drawing.Color.White;
-            this.odustani.ButtonImage = global::ixvinix.Properties.Resources.Close;
             this.odustani.ButtonStyle = XanderUI.XUIButton.Style.ButtonText;
             this.odustani.ButtonText = "Odustani";
             this.odustani.ClickBackColor = System.Drawing.Color.White;
@@ -652,7 +650,6 @@ namespace ixvinix
             // copyInvoice
             // 
             this.copyInvoice.BackgroundColor = System.Drawing.Color.White;
-            this.copyInvoice.ButtonImage = global::ixvinix.Properties.Resources.Copy;
             this.copyInvoice.ButtonStyle = XanderUI.XUIButton.Style.ButtonText;
             this.copyInvoice.ButtonText = "Kopija";
             this.copyInvoice.ClickBackColor = System.Drawing.Color.White;
@@ -673,7 +670,6 @@ namespace ixvinix
             // storno_all_racun
             // 
             this.storno_all_racun.BackgroundColor = System.Drawing.Color.White;
-            this.storno_all_racun.ButtonImage = global::ixvinix.Properties.Resources.recycle_solid_full;
             this.storno_all_racun.ButtonStyle = XanderUI.XUIButton.Style.ButtonText;
             this.storno_all_racun.ButtonText = "Refundacija";
             this.storno_all_racun.ClickBackColor = System.Drawing.Color.White;
@@ -694,7 +690,6 @@ namespace ixvinix
             // makeEInvoice
             // 
             this.makeEInvoice.BackgroundColor = System.Drawing.Color.White;
-            this.makeEInvoice.ButtonImage = global::ixvinix.Properties.Resources.E_Service_01;
             this.makeEInvoice.ButtonStyle = XanderUI.XUIButton.Style.ButtonText;
             this.makeEInvoice.ButtonText = "E-faktura";
             this.makeEInvoice.ClickBackColor = System.Drawing.Color.White;
@@ -715,7 +710,6 @@ namespace ixvinix
             // napravi_otpremnicu
             // 
             this.napravi_otpremnicu.BackgroundColor = System.Drawing.Color.White;
-            this.napravi_otpremnicu.ButtonImage = global::ixvinix.Properties.Resources.file_lines_regular_full;
             this.napravi_otpremnicu.ButtonStyle = XanderUI.XUIButton.Style.ButtonText;
             this.napravi_otpremnicu.ButtonText = "Otpremnica";
             this.napravi_otpremnicu.ClickBackColor = System.Drawing.Color.White;

@@ -10,7 +10,7 @@
 //   /responseCol/{id_mag}/{since}/{finger}, /responseKasiri/{id_mag}/{finger}, /response_vta/{finger},
 //   /responsePP/{since}/{finger}, /responsePPPrice/{since}/{finger}, /responsePPPriceDeleted/{since}/{finger};
 //   POST /addInvoice (receipts and daily reports).
-// Fiscal:       POST /api/v3/invoices, POST /api/v3/pin, GET /v/?vl={invoiceNumber} (verification URL).
+// Fiscal:       POST /api/v3/invoices, POST /api/v3/pin.
 // E-invoice:    POST /api/publicApi/sales-invoice/ubl.
 // GET / answers "ok" (the client's connection check). Anything else: 404, logged to the console.
 // Tests start it in-process with Program.Start.
@@ -117,10 +117,6 @@ namespace StandIn
                     Send(ctx, 200, body.Trim().Trim('"') == (string)data["pin"] ? "0100" : "2400");
                     return;
                 case "POST api/4" when s[1] == "publicApi" && s[2] == "sales-invoice" && s[3] == "ubl": Send(ctx, 200, EInvoice(body)); return;
-                case "GET v/2":
-                    var signed = state["fiscal"].FirstOrDefault(f => (string)f["invoiceNumber"] == ctx.Request.QueryString["vl"]);
-                    if (signed != null) { SendText(ctx, 200, "text/plain", (string)signed["journal"]); return; }
-                    break;
             }
             Console.WriteLine("{0:HH:mm:ss} {1} {2} -> 404 (no such route)", DateTime.Now, method, Uri.UnescapeDataString(path));
             SendText(ctx, 404, "text/plain", "not found");

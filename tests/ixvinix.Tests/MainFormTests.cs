@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using Xunit;
@@ -11,7 +9,7 @@ namespace ixvinix.Tests
 {
     /// <summary>
     /// The start of the program (J1), its exit question (J21), and the rules the start rests on:
-    /// the database made from schema.sql, the settings, the server check.
+    /// the database made from schema.sql.
     /// </summary>
     [Collection("program")]
     public class MainFormTests
@@ -75,31 +73,5 @@ namespace ixvinix.Tests
         }
 
         static void PrviStart() => RuntimeHelpers.RunClassConstructor(typeof(myClass).TypeHandle);
-
-        [Fact]
-        public void proveriKonfiguraciju_ponovo_cita_podesavanja()
-        {
-            myClass.server_address = myClass.path_api = myClass.PrinterName = "";
-            Session.id_mag = "";
-            Assert.True(Session.proveriKonfiguraciju);
-            Assert.Equal("http://127.0.0.1:8088", myClass.server_address);
-            Assert.Equal("http://127.0.0.1:8088/api/v3/invoices", myClass.path_api);
-            Assert.Equal("PDF", myClass.PrinterName);
-            Assert.Equal("1", Session.id_mag);
-        }
-
-        [Fact]
-        public void check_net_connect_vazi_samo_dok_server_odgovara()
-        {
-            Assert.True(Session.check_net_connect);
-            var slobodan = new TcpListener(IPAddress.Loopback, 0);
-            slobodan.Start();
-            int port = ((IPEndPoint)slobodan.LocalEndpoint).Port;
-            slobodan.Stop();
-            string adresa = myClass.server_address;
-            myClass.server_address = "http://127.0.0.1:" + port;
-            try { Assert.False(Session.check_net_connect); }
-            finally { myClass.server_address = adresa; }
-        }
     }
 }

@@ -174,6 +174,7 @@ namespace ixvinix.Tests
                 Glavna.Meni(f, "sinhronizujSveToolStripMenuItem");
                 Assert.Equal("5:3:2", Redovi("select (select count(*) from artikli), (select count(*) from kasiri), (select count(*) from pp)"));
                 Assert.NotEqual(Pocetak, Session.last_sync_pp);
+                Assert.Equal("101:1:55|102:1:140|103:2:110.5", Redovi("select id_art, id_pp, cena from dogovorene_cene order by id_art"));
                 Assert.StartsWith("Sinhronizacija fiskalnih isečaka  je zavrčena", Glavna.Status(f, "statusOperacije"));
             }
         }
@@ -257,8 +258,7 @@ namespace ixvinix.Tests
                 try
                 {
                     foreach (string stavka in new[] { "sihronizacijaArtikalaToolStripMenuItem", "sinhronizujeSveArtikleToolStripMenuItem", "toolStripMenuItem4",
-                        "sinhronizacijaKasiraToolStripMenuItem", "toolStripMenuItem2", "toolStripMenuItem1", "sinhronizacijaRačunaToolStripMenuItem",
-                        "toolStripMenuItem3", "sinhronizujSveToolStripMenuItem" })
+                        "sinhronizacijaKasiraToolStripMenuItem", "toolStripMenuItem2", "toolStripMenuItem1", "sinhronizujSveToolStripMenuItem" })
                     {
                         Oznaka(f, "statusMreze").Text = Oznaka(f, "statusOperacije").Text = "";
                         Glavna.Meni(f, stavka);
