@@ -345,10 +345,10 @@ namespace ixvinix
         /// <summary>
         /// Saves a signed receipt: its racuni row, its lines from the cart table into st_racuni and
         /// the answer's taxItems. refId is the referenced receipt (refunds, copies), 0 for a new
-        /// sale. Returns the new id, or 0 when saving fails.
+        /// sale; idPP the buyer, else the referenced receipt's. Returns the new id, or 0 when saving fails.
         /// </summary>
         public long write_invoice(Form owner, string totalAmount, double cash, double card, double check, double wire, double voucher, double mobile, double other,
-            string datum, string sdcDateTime, string invoiceNumber, string voucherNo, dynamic response, int invoiceType, int transactionType = 0, long refId = 0)
+            string datum, string sdcDateTime, string invoiceNumber, string voucherNo, dynamic response, int invoiceType, int transactionType = 0, long refId = 0, long idPP = 0)
         {
             try
             {
@@ -356,14 +356,14 @@ namespace ixvinix
                 {
                     conn.Open();
                     string refBroj = "";
-                    long idPP = 0, avans_id = 0;
+                    long avans_id = 0;
                     var cmd = new SQLiteCommand("select invoiceNumber, idPP, avans_id from racuni where id = :id", conn);
                     cmd.Parameters.AddWithValue("id", refId);
                     var rdr = cmd.ExecuteReader();
                     if (rdr.Read())
                     {
                         refBroj = rdr["invoiceNumber"].ToString();
-                        idPP = toInt64(rdr["idPP"].ToString());
+                        if (idPP == 0) idPP = toInt64(rdr["idPP"].ToString());
                         avans_id = toInt64(rdr["avans_id"].ToString());
                     }
                     rdr.Close();

@@ -51,6 +51,10 @@ namespace ixvinix
             this.label10 = new System.Windows.Forms.Label();
             this.drugo_iznos = new MetroFramework.Controls.MetroTextBox();
             this.avansni = new System.Windows.Forms.CheckBox();
+            this.label11 = new System.Windows.Forms.Label();
+            this.kupac = new System.Windows.Forms.ComboBox();
+            this.label12 = new System.Windows.Forms.Label();
+            this.referentni_racun = new MetroFramework.Controls.MetroTextBox();
             this.izdaj = new XanderUI.XUIButton();
             this.loginPanel.SuspendLayout();
             this.prodajaPanel.SuspendLayout();
@@ -155,6 +159,10 @@ namespace ixvinix
             this.prodajaPanel.Controls.Add(this.label10);
             this.prodajaPanel.Controls.Add(this.drugo_iznos);
             this.prodajaPanel.Controls.Add(this.avansni);
+            this.prodajaPanel.Controls.Add(this.label11);
+            this.prodajaPanel.Controls.Add(this.kupac);
+            this.prodajaPanel.Controls.Add(this.label12);
+            this.prodajaPanel.Controls.Add(this.referentni_racun);
             this.prodajaPanel.Controls.Add(this.izdaj);
             this.prodajaPanel.Location = new System.Drawing.Point(12, 12);
             this.prodajaPanel.Name = "prodajaPanel";
@@ -393,6 +401,39 @@ namespace ixvinix
             this.avansni.Name = "avansni";
             this.avansni.Text = "Avansni račun";
             // 
+            // label11
+            // 
+            this.label11.AutoSize = true;
+            this.label11.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label11.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(119)))), ((int)(((byte)(187)))), ((int)(((byte)(63)))));
+            this.label11.Location = new System.Drawing.Point(8, 373);
+            this.label11.Name = "label11";
+            this.label11.Text = "Kupac";
+            // 
+            // kupac
+            // 
+            this.kupac.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.kupac.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.kupac.Location = new System.Drawing.Point(98, 370);
+            this.kupac.Name = "kupac";
+            this.kupac.Size = new System.Drawing.Size(420, 24);
+            // 
+            // label12
+            // 
+            this.label12.AutoSize = true;
+            this.label12.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label12.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(119)))), ((int)(((byte)(187)))), ((int)(((byte)(63)))));
+            this.label12.Location = new System.Drawing.Point(180, 498);
+            this.label12.Name = "label12";
+            this.label12.Text = "Referentni račun";
+            // 
+            // referentni_racun
+            // 
+            this.referentni_racun.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.referentni_racun.Location = new System.Drawing.Point(330, 495);
+            this.referentni_racun.Name = "referentni_racun";
+            this.referentni_racun.Size = new System.Drawing.Size(300, 24);
+            // 
             // izdaj
             // 
             this.izdaj.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
@@ -473,6 +514,10 @@ namespace ixvinix
         private System.Windows.Forms.Label label10;
         private MetroFramework.Controls.MetroTextBox drugo_iznos;
         private System.Windows.Forms.CheckBox avansni;
+        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.ComboBox kupac;
+        private System.Windows.Forms.Label label12;
+        private MetroFramework.Controls.MetroTextBox referentni_racun;
         private XanderUI.XUIButton izdaj;
     }
 }

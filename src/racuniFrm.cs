@@ -21,6 +21,8 @@ namespace ixvinix
         myClass myVar = new myClass();
         string journal = "";
         string verificationUrl = "";
+        // id_pp of each entry of the buyer choice; the first, empty entry is no buyer.
+        List<long> kupci = new List<long>();
 
         public racuniFrm()
         {
@@ -37,15 +39,35 @@ namespace ixvinix
                 "[storno] VARCHAR(1) DEFAULT 'N' NULL, [idArt] integer, [id_p_stope] integer, [oznaka_stope] varchar(2), [jm] varchar(10), [roba] integer)", myClass.korpa()));
         }
 
-        int izvrsi(string sql, params object[] vrednosti)
+        int izvrsi(string sql)
         {
             using (var conn = new SQLiteConnection(myClass.connStr))
             {
                 conn.Open();
-                var cmd = new SQLiteCommand(sql, conn);
-                for (int i = 0; i < vrednosti.Length; i++) cmd.Parameters.AddWithValue("p" + i, vrednosti[i]);
-                return cmd.ExecuteNonQuery();
+                return new SQLiteCommand(sql, conn).ExecuteNonQuery();
             }
+        }
+
+        /// <summary>
+        /// Fills the buyer choice from pp: an empty entry (no buyer), then each buyer's name and PIB.
+        /// </summary>
+        void ucitajKupce()
+        {
+            kupac.Items.Clear();
+            kupci.Clear();
+            kupac.Items.Add("");
+            kupci.Add(0);
+            using (var conn = new SQLiteConnection(myClass.connStr))
+            {
+                conn.Open();
+                var rdr = new SQLiteCommand("select id_pp, naziv_pp, pib from pp order by naziv_pp", conn).ExecuteReader();
+                while (rdr.Read())
+                {
+                    kupac.Items.Add(rdr["naziv_pp"] + " (" + rdr["pib"] + ")");
+                    kupci.Add(myVar.toInt64(rdr["id_pp"].ToString()));
+                }
+            }
+            kupac.SelectedIndex = 0;
         }
 
         private void prijava_Click(object sender, EventArgs e)
@@ -67,6 +89,7 @@ namespace ixvinix
                 kasirLabel.Text = "Kasir: " + rdr["ime"];
             }
             kreirajTempTabelu();
+            ucitajKupce();
             loginPanel.Visible = false;
             prodajaPanel.Visible = true;
             AcceptButton = dodaj;
@@ -74,14 +97,26 @@ namespace ixvinix
         }
 
         /// <summary>
-        /// Puts the article found by code, bar code or name into the cart with the typed quantity.
+        /// Puts the article found by code, bar code or name into the cart with the typed quantity,
+        /// at the chosen buyer's agreed price where there is one.
         /// </summary>
         private void dodaj_Click(object sender, EventArgs e)
         {
             string t = artikal.Text.Trim();
-            int n = t.Length == 0 ? 0 : izvrsi("insert into " + myClass.korpa() + " (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba) " +
-                "select sifra, barcode, naziv_artikla, :p1, nazivStope, cena, cena * :p1, procenat_stope, id_art, id_p_stope, nazivStope, jm, roba from artikli " +
-                "where sifra = :p0 or barcode = :p0 or naziv_artikla like '%' || :p0 || '%' order by sifra = :p0 desc, barcode = :p0 desc limit 1", t, myVar.toDouble(kolicina.Text));
+            int n = 0;
+            if (t.Length > 0)
+                using (var conn = new SQLiteConnection(myClass.connStr))
+                {
+                    conn.Open();
+                    var cmd = new SQLiteCommand("insert into " + myClass.korpa() + " (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba) " +
+                        "select a.sifra, a.barcode, a.naziv_artikla, :kolicina, a.nazivStope, ifnull(d.cena, a.cena), ifnull(d.cena, a.cena) * :kolicina, a.procenat_stope, a.id_art, a.id_p_stope, a.nazivStope, a.jm, a.roba " +
+                        "from artikli a left join dogovorene_cene d on d.id_art = a.id_art and d.id_pp = :idPP " +
+                        "where a.sifra = :artikal or a.barcode = :artikal or a.naziv_artikla like '%' || :artikal || '%' order by a.sifra = :artikal desc, a.barcode = :artikal desc limit 1", conn);
+                    cmd.Parameters.AddWithValue("kolicina", myVar.toDouble(kolicina.Text));
+                    cmd.Parameters.AddWithValue("idPP", kupci[kupac.SelectedIndex]);
+                    cmd.Parameters.AddWithValue("artikal", t);
+                    n = cmd.ExecuteNonQuery();
+                }
             if (n == 0)
             {
                 MessageBox.Show("Artikal nije pronađen.");
@@ -137,8 +172,9 @@ namespace ixvinix
         }
 
         /// <summary>
-        /// Sends the cart to the fiscal service as a normal sale, or an advance sale when checked;
-        /// a signed answer is printed and saved, and the cart is emptied.
+        /// Sends the cart to the fiscal service as a normal sale, or an advance sale when checked,
+        /// with the chosen buyer and the earlier receipt it refers to; a signed answer is printed and
+        /// saved, and the cart is emptied.
         /// </summary>
         private void izdaj_Click(object sender, EventArgs e)
         {
@@ -148,6 +184,25 @@ namespace ixvinix
                 MessageBox.Show("Korpa je prazna.");
                 return;
             }
+            long idPP = kupci[kupac.SelectedIndex];
+            long refId = 0;
+            string refBroj = null, refDT = null;
+            if (referentni_racun.Text.Trim().Length > 0)
+                using (var conn = new SQLiteConnection(myClass.connStr))
+                {
+                    conn.Open();
+                    var cmd = new SQLiteCommand("select id, invoiceNumber, sdcDateTime from racuni where invoiceNumber = :invoiceNumber", conn);
+                    cmd.Parameters.AddWithValue("invoiceNumber", referentni_racun.Text.Trim());
+                    var rdr = cmd.ExecuteReader();
+                    if (!rdr.Read())
+                    {
+                        MessageBox.Show("Račun " + referentni_racun.Text.Trim() + " ne postoji. Račun nije izdat.");
+                        return;
+                    }
+                    refId = myVar.toInt64(rdr["id"].ToString());
+                    refBroj = rdr["invoiceNumber"].ToString();
+                    refDT = rdr["sdcDateTime"].ToString();
+                }
             int invoiceType = avansni.Checked ? 4 : 0;
             double pmtCash = myVar.toDouble(iznos_gotovina.Text);
             double pmtCard = myVar.toDouble(iznos_kartica.Text);
@@ -170,6 +225,9 @@ namespace ixvinix
                 invoiceType = invoiceType,
                 transactionType = 0,
                 invoiceNumber = "1124/1.1",
+                buyerId = idPP != 0 ? myVar.seekPibPP(idPP.ToString()) : null,
+                referentDocumentNumber = refBroj,
+                referentDocumentDT = refDT,
                 payment = payment,
                 options = new Invoice.Options { OmitQRCodeGen = 1, OmitTextualRepresentation = 0 },
                 items = items
@@ -197,13 +255,17 @@ namespace ixvinix
             p.PrintPage += new PrintPageEventHandler(printInvoice);
             p.Print();
 
-            myVar.write_invoice(this, (string)result.totalAmount, pmtCash, pmtCard, pmtCheck, pmtWireTransfer, pmtVoucher, 0, pmtOther,
-                _sdcDateTime, sdcDateTime, (string)result.invoiceNumber, "", result, invoiceType);
+            // The service is given the cash handed over and prints the change; the cash kept is saved.
+            double kusur = Math.Max(0, pmtCash + pmtCard + pmtCheck + pmtWireTransfer + pmtVoucher + pmtOther - myVar.toDouble((string)result.totalAmount));
+            myVar.write_invoice(this, (string)result.totalAmount, Math.Round(pmtCash - kusur, 2), pmtCard, pmtCheck, pmtWireTransfer, pmtVoucher, 0, pmtOther,
+                _sdcDateTime, sdcDateTime, (string)result.invoiceNumber, "", result, invoiceType, 0, refId, idPP);
 
             izvrsi("delete from " + myClass.korpa());
             prikaziKorpu();
             foreach (var box in new[] { iznos_gotovina, iznos_kartica, iznos_cek, iznos_virman, iznos_vaucer, drugo_iznos }) box.Text = "";
             avansni.Checked = false;
+            referentni_racun.Text = "";
+            kupac.SelectedIndex = 0;
         }
 
         /// <summary>

@@ -157,10 +157,8 @@ namespace ixvinix.Tests
         static (string[] poruke, string otpremnica) Dokumenti(bool kupac, bool avans = false)
         {
             var f = Glavna.Otvori();
-            Prodaja.Izdaj(Kasa(f), new[] { ("101", 2.0), ("105", 1.0) }, 320, avans);
-            Glavna.Meni(f, "toolStripMenuItem2");   // customers synced
-            // No form puts a buyer on a new sale; the receipt gets customer 1 here.
-            if (kupac) Okruzenje.Upit("update racuni set idPP = 1");
+            // Customer 1's agreed price for 101 is 55.
+            Prodaja.Izdaj(Kasa(f), new[] { ("101", 2.0), ("105", 1.0) }, 310, avans, kupac ? "КУПАЦ ПРВИ" : null);
             Glavna.Meni(f, avans ? "pregledIydatihAvansnihRačunaToolStripMenuItem" : "printSetupToolStripMenuItem");
             Form pr = f.MdiChildren.Single(x => x is pregled_racuna || x is avansni_racuni);
             Klik(Okruzenje.Nadji<DataGridView>(pr, "dgRacuni"), 0);
@@ -181,12 +179,12 @@ namespace ixvinix.Tests
         {
             var (poruke, x) = Dokumenti(true);
             Assert.Equal("E-faktura je poslata, broj " + EFaktura()["InvoiceId"], poruke.Single());
-            Assert.Equal(new object[] { "101010101", 320m }, new object[] { (string)EFaktura()["buyer"], (decimal)EFaktura()["payable"] });
+            Assert.Equal(new object[] { "101010101", 310m }, new object[] { (string)EFaktura()["buyer"], (decimal)EFaktura()["payable"] });
             Assert.Contains(Okruzenje.Vrednost("select invoiceNumber from racuni").ToString(), x);
             Assert.Contains("КУПАЦ ПРВИ ДОО", x);
             Assert.Matches(@"Хлеб бели 500г\s+2\s+kom", x);
             Assert.Matches(@"Достава\s+1\s+usl", x);
-            Assert.DoesNotMatch(@"\b(60|120|200|320)[.,]00\b", x);
+            Assert.DoesNotMatch(@"\b(55|110|200|310)[.,]00\b", x);
         }
 
         [Fact]

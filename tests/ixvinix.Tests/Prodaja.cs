@@ -12,17 +12,13 @@ namespace ixvinix.Tests
     public static class Prodaja
     {
         /// <summary>
-        /// Shows the main window, syncs cashiers and articles through its menus and opens the
-        /// receipt form by File > New.
+        /// Shows the main window, syncs articles, cashiers, customers and agreed prices by
+        /// "Sinhronizuj sve" and opens the receipt form by File > New.
         /// </summary>
         public static racuniFrm Otvori(MainForm f)
         {
             f.Show();
-            using (new Dijalozi())
-            {
-                Glavna.Meni(f, "sinhronizacijaKasiraToolStripMenuItem");
-                Glavna.Meni(f, "sihronizacijaArtikalaToolStripMenuItem");
-            }
+            using (new Dijalozi()) Glavna.Meni(f, "sinhronizujSveToolStripMenuItem");
             Glavna.Meni(f, "newToolStripMenuItem");
             return f.MdiChildren.OfType<racuniFrm>().Single();
         }
@@ -36,11 +32,15 @@ namespace ixvinix.Tests
 
         /// <summary>
         /// Puts each article (found by code, bar code or name) with its quantity into the cart,
-        /// pays in cash and issues the receipt, an advance one when avans. Returns the new racuni
+        /// pays in cash and issues the receipt, an advance one when avans, to the buyer whose name
+        /// starts with kupac and referring to the receipt numbered referenca. Returns the new racuni
         /// id, or 0 when nothing was saved.
         /// </summary>
-        public static long Izdaj(racuniFrm f, (string sifra, double kolicina)[] stavke, double gotovina, bool avans = false)
+        public static long Izdaj(racuniFrm f, (string sifra, double kolicina)[] stavke, double gotovina, bool avans = false, string kupac = null, string referenca = "")
         {
+            var k = Okruzenje.Nadji<ComboBox>(f, "kupac");
+            k.SelectedIndex = kupac == null ? 0 : k.FindString(kupac);
+            Okruzenje.Nadji<TextBox>(f, "referentni_racun").Text = referenca;
             foreach (var s in stavke)
             {
                 Okruzenje.Nadji<TextBox>(f, "artikal").Text = s.sifra;

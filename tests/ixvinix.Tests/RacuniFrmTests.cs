@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using static ixvinix.Tests.Okruzenje;
 
@@ -48,14 +50,21 @@ namespace ixvinix.Tests
                 Prodaja.Prijava(r, "test", "1234");
                 long id = Prodaja.Izdaj(r, new[] { ("101", 2.0), ("поморанџе", 1.0) }, 500);
 
-                Assert.Equal(new object[] { 0L, 0L, 270.0, 500.0, 1L, 0L },
-                    Upit($"select invoiceType, transactionType, ukupno, _Cash, id_kasira, avans_id from racuni where id = {id}").Single());
+                // No buyer; 500 handed over, 230 given back, 270 kept.
+                Assert.Equal(new object[] { 0L, 0L, 270.0, 270.0, 1L, 0L, 0L },
+                    Upit($"select invoiceType, transactionType, ukupno, _Cash, id_kasira, avans_id, idPP from racuni where id = {id}").Single());
+                Assert.Contains("Повраћај:", Vrednost($"select _invoice_text from racuni where id = {id}").ToString());
                 Assert.Equal(new[] { "101 2 Е 120", "102 1 Ђ 150" },
                     Upit($"select sifra, kolicina, oznaka_stope, ukupno from st_racuni where id_racuna = {id} order by sifra").Select(x => string.Join(" ", x)));
                 Assert.Equal(new[] { "Ђ 25", "Е 10.91" },
                     Upit($"select label, amount from taxItems where id_racuna = {id} order by label").Select(x => string.Join(" ", x)));
                 Assert.Equal(0L, Vrednost("select count(*) from " + myClass.korpa()));
                 Assert.Equal(0, Nadji<DataGridView>(r, "dgKorpa").Rows.Count);
+
+                // Buyer 1 pays its agreed price 55 for 101, and its PIB is on the receipt.
+                id = Prodaja.Izdaj(r, new[] { ("101", 2.0) }, 110, kupac: "КУПАЦ ПРВИ");
+                Assert.Equal(new object[] { 110.0, 1L }, Upit($"select ukupno, idPP from racuni where id = {id}").Single());
+                Assert.Contains("10:101010101", Vrednost($"select _invoice_text from racuni where id = {id}").ToString());
             }
             for (int i = 0; i < 60 && !Directory.GetFiles(pdf, "*.pdf").Any(x => File.GetLastWriteTime(x) >= pocetak); i++) Thread.Sleep(500);
             Assert.Contains(Directory.GetFiles(pdf, "*.pdf"), x => File.GetLastWriteTime(x) >= pocetak);
@@ -72,6 +81,32 @@ namespace ixvinix.Tests
 
                 Assert.Equal(new object[] { 4L, 320.0, 320.0, 2L, 1L },
                     Upit($"select invoiceType, ukupno, _CashDat, id_kasira, avans_id > 0 from racuni where id = {id}").Single());
+            }
+        }
+
+        // The requests the fiscal stand-in signed, their times as sent.
+        static JArray Potpisani() => (JArray)JsonConvert.DeserializeObject<JObject>(File.ReadAllText(Stanje), new JsonSerializerSettings { DateParseHandling = DateParseHandling.None })["fiscal"];
+
+        // A final sale refers to the advance by its number: the request carries the advance's number and
+        // time, the row its avans_id. A number not in racuni is refused before anything is sent.
+        [Fact]
+        public void Konacni_racun_posle_avansa_nosi_referencu()
+        {
+            using (Glavni(out var r))
+            using (var d = new Dijalozi())
+            {
+                Prodaja.Prijava(r, "test", "1234");
+                long a = Prodaja.Izdaj(r, new[] { ("102", 1.0) }, 150, avans: true);
+                int poslato = Potpisani().Count();
+                Assert.Equal(0, Prodaja.Izdaj(r, new[] { ("102", 1.0) }, 150, referenca: "NEMA-1"));
+                Assert.Equal("Račun NEMA-1 ne postoji. Račun nije izdat.", d.Prikazani.Single());
+                Assert.Equal(poslato, Potpisani().Count());
+
+                var avans = Upit($"select invoiceNumber, sdcDateTime, avans_id from racuni where id = {a}").Single();
+                long id = Prodaja.Izdaj(r, new (string, double)[0], 150, referenca: avans[0].ToString());
+                Assert.Equal(new object[] { 0L, avans[0], avans[2] }, Upit($"select invoiceType, referentDocumentNumber, avans_id from racuni where id = {id}").Single());
+                var zahtev = Potpisani().Last["request"];
+                Assert.Equal(new[] { avans[0], avans[1] }, new object[] { (string)zahtev["referentDocumentNumber"], (string)zahtev["referentDocumentDT"] });
             }
         }
 
