@@ -22,9 +22,9 @@ namespace ixvinix
         public string InvoiceCounter { get; set; }
         public string SignedBy { get; set; }
         /// <summary>
-        /// Float holds about seven significant digits, so large totals can lose cents.
+        /// Double, so large totals keep their cents.
         /// </summary>
-        public float TotalAmount { get; set; }
+        public double TotalAmount { get; set; }
         public string TransactionType { get; set; }
         public string InvoiceType { get; set; }
         public Item[] Items { get; set; }
@@ -36,14 +36,14 @@ namespace ixvinix
             public string Name { get; set; }
             public float Quantity { get; set; }
             public string[] Labels { get; set; }
-            public float UnitPrice { get; set; }
-            public float TotalAmount { get; set; }
+            public double UnitPrice { get; set; }
+            public double TotalAmount { get; set; }
         }
 
         public class Taxitem
         {
             public string Label { get; set; }
-            public float Amount { get; set; }
+            public double Amount { get; set; }
             public float Rate { get; set; }
             public string CategoryName { get; set; }
         }

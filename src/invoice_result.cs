@@ -6,7 +6,7 @@ namespace ixvinix
     {
         public string[] Response { get; set; }
         static string json;
-        RootObject root = JsonConvert.DeserializeObject<RootObject>(json);
+        RootObject root => JsonConvert.DeserializeObject<RootObject>(json);
 
         /// <summary>
         /// Wraps the payload so its top-level Response property maps onto an invoice_result.

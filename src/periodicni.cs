@@ -63,6 +63,7 @@ namespace ixvinix
             p.PrinterSettings.PrinterName = myClass.PrinterName;
             p.PrintPage += printPeriodicniIzvestaj;
             p.Print();
+            p.Dispose();
         }
 
         /// <summary>
@@ -199,8 +200,8 @@ namespace ixvinix
             ev.Graphics.DrawString("Specifikacija prodaje", myFont, myBrush, AdresaFirme, s1);
 
 
-            // These stay 0 when the period has no sales, because the sums come back as null and
-            // conversion then fails inside the catch below.
+            // These stay 0 when the period has no such payments: a sum then comes back as null,
+            // which myVar.toDouble reads as 0.
             double gotovina = 0, kartica = 0, cek = 0, prenos = 0, vaucer = 0, ostalo = 0, mob_transfer = 0;
 
             using (SQLiteConnection sqlCon = new SQLiteConnection(myClass.connStr))
@@ -214,8 +215,8 @@ namespace ixvinix
                 addDateParameters(command);
                 SQLiteDataReader dr = command.ExecuteReader();
                 dr.Read();
-                // The fields are converted in order. If one conversion throws, that one and every
-                // field after it keep 0, while the fields before it keep their values.
+                // Each field is converted on its own, so a null sum (read as 0) leaves the fields
+                // after it their values.
                 try
                 {
                     ostalo = myVar.toDouble(dr["_Other"].ToString());
@@ -672,6 +673,7 @@ namespace ixvinix
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2 + 10, '='), myFont, myBrush, AdresaFirme, s1);
             else
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2, '='), myFont, myBrush, AdresaFirme, s1);
+            myFont.Dispose(); myBrush.Dispose(); logo.Dispose(); s1.Dispose(); leftAlignment.Dispose(); rightAlignment.Dispose();
         }
 
         /// <summary>

@@ -104,7 +104,7 @@ namespace ixvinix
                     // matches unless pp has an id of 0.
                     if (myVar.toInt32(PP_ID) == _id_pp)
                     {
-                        printerBox.SelectedItem = PP_ID;
+                        printerBox.SelectedItem = PP_Naziv;
                         printerBox.SelectedText = PP_Naziv;
                     }
                 }
