@@ -143,6 +143,10 @@ namespace ixvinix
 
                     // url is reassigned before this download, so an error logged below names
                     // whichever request was last built.
+                    // The timestamp is local clock time taken before the change list is requested.
+                    // It becomes the lower bound for the next responseArt request, so a product
+                    // changed while this pass runs is asked for again.
+                    string lsa = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                     json = new System.Net.WebClient().DownloadString(url);
 
                     robj = JsonConvert.DeserializeObject(json);
@@ -151,6 +155,13 @@ namespace ixvinix
                     sql_z = " Delete from artikli ";
                     ids.Clear();
                     first = true;
+                    // The deletes and the inserts below share one connection and one transaction,
+                    // committed only after the last row succeeds; an exception skips Commit, so the
+                    // deleted products come back and none of this pass's inserts are committed.
+                    using (SQLiteConnection insConnection = new SQLiteConnection(myClass.connStr))
+                    {
+                    insConnection.Open();
+                    SQLiteTransaction insTransaction = insConnection.BeginTransaction();
                     // The same 301-id batching as in the erase pass, applied to the ids that are
                     // about to be re-inserted.
                     foreach (var item in robj.data)
@@ -171,10 +182,8 @@ namespace ixvinix
                         ic++;
                         if (ic > 300)
                         {
-                            using (SQLiteConnection myConnection = new SQLiteConnection(myClass.connStr))
                             {
-                                myConnection.Open();
-                                SQLiteCommand myCommand = new SQLiteCommand(sql_z, myConnection);
+                                SQLiteCommand myCommand = new SQLiteCommand(sql_z, insConnection) { Transaction = insTransaction };
                                 AddIdParameters(myCommand, ids);
                                 SQLiteDataReader myReader;
                                 myReader = myCommand.ExecuteReader();
@@ -191,17 +200,13 @@ namespace ixvinix
                     }
                     if (ic > 0)
                     {
-                        using (SQLiteConnection myConnection = new SQLiteConnection(myClass.connStr))
                         {
-                            myConnection.Open();
-                            SQLiteCommand myCommand = new SQLiteCommand(sql_z, myConnection);
+                            SQLiteCommand myCommand = new SQLiteCommand(sql_z, insConnection) { Transaction = insTransaction };
                             AddIdParameters(myCommand, ids);
                             SQLiteDataReader myReader;
                             myReader = myCommand.ExecuteReader();
                             myReader.Close();
                             myReader = null;
-
-                            myConnection.Close();
                         }
                     }
 
@@ -210,13 +215,6 @@ namespace ixvinix
                     ic = 0;
                     statusOperacije.Text = "upis art";
                     string sql = " Insert into artikli (id_art, sifra, barcode, naziv_artikla, dopunski_naziv, cena, jm, nazivStope, naziv_podgrupe, naziv_grupe, id_p_stope, procenat_stope, roba, kolicina) values (:id_art, :sifra, :barcode, :naziv_artikla, :dopunski_naziv, :cena, :jm, :nazivStope, :naziv_podgrupe, :naziv_grupe, :id_p_stope, :procenat_stope, :roba, :kolicina) ";
-                    using (SQLiteConnection insConnection = new SQLiteConnection(myClass.connStr))
-                    {
-                    insConnection.Open();
-                    // All inserts share one transaction and are committed only after the last row
-                    // succeeds; an exception skips Commit, so none of this pass's inserts are
-                    // committed.
-                    SQLiteTransaction insTransaction = insConnection.BeginTransaction();
                     foreach (var s in robj.data)
                     {
                         Conversion c = new Conversion();
@@ -293,9 +291,6 @@ namespace ixvinix
 
                     statusMreze.Text = "::: On line ::: ";
                     statusOperacije.Text = "Sinhronizacija artikala je zavrčena " + System.DateTime.Now.ToString("HH:mm:ss") + ". Sinhronizovano je " + ic.ToString() + " artikala.";
-                    // The timestamp is local clock time taken after the inserts finish. It becomes
-                    // the lower bound for the next responseArt request.
-                    string lsa = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                     // An empty change list leaves last_sync_art untouched, so the next request
                     // covers the same window again.
                     if(ic > 0)
@@ -314,6 +309,7 @@ namespace ixvinix
                 // Errors are logged to the local json table so they can be looked at later. A
                 // failure while logging is ignored so that sync_art never throws to its caller.
                 Console.WriteLine(er.ToString());
+                statusOperacije.Text = "Sinhronizacija artikala nije odrađena zbog greške: " + er.Message;
 
                 try
                 {

@@ -57,7 +57,8 @@ public partial class MainForm : KryptonForm
                 // Both requests pass Session.last_sync_pp and FingerPrint.Value() in the path, so
                 // the server returns only entries since the last sync for this machine.
                 string url = string.Format("{0}/responsePPPriceDeleted/{1}/{2}", myClass.server_address, Session.last_sync_pp, FingerPrint.Value());
-                string ls_json = new System.Net.WebClient().DownloadString(url);
+                using System.Net.WebClient wc = new System.Net.WebClient();
+                string ls_json = wc.DownloadString(url);
                 dynamic data = JsonConvert.DeserializeObject(ls_json);
                 int records = 0;
                 // The WHERE clause is appended only when the first element arrives. An empty list
@@ -114,12 +115,17 @@ public partial class MainForm : KryptonForm
 
                 records = 0;
                 url = string.Format("{0}/responsePPPrice/{1}/{2}", myClass.server_address, Session.last_sync_pp, FingerPrint.Value());
-                ls_json = new System.Net.WebClient().DownloadString(url);
+                ls_json = wc.DownloadString(url);
                 // This same response drives both the delete of changed rows and the insert that
                 // follows.
                 data = JsonConvert.DeserializeObject(ls_json);
 
-                commandText = " BEGIN TRANSACTION; Delete from dogovorene_cene ";
+                // The deletes of the changed entries and their inserts run on one connection in one
+                // transaction, so a failed insert rolls the deletes back and the old prices stay.
+                using SQLiteConnection veza = new SQLiteConnection(myClass.connStr);
+                veza.Open();
+                SQLiteTransaction transakcija = veza.BeginTransaction();
+                commandText = " Delete from dogovorene_cene ";
                 first = true;
                 foreach (dynamic el in data.data)
                 {
@@ -135,16 +141,13 @@ public partial class MainForm : KryptonForm
                     records++;
                     if (records > 300)
                     {
-                        commandText += "; COMMIT;";
-                        using (SQLiteConnection conn = new SQLiteConnection(myClass.connStr))
                         {
-                            conn.Open();
-                            SQLiteCommand comm = new SQLiteCommand(commandText, conn);
+                            SQLiteCommand comm = new SQLiteCommand(commandText, veza);
                             SQLiteDataReader podaci = comm.ExecuteReader();
                             podaci.Close();
                             podaci = null;
                             records = 0;
-                            commandText = " BEGIN TRANSACTION; Delete from dogovorene_cene ";
+                            commandText = " Delete from dogovorene_cene ";
                             first = true;
                         }
                     }
@@ -152,23 +155,18 @@ public partial class MainForm : KryptonForm
                 if (records > 0)
                 {
                     commandText = commandText.Substring(0, commandText.Length - 1);
-                    commandText += "; COMMIT;";
-                    using (SQLiteConnection conn = new SQLiteConnection(myClass.connStr))
                     {
-                        conn.Open();
-                        SQLiteCommand comm = new SQLiteCommand(commandText, conn);
+                        SQLiteCommand comm = new SQLiteCommand(commandText, veza);
                         SQLiteDataReader podaci = comm.ExecuteReader();
                         podaci.Close();
                         podaci = null;
-                        conn.Close();
                     }
                 }
                 // The insert loop counts its rows again from zero. That count is the number shown
                 // in the status bar at the end.
                 records = 0;
                 // insert
-                commandText = " BEGIN TRANSACTION; " +
-                          " Insert into dogovorene_cene (id_art, id_pp, cena) values ";
+                commandText = " Insert into dogovorene_cene (id_art, id_pp, cena) values ";
 
                 // All changed entries go into one multi-row INSERT with no batching. Each element
                 // adds "(art, pp, cena)," to the statement.
@@ -185,17 +183,14 @@ public partial class MainForm : KryptonForm
                     // Removes the trailing comma left by the last value tuple before the statement
                     // is closed.
                     commandText = commandText.Substring(0, commandText.Length - 1);
-                    commandText += "; COMMIT;";
-                    using (SQLiteConnection conn = new SQLiteConnection(myClass.connStr))
                     {
-                        conn.Open();
-                        SQLiteCommand comm = new SQLiteCommand(commandText, conn);
+                        SQLiteCommand comm = new SQLiteCommand(commandText, veza);
                         SQLiteDataReader podaci = comm.ExecuteReader();
                         podaci.Close();
                         podaci = null;
-                        conn.Close();
                     }
                 }
+                transakcija.Commit();
 
 
                 statusMreze.Text = "::: On line ::: ";
@@ -211,6 +206,6 @@ public partial class MainForm : KryptonForm
 
             }
         }
-        catch { }
+        catch (Exception er) { statusOperacije.Text = "Sinhronizacija dogovorenih cena nije odrađena zbog greške: " + er.Message; }
     }
 }

@@ -4,7 +4,6 @@ using System;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
-using System.Text.RegularExpressions;
 
 namespace ixvinix
 {
@@ -80,21 +79,21 @@ namespace ixvinix
                             d._prometUsluge = myVar.toDouble(rdr["_prometUsluge"].ToString());
                             d.godina = myVar.toInt(rdr["godina"].ToString());                            
 
-                            string stringa = Regex.Unescape(
-                           JsonSerializer.Serialize(
-                               d));
+                            // Cyrillic and + stay literal; a quote or backslash in a text keeps its escape.
+                            string stringa = JsonSerializer.Serialize(
+                               d, new JsonSerializerOptions { Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping });
 
                             string url = myClass.server_address + "/addInvoice";
                             dynamic response = myVar.sendDataToSrvPOSTAsync(stringa, url, null);
 
                             // A row is marked synchronised only when the server answers "0100";
-                            // any other result leaves datum_sinhronizacije NULL, so the row is
-                            // picked up again on the next run.
-                            if (response.result == "0100")
+                            // any other result, or no answer (null), leaves datum_sinhronizacije
+                            // NULL, so the row is picked up again on the next run.
+                            if (response?.result == "0100")
                             {
-                                // The timestamp is local time with a fixed "+01:00" suffix, e.g.
-                                // 2024-03-05T14:07:09+01:00, regardless of daylight saving.
-                                string conv = "'" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "+01:00" + "'";
+                                // The timestamp is local time with its offset, e.g.
+                                // 2024-03-05T14:07:09+01:00, or +02:00 in daylight saving.
+                                string conv = "'" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz") + "'";
 
                                 str += $"update dnevni_izvestaji set datum_sinhronizacije = {conv} where id = {rdr["id"].ToString()}; ";
 
@@ -102,7 +101,7 @@ namespace ixvinix
                             }
                             else
                             {
-                                Console.WriteLine(response.result);
+                                Console.WriteLine((object)response?.result);
                             }
                         }
                         // The reader must be closed before the same connection executes the
@@ -124,9 +123,9 @@ namespace ixvinix
                     statusOperacije.Text = "Sinhronizacija dnevnih izveštaja je zavrčena " + DateTime.Now.ToString("HH:mm:ss") + ". Sinhronizovano je " + br.ToString() + " dnevnih računa.";
                 }
             }
-            catch (Exception)
+            catch (Exception er)
             {
-
+                statusOperacije.Text = "Slanje dnevnih izveštaja nije odrađeno zbog greške: " + er.Message;
             }
 
         }

@@ -26,8 +26,8 @@ namespace ixvinix
     {
         /// <summary>
         /// Replaces the local rows of table vta whose id_stope values come from the server's data
-        /// array with the server's rows. Any failure, including network or JSON errors, is
-        /// swallowed by the empty catch, so the status bar may still show the start message.
+        /// array with the server's rows. Any failure, including network or JSON errors, is shown
+        /// in the status bar.
         /// </summary>
         void sync_vta()
         {
@@ -57,7 +57,7 @@ namespace ixvinix
                     // The delete is one statement with a WHERE clause of OR terms, one per server
                     // rate. The WHERE is added only when data has at least one item, so this text
                     // is executed only when broji is above zero.
-                    string sSQL_stope = " BEGIN TRANSACTION; Delete from vta ";
+                    string sSQL_stope = " Delete from vta ";
                     List<object> ids = new List<object>();
 
 
@@ -90,22 +90,23 @@ namespace ixvinix
                     }
 
 
+                    // The delete and the insert run on one connection in one transaction, so a
+                    // failed insert rolls the delete back and the local rates stay.
+                    using SQLiteConnection sqlC = new SQLiteConnection(myClass.connStr);
+                    sqlC.Open();
+                    SQLiteTransaction transakcija = sqlC.BeginTransaction();
+
                     // If the server returns an empty data array, nothing is deleted and nothing is
                     // inserted, so the local rates stay as they were.
                     if (broji > 0)
                     {
-                        using (SQLiteConnection sqlC = new SQLiteConnection(myClass.connStr))
                         {
-                            sqlC.Open();
                             string xsql;
                             SQLiteCommand sqlCmd;
 
                             SQLiteDataReader sqlDr;
 
-                            // The delete and the insert run on separate connections with their own
-                            // transactions. A failed insert therefore leaves the deleted rates
-                            // gone.
-                            xsql = sSQL_stope + "; COMMIT;";
+                            xsql = sSQL_stope;
 
 
                             sqlCmd = new SQLiteCommand(xsql, sqlC);
@@ -127,7 +128,7 @@ namespace ixvinix
                     // :procenat0 and :ime0.
                     broji = 0;
 
-                    string sSQL = " BEGIN TRANSACTION;  Insert into vta (id_stope, procenat_stope, ime_stope) values ";
+                    string sSQL = " Insert into vta (id_stope, procenat_stope, ime_stope) values ";
                     List<object[]> rows = new List<object[]>();
                   
 
@@ -149,11 +150,8 @@ namespace ixvinix
                     {
 
                         sSQL = sSQL.Substring(0, sSQL.Length - 1);
-                        sSQL += "; COMMIT;";
-                        using (SQLiteConnection sqlConn = new SQLiteConnection(myClass.connStr))
                         {
-                            sqlConn.Open();
-                            SQLiteCommand sqlComm = new SQLiteCommand(sSQL, sqlConn);
+                            SQLiteCommand sqlComm = new SQLiteCommand(sSQL, sqlC);
 
                             for (int i = 0; i < rows.Count; i++)
                             {
@@ -164,11 +162,10 @@ namespace ixvinix
 
                             SQLiteDataReader sqlDr = sqlComm.ExecuteReader();
                             sqlDr.Close();
-
-                            sqlConn.Close();
                         }
 
                     }
+                    transakcija.Commit();
 
 
 
@@ -182,7 +179,7 @@ namespace ixvinix
 
                 }
             }
-            catch { }
+            catch (Exception er) { statusOperacije.Text = "Sinhronizacija poreskih stopa nije odrađena zbog greške: " + er.Message; }
 
 
         }

@@ -36,8 +36,13 @@ namespace ixvinix
                     string njson = wc.DownloadString(url);
 
                     dynamic result = JsonConvert.DeserializeObject(njson);
+                    // The deletes and the inserts share one connection and one transaction, so a
+                    // failure anywhere rolls them all back and the stored cashiers stay.
+                    using var conn = new SQLiteConnection(myClass.connStr);
+                    conn.Open();
+                    var transakcija = conn.BeginTransaction();
                     int i = 0;
-                    string sql = " BEGIN TRANSACTION; Delete from kasiri ";
+                    string sql = " Delete from kasiri ";
                     bool jedan = true;
                     List<SQLiteParameter> parametri = new List<SQLiteParameter>();
                     foreach (var uk in result.data)
@@ -58,10 +63,7 @@ namespace ixvinix
                         // the remainder is flushed after the loop.
                         if (i > 300)
                         {
-                            sql += "; COMMIT;";
-                            using (var conn = new SQLiteConnection(myClass.connStr))
                             {
-                                conn.Open();
                                 var command = new SQLiteCommand(sql, conn);
                                 foreach (SQLiteParameter p in parametri)
                                     command.Parameters.Add(p);
@@ -71,7 +73,7 @@ namespace ixvinix
                                 // restarts parameter names at @id0 for the next batch, so names
                                 // never clash within one command.
                                 i = 0;
-                                sql = " BEGIN TRANSACTION; Delete from kasiri ";
+                                sql = " Delete from kasiri ";
                                 jedan = true;
                                 parametri = new List<SQLiteParameter>();
                             }
@@ -81,24 +83,21 @@ namespace ixvinix
                     // flush, i is zero and nothing extra runs.
                     if (i > 0)
                     {
-                        sql += "; COMMIT;";
-                        using (var conn = new SQLiteConnection(myClass.connStr))
                         {
-                            conn.Open();
                             var command = new SQLiteCommand(sql, conn);
                             foreach (SQLiteParameter p in parametri)
                                 command.Parameters.Add(p);
                             var dr = command.ExecuteReader();
                             dr.Close();
-                            conn.Close();
                         }
                     }
 
-                    // The insert is not batched: one statement carries eight parameters per
-                    // cashier for the whole list.
+                    // The insert is flushed every 100 cashiers, so one statement binds at most 800
+                    // parameters (eight per cashier), under SQLite's usual limit of 999.
                     i = 0;
                     parametri = new List<SQLiteParameter>();
-                    string fullSql = " BEGIN TRANSACTION;  Insert into kasiri (id, ime, korisnicko_ime, password, token_id, kasir, manager, dozvoljeno) values ";
+                    string insSql = " Insert into kasiri (id, ime, korisnicko_ime, password, token_id, kasir, manager, dozvoljeno) values ";
+                    string fullSql = insSql;
                     foreach (var uk in result.data)
                     {
                         string id = Convert.ToString(uk.id_kasira);
@@ -120,24 +119,31 @@ namespace ixvinix
                         parametri.Add(new SQLiteParameter("@manager" + i.ToString(), idMenadzer));
                         parametri.Add(new SQLiteParameter("@dozvoljeno" + i.ToString(), dozvoljenKasir));
                         i++;
-
+                        // i keeps counting across batches, so the names stay unique and i ends as
+                        // the number of cashiers received.
+                        if (i % 100 == 0)
+                        {
+                            var command = new SQLiteCommand(fullSql.Substring(0, fullSql.Length - 1), conn);
+                            foreach (SQLiteParameter p in parametri)
+                                command.Parameters.Add(p);
+                            command.ExecuteNonQuery();
+                            fullSql = insSql;
+                            parametri = new List<SQLiteParameter>();
+                        }
                     }
-                    if (i > 0)
+                    if (i % 100 > 0)
                     {
                         // Strips the trailing comma left by the last values group.
                         fullSql = fullSql.Substring(0, fullSql.Length - 1);
-                        fullSql += "; COMMIT;";
-                        using (var conn = new SQLiteConnection(myClass.connStr))
                         {
-                            conn.Open();
                             var command = new SQLiteCommand(fullSql, conn);
                             foreach (SQLiteParameter p in parametri)
                                 command.Parameters.Add(p);
                             var dr = command.ExecuteReader();
                             dr.Close();
-                            conn.Close();
                         }
                     }
+                    transakcija.Commit();
 
                     statusMreze.Text = "::: On line ::: ";
                     // After the insert loop i equals the number of cashiers received, so this
@@ -158,7 +164,7 @@ namespace ixvinix
                     statusOperacije.Text = "Koristite off line verziju programa. Proverite što pre internet konekciju";
                 }
             }
-            catch { }
+            catch (Exception er) { statusOperacije.Text = "Sinhronizacija kasira nije odrađena zbog greške: " + er.Message; }
         }
     }
 }

@@ -54,18 +54,8 @@ namespace ixvinix
                     // the reloaded rows get low ids again.
                     upit = @"  Delete from artikli; UPDATE sqlite_sequence SET seq = 0 WHERE name = 'artikli'; ";
 
-                    // The delete runs and commits on its own connection before the insert
-                    // transaction starts. If the later inserts fail, the table stays empty until
-                    // the next successful sync.
-                    using (SQLiteConnection cnn = new SQLiteConnection(myClass.connStr))
-                    {
-                        cnn.Open();
-                        SQLiteCommand command = new SQLiteCommand(upit, cnn);
-                        SQLiteDataReader sqlite_datareader = command.ExecuteReader();
-                        sqlite_datareader.Close();
-                        sqlite_datareader = null;
-                        cnn.Close();
-                    }
+                    // The delete runs in the insert transaction below, so an empty download or a
+                    // failed insert leaves the table as it was.
                     brojac = 0d;
                     statusOperacije.Text = "upis art";
                     string upit_ins_art = @" Insert into artikli (id_art, sifra, barcode, naziv_artikla, dopunski_naziv, cena, jm, nazivStope, naziv_podgrupe, naziv_grupe, id_p_stope, procenat_stope, roba, kolicina) values (:p0, :p1, :p2, :p3, :p4, :p5, :p6, :p7, :p8, :p9, :p10, :p11, :p12, :p13); ";
@@ -122,16 +112,18 @@ namespace ixvinix
 
 
                     }
-                    // With an empty download the table is left empty and last_sync_art is not
+                    // With an empty download the table is left as it was and last_sync_art is not
                     // advanced.
                     if (brojac > 0d)
                     {
                         using (SQLiteConnection cnn = new SQLiteConnection(myClass.connStr))
                         {
                             cnn.Open();
-                            // One transaction for all inserts keeps SQLite from committing once
-                            // per row, and nothing is written unless every row succeeds.
+                            // One transaction for the delete and all inserts keeps SQLite from
+                            // committing once per row, and nothing is written unless every row succeeds.
                             var transaction = cnn.BeginTransaction();
+                            SQLiteCommand brisanje = new SQLiteCommand(upit, cnn) { Transaction = transaction };
+                            brisanje.ExecuteNonQuery();
                             foreach (object[] red in redovi_art)
                             {
                                 SQLiteCommand command = new SQLiteCommand(upit_ins_art, cnn);
@@ -329,6 +321,7 @@ namespace ixvinix
             catch (Exception err)
             {
                 Console.WriteLine(err.ToString());
+                statusOperacije.Text = "Sinhronizacija artikala nije odrađena zbog greške: " + err.Message;
                 try
                 {
                     using (SQLiteConnection cnn = new SQLiteConnection(myClass.connStr))

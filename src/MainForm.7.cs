@@ -489,22 +489,21 @@ namespace ixvinix
 								{
 									Converters = { new CustomDateTimeConverter() }
 								};
-								// The JSON is unescaped, and then line breaks and backslashes are
-								// removed, so the text sent contains no backslash.
-								var jsonInvoice = Regex.Unescape(JsonConvert.SerializeObject(invoice, settings));
-								jsonInvoice = jsonInvoice.Replace("\r", "").Replace("\n", "").Replace(@"\", "").Replace(@"\\", "");
+								// The JSON is sent as serialized, so a quote or backslash in a text
+								// keeps its escape.
+								var jsonInvoice = JsonConvert.SerializeObject(invoice, settings);
 								string checksum = myVar.CalculateSHA256Checksum(jsonInvoice);
                                 string url = (myClass.server_address + "/addInvoice");
                                 dynamic _respons = myVar.sendDataToSrvPOSTAsync(jsonInvoice, url, null);
 
-								// The result code 0100 counts as accepted. Any other result is
-								// logged together with the JSON that was sent, and that receipt
-								// stays unsynced so it is retried on the next pass.
-								if (_respons.result == "0100")
+								// The result code 0100 counts as accepted. Any other result, or
+								// no answer (null), is logged together with the JSON that was
+								// sent, and that receipt stays unsynced so it is retried on the
+								// next pass.
+								if (_respons?.result == "0100")
 								{
-									// The sync timestamp uses local time with a fixed +01:00
-									// offset appended.
-									var update_date = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "+01:00";
+									// The sync timestamp uses local time with its offset.
+									var update_date = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz");
                                     // Update statements are collected and run once after the loop.
                                     // If an exception is thrown partway through, none of this
                                     // pass's marks are written.
@@ -513,7 +512,7 @@ namespace ixvinix
 								}
 								else
 								{
-									myVar.LogFailure(_respons.result);
+									myVar.LogFailure(_respons?.result);
 									myVar.LogFailure(jsonInvoice);
 								}
 								// Shows a running count of accepted receipts while the upload is

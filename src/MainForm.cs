@@ -99,7 +99,7 @@ public partial class MainForm : KryptonForm
             {
                 statusOperacije.Text = "Sinhronizacija količina artikala je započeta " + DateTime.Now.ToString("HH:mm:ss");
                 double num = 0;
-                WebClient wc = new WebClient();
+                using WebClient wc = new WebClient();
                 string json = wc.DownloadString(url0);
                 dynamic data = JsonConvert.DeserializeObject(json);
                 string file = (string)data.zip_data;
@@ -201,6 +201,7 @@ public partial class MainForm : KryptonForm
             }
         }
         catch (Exception m) { Console.WriteLine(m.ToString()); 
+            statusOperacije.Text = "Sinhronizacija količina artikala nije odrađena zbog greške: " + m.Message;
             // Errors are stored in the json table together with the request URL; a failure while
             // logging is swallowed so the sync never throws to the caller.
             try 

@@ -40,6 +40,34 @@ namespace ixvinix.Tests
             while (!uslov()) { Assert.True(sat.Elapsed.TotalSeconds < 30, "isteklo vreme"); Thread.Sleep(50); }
         }
 
+        // Stands between the program and the stand-in server: a request gets what odgovor gives for
+        // its path and body, or the server's own answer where that is null.
+        static HttpListener Posrednik(Func<string, string, string> odgovor)
+        {
+            var proxy = new HttpListener();
+            string adresa = "http://127.0.0.1:" + SlobodanPort();
+            proxy.Prefixes.Add(adresa + "/");
+            proxy.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var c = proxy.GetContext();
+                        string telo = new StreamReader(c.Request.InputStream).ReadToEnd(), server = "http://127.0.0.1:8088" + c.Request.RawUrl;
+                        var wc = new WebClient { Encoding = Encoding.UTF8 };
+                        byte[] b = Encoding.UTF8.GetBytes(odgovor(c.Request.RawUrl, telo) ?? (c.Request.HttpMethod == "POST" ? wc.UploadString(server, telo) : wc.DownloadString(server)));
+                        c.Response.OutputStream.Write(b, 0, b.Length);
+                        c.Response.Close();
+                    }
+                }
+                catch { }
+            }) { IsBackground = true }.Start();
+            myClass.server_address = adresa;
+            return proxy;
+        }
+
         // The program as started on a fresh database (plus the rows sql adds), its background loop
         // running every second.
         static MainForm Petlja(string sql = "")
@@ -60,6 +88,44 @@ namespace ixvinix.Tests
                 Assert.Matches("^Sinhronizacija artikala je zavrčena .*Sinhronizovano je 5 artikala\\.$", Glavna.Status(f, "statusOperacije"));
                 Assert.Equal("::: On line ::: ", Glavna.Status(f, "statusMreze"));
                 Assert.NotEqual(Pocetak, Session.last_sync_art);
+            }
+        }
+
+        // The mark taken before the change list is asked for, so a product changed while the pass runs
+        // comes again next time: the server takes a while to answer.
+        [Fact]
+        public void J5_oznaka_je_vreme_pre_zahteva()
+        {
+            using (var f = Glavna.Otvori())
+            {
+                string zatrazeno = null;
+                using (Posrednik((put, telo) => { if (put.StartsWith("/responseArt/")) { zatrazeno = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); Thread.Sleep(1500); } return null; }))
+                try { Glavna.Meni(f, "sihronizacijaArtikalaToolStripMenuItem"); }
+                finally { myClass.ucitajPodesavanja(); }
+                Assert.Equal("5", Redovi("select count(*) from artikli"));
+                Assert.True(string.CompareOrdinal(Session.last_sync_art, zatrazeno) <= 0, Session.last_sync_art + " > " + zatrazeno);
+            }
+        }
+
+        // A row the database refuses (a trigger here) fails the sync, and its deletes go back with
+        // it: the stored rows stay, and the status bar tells of the failure.
+        [Theory]
+        [InlineData("sihronizacijaArtikalaToolStripMenuItem", "artikli (id_art, naziv_artikla) values (101, 'staro')", "id_art = 103", null)]
+        [InlineData("sinhronizujeSveArtikleToolStripMenuItem", "artikli (id_art, naziv_artikla) values (101, 'staro')", "id_art = 103", null)]
+        [InlineData("sinhronizacijaKasiraToolStripMenuItem", "kasiri (id, ime) values (2, 'staro ime')", "id = 3", "Sinhronizacija kasira nije odrađena")]
+        [InlineData("toolStripMenuItem1", "vta (id_stope, procenat_stope, ime_stope) values (1, 18, 'staro')", "id_stope = 3", "Sinhronizacija poreskih stopa nije odrađena")]
+        [InlineData("sinhronizujSveToolStripMenuItem", "dogovorene_cene (id_art, id_pp, cena) values (101, 1, 1)", "id_art = 103", null)]
+        public void Odbijen_upis_vraca_obrisane(string stavka, string red, string uslov, string poruka)
+        {
+            using (var f = Glavna.Otvori())
+            using (new Dijalozi())
+            {
+                string tabela = red.Split(' ')[0];
+                Okruzenje.Upit("insert into " + red + "; create trigger odbij before insert on " + tabela + " when new." + uslov + " begin select raise(abort, 'odbijeno'); end");
+                string bilo = Redovi("select * from " + tabela);
+                Glavna.Meni(f, stavka);
+                Assert.Equal(bilo, Redovi("select * from " + tabela));
+                if (poruka != null) Assert.StartsWith(poruka, Glavna.Status(f, "statusOperacije"));
             }
         }
 
@@ -147,8 +213,13 @@ namespace ixvinix.Tests
                 var r = Prodaja.Otvori(f);
                 Prodaja.Prijava(r, "test", "1234");
                 long id = Prodaja.Izdaj(r, new[] { ("101", 1.0) }, 60);
-                Glavna.Meni(f, "sinhronizacijaRačunaToolStripMenuItem");
+                Okruzenje.Upit("update racuni set napomena = 'Sto \"5\", C:\\racuni' where id = " + id);
+                string poslato = null;
+                using (Posrednik((put, telo) => { poslato = put == "/addInvoice" ? telo : poslato; return null; }))
+                try { Glavna.Meni(f, "sinhronizacijaRačunaToolStripMenuItem"); }
+                finally { myClass.ucitajPodesavanja(); }
                 Assert.NotEqual(DBNull.Value, Okruzenje.Vrednost("select datum_sinhronizacije from racuni where id = " + id));
+                Assert.Equal("Sto \"5\", C:\\racuni", (string)JObject.Parse(poslato)["napomena"]);
                 Assert.Matches("^Sinhronizacija fiskalnih isečaka  je zavrčena .*Sinhronizovano je 1 racuna\\.$", Glavna.Status(f, "statusOperacije"));
                 Assert.Contains(FingerPrint.Value() + "|racun|" + id, JObject.Parse(File.ReadAllText(Okruzenje.Stanje))["invoices"].Select(i => (string)i["key"]));
             }
@@ -159,10 +230,29 @@ namespace ixvinix.Tests
         {
             using (var f = Glavna.Otvori())
             {
-                Okruzenje.Upit("insert into dnevni_izvestaji (id_kasira, datumKnjizenja, prodavac, datum, opisKnjizenja, zaduzenje, _Cash, godina) values (1, '2024-03-15', 'Тест Тестовић', '2024-03-15', 'Dnevni promet', 1500, 1500, 2024)");
-                Glavna.Meni(f, "toolStripMenuItem3");
+                Okruzenje.Upit("insert into dnevni_izvestaji (id_kasira, datumKnjizenja, prodavac, datum, opisKnjizenja, zaduzenje, _Cash, godina) values (1, '2024-03-15', 'Тест \"Тестовић\"', '2024-03-15', 'Dnevni promet', 1500, 1500, 2024)");
+                string poslato = null;
+                using (Posrednik((put, telo) => { poslato = put == "/addInvoice" ? telo : poslato; return null; }))
+                try { Glavna.Meni(f, "toolStripMenuItem3"); }
+                finally { myClass.ucitajPodesavanja(); }
                 Assert.NotEqual(DBNull.Value, Okruzenje.Vrednost("select datum_sinhronizacije from dnevni_izvestaji"));
+                Assert.Equal("Тест \"Тестовић\"", (string)JObject.Parse(poslato)["prodavac"]);
                 Assert.Matches("^Sinhronizacija dnevnih izveštaja je zavrčena .*Sinhronizovano je 1 dnevnih računa\\.$", Glavna.Status(f, "statusOperacije"));
+            }
+        }
+
+        // The server does not answer one report: the others are still marked as sent.
+        [Fact]
+        public void J13_izvestaj_bez_odgovora_ne_zadrzava_ostale()
+        {
+            using (var f = Glavna.Otvori())
+            {
+                Okruzenje.Upit("insert into dnevni_izvestaji (id_kasira, datumKnjizenja, datum, opisKnjizenja, godina) values (1, '2024-03-15', '2024-03-15', 'prvi', 2024), (1, '2024-03-16', '2024-03-16', 'drugi', 2024)");
+                using (Posrednik((put, telo) => telo.Contains("\"prvi\"") ? "greška" : null))
+                try { Glavna.Meni(f, "toolStripMenuItem3"); }
+                finally { myClass.ucitajPodesavanja(); }
+                Assert.Equal("prvi:0|drugi:1", Redovi("select opisKnjizenja, datum_sinhronizacije is not null from dnevni_izvestaji order by id"));
+                Assert.Matches("Sinhronizovano je 1 dnevnih računa\\.$", Glavna.Status(f, "statusOperacije"));
             }
         }
 
