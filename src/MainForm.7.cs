@@ -102,6 +102,22 @@ namespace ixvinix
 		private ToolStripMenuItem sinhronizujeSveArtikleToolStripMenuItem;
 		private ToolStripMenuItem pregledIydatihAvansnihRačunaToolStripMenuItem;
 		/// <summary>
+		/// The status bar labels the sync thread writes: a text set from another thread is handed
+		/// to the thread that owns the status bar (BeginInvoke), so the sync never waits on the UI.
+		/// </summary>
+		class StatusOznaka : ToolStripStatusLabel
+		{
+			public override string Text
+			{
+				get => base.Text;
+				set
+				{
+					if (Owner != null && Owner.InvokeRequired) Owner.BeginInvoke((Action)(() => base.Text = value));
+					else base.Text = value;
+				}
+			}
+		}
+		/// <summary>
 		/// Helper for database access, conversions, logging and server calls, shared by the startup
 		/// code and the background sync thread.
 		/// </summary>

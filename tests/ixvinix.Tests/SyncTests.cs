@@ -282,6 +282,26 @@ namespace ixvinix.Tests
             finally { Glavna.Zaustavi(f); }
         }
 
+        // What the background loop writes to the status bar is written on the window's own thread
+        // (the running program has its window's handle; the test makes it).
+        [Fact]
+        public void J15_status_se_pise_na_niti_prozora()
+        {
+            using (var f = Petlja())
+            try
+            {
+                var strip = f.Controls.OfType<StatusStrip>().Single();
+                Assert.NotEqual(IntPtr.Zero, strip.Handle);
+                var niti = new System.Collections.Generic.HashSet<int>();
+                bool poslato = false;
+                foreach (ToolStripItem oznaka in strip.Items)
+                    oznaka.TextChanged += (s, e) => { niti.Add(Thread.CurrentThread.ManagedThreadId); poslato |= oznaka.Text.StartsWith("Sinhronizacija fiskalnih"); };
+                Cekaj(() => { Application.DoEvents(); return poslato; });
+                Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId }, niti);
+            }
+            finally { Glavna.Zaustavi(f); }
+        }
+
         [Fact]
         public void Oznaka_se_pomera_samo_kad_stignu_stavke()
         {
