@@ -141,12 +141,12 @@ namespace ixvinix
                     // iduci put uzimamo nove artikle 
                     url = string.Format("{0}/responseArt/{1}/{2}/{3}", myClass.server_address, Session.id_mag, Session.last_sync_art, FingerPrint.Value());
 
-                    // url is reassigned before this download, so an error logged below names
-                    // whichever request was last built.
                     // The timestamp is local clock time taken before the change list is requested.
                     // It becomes the lower bound for the next responseArt request, so a product
                     // changed while this pass runs is asked for again.
                     string lsa = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                    // url is reassigned before this download, so an error logged below names
+                    // whichever request was last built.
                     json = new System.Net.WebClient().DownloadString(url);
 
                     robj = JsonConvert.DeserializeObject(json);
