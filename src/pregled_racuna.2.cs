@@ -59,13 +59,13 @@ namespace ixvinix
             float posT = 40;
             Image newImage = ixvinix.Properties.Resources.logos_black1;
             // The logo position and height differ per paper width. Text always starts at posT 40,
-            // so on narrow paper the logo (16 to 46) overlaps the first text row.
+            // so on either paper the logo ends at 40 (5 to 40, or 10 to 40).
             if (myClass.paperSize == 80)
             {
                 ev.Graphics.DrawImage(newImage, 42, 5, 200, 35);
             }else
             {
-                ev.Graphics.DrawImage(newImage, 2, 16, 200, 30);
+                ev.Graphics.DrawImage(newImage, 2, 10, 200, 30);
             }
             StringFormat strFormat = new StringFormat();
             strFormat.FormatFlags = StringFormatFlags.DirectionRightToLeft;
@@ -262,9 +262,8 @@ namespace ixvinix
                     {
                         focusRectangle = new RectangleF(posL, posT, 83, lineSize);
                         ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
-                        // On narrow paper the item total column ends at 125, while the heading row
-                        // above uses 145.
-                        focusRectangle = new RectangleF(posL, posT, 125, lineSize);
+                        // On narrow paper the quantity column ends at 145, as in the heading row above.
+                        focusRectangle = new RectangleF(posL, posT, 145, lineSize);
                         ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
                     }
                     
@@ -397,13 +396,12 @@ namespace ixvinix
 
                                 }
 
-                                // When no non-cash method was used, cash is taken as the whole
-                                // total, so the change comes out as 0. Mobile money counts in this
-                                // test but not in the sum below, and wire transfer is in neither.
-                                if ((_Other + _Mobile_Money + _Voucher + _Check + _Card) == 0) _Cash = _ukupno;
-                                // Example: cash 1000, card 0, total 850 gives 150.00 printed with
-                                // N2 in the current culture.
-                                _wtf = (_Cash + _Card + _Check + _Voucher + _Other) - _ukupno;
+                                // When no payment at all was recorded, cash is taken as the whole
+                                // total, so the change comes out as 0.
+                                if ((_Other + _Mobile_Money + _Voucher + _Check + _Card + _Cash + _Wire_Transfer) == 0) _Cash = _ukupno;
+                                // Every payment method counts. Example: cash 1000, card 0, total
+                                // 850 gives 150.00 printed with N2 in the current culture.
+                                _wtf = (_Cash + _Card + _Check + _Voucher + _Other + _Mobile_Money + _Wire_Transfer) - _ukupno;
                                 ev.Graphics.DrawString(_wtf.ToString("N2"), drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
                             }
                             catch

@@ -80,7 +80,7 @@ namespace ixvinix
             }
             else
             {
-                ev.Graphics.DrawImage(img, 2, 16, 200, 30);
+                ev.Graphics.DrawImage(img, 2, 10, 200, 30);
             }
 
             //Uredi format
@@ -289,7 +289,7 @@ namespace ixvinix
                         r = new System.Drawing.RectangleF(xPoint, yPoint, 83, heightRedRed);
                         ev.Graphics.DrawString(articleFromFatura[0], drawFont, drawBrush, r, drawFormatForEachStringRight);
 
-                        r = new System.Drawing.RectangleF(xPoint, yPoint, 125, heightRedRed);
+                        r = new System.Drawing.RectangleF(xPoint, yPoint, 145, heightRedRed);
                         ev.Graphics.DrawString(articleFromFatura[1], drawFont, drawBrush, r, drawFormatForEachStringRight);
                     }
 
@@ -423,17 +423,14 @@ namespace ixvinix
                                     zzukupno = myVar.toDouble(dr["ukupno"].ToString());
                                 }
 
-                                // When none of card, cheque, voucher, mobile money or other was
-                                // recorded, the whole total is treated as cash, so the change
-                                // computes to zero on cash-only receipts.
-                                if ((zzdrugo + zzmobilni + zzvaucer + zzcek + zzkard) == 0)
+                                // When no payment at all was recorded, the whole total is treated
+                                // as cash, so the change computes to zero.
+                                if ((zzdrugo + zzmobilni + zzvaucer + zzcek + zzkard + zzgot + zzviruman) == 0)
                                     zzgot = zzukupno;
 
-                                // Change = tendered minus total. For example cash 1000, card 0,
-                                // total 850 gives 150.00. Mobile money is included in the
-                                // zero-test above but not in this sum, and wire transfer appears
-                                // in neither.
-                                zzkol = zzgot + zzkard + zzcek + zzvaucer + zzdrugo - zzukupno;
+                                // Change = tendered minus total, over every payment method. For
+                                // example cash 1000, card 0, total 850 gives 150.00.
+                                zzkol = zzgot + zzkard + zzcek + zzvaucer + zzdrugo + zzmobilni + zzviruman - zzukupno;
 
                                 ev.Graphics.DrawString(zzkol.ToString("N2"), drawFont, drawBrush, r, drawFormatForEachStringRight);
                             }
@@ -705,7 +702,7 @@ namespace ixvinix
         /// <summary>
         /// Builds the fiscal request item list from every row of the table named by serverName,
         /// which this class also fills when receipt items are copied into the cart. Quantity is
-        /// rounded to 3 decimals; unit price and total to 2 decimals.
+        /// rounded to 3 decimals; unit price and total to 2 decimals; all written with a dot.
         /// </summary>
         private List<Invoice.Item> invoice_item()
         {
@@ -714,7 +711,7 @@ namespace ixvinix
             using (var conn = new SQLiteConnection(myClass.connStr))
             {
 
-                string query1 = string.Format("select * from {0}", serverName);
+                string query1 = string.Format("select * from '{0}'", serverName);
 
                 conn.Open();
                 SQLiteCommand cmd1 = new SQLiteCommand(query1, conn);
@@ -752,12 +749,12 @@ namespace ixvinix
                         _itms.Add(new Invoice.Item()
                         {
                             name = article_name,
-                            quantity = kol.ToString(),
+                            quantity = kol.ToString(CultureInfo.InvariantCulture),
 
                             labels = new string[] { selectedJM },
 
-                            unitPrice = Math.Round(myVar.toDouble(dr1["cena"].ToString()), 2).ToString(),
-                            totalAmount = Math.Round(myVar.toDouble(dr1["ukupno"].ToString()), 2).ToString()
+                            unitPrice = Math.Round(myVar.toDouble(dr1["cena"].ToString()), 2).ToString(CultureInfo.InvariantCulture),
+                            totalAmount = Math.Round(myVar.toDouble(dr1["ukupno"].ToString()), 2).ToString(CultureInfo.InvariantCulture)
                         });
                     }
                     else
@@ -765,12 +762,12 @@ namespace ixvinix
                         _itms.Add(new Invoice.Item()
                         {
                             name = article_name,
-                            quantity = kol.ToString(),
+                            quantity = kol.ToString(CultureInfo.InvariantCulture),
 
                             labels = new string[] { "A" },
 
-                            unitPrice = Math.Round(myVar.toDouble(dr1["cena"].ToString()), 2).ToString(),
-                            totalAmount = Math.Round(myVar.toDouble(dr1["ukupno"].ToString()), 2).ToString()
+                            unitPrice = Math.Round(myVar.toDouble(dr1["cena"].ToString()), 2).ToString(CultureInfo.InvariantCulture),
+                            totalAmount = Math.Round(myVar.toDouble(dr1["ukupno"].ToString()), 2).ToString(CultureInfo.InvariantCulture)
                         });
                     }
                 }
@@ -934,7 +931,7 @@ namespace ixvinix
                 }
                 dr.Close();
 
-                query = String.Format("insert into {0} (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba) values ( " +
+                query = String.Format("insert into '{0}' (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba) values ( " +
             ":p0, :p1, :p2, :p3, :p4, :p5, :p6, :p7, :p8, :p9, :p10, :p11, :p12)", serverName);
 
                 // A fresh command is made per row so the parameters p0..p12 are not added twice.

@@ -102,7 +102,7 @@ namespace ixvinix
                                 // The invariant culture with a dot separator keeps the unquoted
                                 // {3} quantity and the {6} total valid SQL literals on machines
                                 // that use a comma as the decimal separator.
-                                sql = string.Format( ci ," insert into {11} (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba"+
+                                sql = string.Format( ci ," insert into '{11}' (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba"+
                                                         " ) values ( '{0}', '{1}', '{2}', {3}, '{4}', '{5}', '{6}', '{7}', '{8}', '{9}', '{10}',  '{12}',  '{13}'"+
                                                         "); ",
                                                                     escapeSql(myReader["sifra"].ToString()),            //-> [{0}] sifra
@@ -192,10 +192,9 @@ namespace ixvinix
                             while (myReader.Read())
                                 {
                                 // Each row of every invoice in the chain is copied with quantity 1
-                                // and with the invoice's own total as both price and line total,
-                                // so a two-line invoice of total 500 adds two rows of 500 each to
-                                // the temp table.
-                                doAdmin += string.Format( ci ," insert into {11} (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba "+
+                                // and with the row's own total as both price and line total, so
+                                // the rows of an invoice add up to that invoice's total.
+                                doAdmin += string.Format( ci ," insert into '{11}' (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba "+
                                                     " ) values ( '{0}', '{1}', '{2}', {3}, '{4}', '{5}', '{6}', '{7}', '{8}', '{9}', '{10}', '{12}', '{13}'"+
                                                     "); ",
                                                                 escapeSql(myReader["sifra"].ToString()),            //-> [{0}] sifra
@@ -203,8 +202,8 @@ namespace ixvinix
                                                                 escapeSql(myReader["naziv"].ToString()),            //-> [{2}] naziv,
                                                                 1,                                                  //-> [{3}] kolicina,
                                                                 escapeSql(myReader["oznaka_stope"].ToString()),     //-> [{4}] porez,
-                                                                escapeSql(valueId),                                 //-> [{5}] cena,
-                                                                escapeSql(valueId),                                 //-> [{6}] ukupno,
+                                                                myVar.toDouble(myReader["ukupno"].ToString()),      //-> [{5}] cena,
+                                                                myVar.toDouble(myReader["ukupno"].ToString()),      //-> [{6}] ukupno,
                                                                 escapeSql(myReader["vrednost_stope"].ToString()),   //-> [{7}] porezProc,
                                                                 escapeSql(myReader["id_art"].ToString()),           //-> [{8}] idArt,
                                                                 escapeSql(myReader["id_poreske_stope"].ToString()), //-> [{9}] id_p_stope,
@@ -360,9 +359,9 @@ namespace ixvinix
                         double napraviRefound = 0;
                         try
                         {
-                            // Unlike storniraj_Click there is no Math.Abs here, so a negative
-                            // entry stays negative, passes the cap and still counts as non-zero.
-                            napraviRefound = myVar.toDouble(dgItems.Rows[i].Cells[4].Value.ToString());
+                            // The whole receipt is cancelled, so every row takes its sold
+                            // quantity (column 3), whatever was typed into the refund column.
+                            napraviRefound = myVar.toDouble(dgItems.Rows[i].Cells[3].Value.ToString());
                         }
                         catch { };
                         string sifra = dgItems.Rows[i].Cells[0].Value.ToString();
@@ -378,20 +377,20 @@ namespace ixvinix
                                 SQLiteDataReader myReader = myCommand.ExecuteReader();
                                 myReader.Read();
             
-                                // This insert takes the stored kolicina and ukupno of the item
-                                // rather than the refund quantity, and it fills no jm or roba
-                                // columns.
+                                // This insert takes the stored kolicina and ukupno of the item,
+                                // written as numbers in the invariant form of ci, and it fills no
+                                // jm or roba columns.
                                 sql = string.Format( ci ,
-                                                    " insert into {11} (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope"+
+                                                    " insert into '{11}' (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope"+
                                                     " ) values ( '{0}', '{1}', '{2}', {3}, '{4}', '{5}', '{6}', '{7}', '{8}', '{9}', '{10}'"+
                                                     "); ",
                                                         escapeSql(myReader["sifra"].ToString()),            //-> [{0}] sifra
                                                         escapeSql(myReader["bar_code"].ToString()),         //-> [{1}] barCode,
                                                         escapeSql(myReader["naziv"].ToString()),            //-> [{2}] naziv,
-                                                        myReader["kolicina"].ToString(),                    //-> [{3}] kolicina,
+                                                        myVar.toDouble(myReader["kolicina"].ToString()),    //-> [{3}] kolicina,
                                                         escapeSql(myReader["oznaka_stope"].ToString()),     //-> [{4}] porez,
                                                         escapeSql(myReader["prodajna_cena"].ToString()),    //-> [{5}] cena,
-                                                        escapeSql(myReader["ukupno"].ToString()),           //-> [{6}] ukupno,
+                                                        myVar.toDouble(myReader["ukupno"].ToString()),      //-> [{6}] ukupno,
                                                         escapeSql(myReader["vrednost_stope"].ToString()),   //-> [{7}] porezProc,
                                                         escapeSql(myReader["id_art"].ToString()),           //-> [{8}] idArt,
                                                         escapeSql(myReader["id_poreske_stope"].ToString()), //-> [{9}] id_p_stope,

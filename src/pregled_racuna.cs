@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
@@ -89,6 +90,7 @@ namespace ixvinix {
         my_e_invoice eInvoiceClient = new my_e_invoice();
         long selectDG = 0;
         string serverName = "";
+        Font fontReda = new Font("Microsoft Sans Serif", myClass._fonts, FontStyle.Regular);
         /// <summary>
         /// Parallel to the items of tip: index i holds the prefix for combo item i. Index 0 is the
         /// empty prefix for the placeholder entry. Holds at most 999 entries in total, the
@@ -214,13 +216,13 @@ namespace ixvinix {
         }
 
         private void dgRacuni_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e) {
-            // A new Font is created for each formatted cell, taking the row font size from
-            // myClass._fonts.
-            dgRacuni.Rows[e.RowIndex].DefaultCellStyle.Font = new Font("Microsoft Sans Serif", myClass._fonts, FontStyle.Regular);
+            // Every row gets the form's one font, sized from myClass._fonts, so formatting a cell
+            // creates no new font and, once set, changes no style.
+            dgRacuni.Rows[e.RowIndex].DefaultCellStyle.Font = fontReda;
             dgRacuni.RowTemplate.Height = myClass._fonts * 3;
         }
         private void dgStavke_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e) {
-            dgItems.Rows[e.RowIndex].DefaultCellStyle.Font = new Font("Microsoft Sans Serif", myClass._fonts, FontStyle.Regular);
+            dgItems.Rows[e.RowIndex].DefaultCellStyle.Font = fontReda;
             dgItems.RowTemplate.Height = myClass._fonts * 3;
         }
         private void dgRacuni_CellClick(object sender, DataGridViewCellEventArgs e) {
@@ -311,9 +313,9 @@ namespace ixvinix {
         private void obrisiTempTabelu() {
             try {
                 using (SQLiteConnection conn = new SQLiteConnection(myClass.connStr)) {
-                    // Unlike the create statement, the name is not quoted here, and without "if
-                    // exists" a missing table raises the error handled below.
-                    string sql = string.Format("drop table {0} ", serverName);
+                    // The name is quoted as in the create statement; without "if exists" a
+                    // missing table raises the error handled below.
+                    string sql = string.Format("drop table '{0}' ", serverName);
                     conn.Open();
                     SQLiteCommand comm = new SQLiteCommand(sql, conn);
                     SQLiteDataReader read = comm.ExecuteReader();
@@ -362,7 +364,7 @@ namespace ixvinix {
         private double iznos_racuna() {
             double iznosRacuna = 0;
             using (SQLiteConnection conn = new SQLiteConnection(myClass.connStr)) {
-                string sql = string.Format("select sum(ukupno) as ukupno from {0}", serverName);
+                string sql = string.Format("select sum(ukupno) as ukupno from '{0}'", serverName);
                 conn.Open();
                 SQLiteCommand comm = new SQLiteCommand(sql, conn);
                 SQLiteDataReader read = comm.ExecuteReader();
@@ -397,7 +399,7 @@ namespace ixvinix {
             using (SQLiteConnection conn = new SQLiteConnection(myClass.connStr)) {
                 // Grouping by oznaka_stope yields one row per tax label; ordering by porezProc
                 // makes the lines come out from the lowest rate to the highest.
-                string sql = string.Format("select sum(ukupno) as ukupno , porezProc, porez, oznaka_stope, jm from {0} GROUP BY oznaka_stope ORDER BY porezProc", serverName);
+                string sql = string.Format("select sum(ukupno) as ukupno , porezProc, porez, oznaka_stope, jm from '{0}' GROUP BY oznaka_stope ORDER BY porezProc", serverName);
                 conn.Open();
                 SQLiteCommand comm = new SQLiteCommand(sql, conn);
                 SQLiteDataReader read = comm.ExecuteReader();
@@ -422,11 +424,11 @@ namespace ixvinix {
                     catch {
                     }
                     // The production flag chooses which set of tax labels is matched: the
-                    // production set on one side, the other set below. A label that matches no
-                    // case in the production switch leaves jm empty, so the item gets an empty
-                    // name.
+                    // production set (Cyrillic, so a label stored in Latin letters is converted
+                    // first) on one side, the other set below. A label that matches no case in
+                    // the production switch leaves jm empty, so the item gets an empty name.
                     if (myClass.production == 1) {
-                        switch (oznaka) {
+                        switch (oznaka.ToSerbianCyrilic()) {
                             case "Ђ":
                                 jm = "10: Аванс ";
                                 txt = "10: Аванс Ђ";
@@ -450,19 +452,19 @@ namespace ixvinix {
                         if (gTIN == null)
                             invoice_Items.Add(new Invoice.Item() {
                                 name = jm,
-                                quantity = quantity.ToString(),
+                                quantity = quantity.ToString(CultureInfo.InvariantCulture),
                                 labels = new[] { oznaka },
-                                unitPrice = Math.Round(myVar.toDouble(read["ukupno"].ToString()) * promil, 2).ToString(),
-                                totalAmount = Math.Round(myVar.toDouble(read["ukupno"].ToString()) * promil, 2).ToString()
+                                unitPrice = Math.Round(myVar.toDouble(read["ukupno"].ToString()) * promil, 2).ToString(CultureInfo.InvariantCulture),
+                                totalAmount = Math.Round(myVar.toDouble(read["ukupno"].ToString()) * promil, 2).ToString(CultureInfo.InvariantCulture)
 
                             });
                         else
                             invoice_Items.Add(new Invoice.Item() {
                                 name = jm,
-                                quantity = quantity.ToString(),
+                                quantity = quantity.ToString(CultureInfo.InvariantCulture),
                                 labels = new[] { oznaka },
-                                unitPrice = Math.Round(myVar.toDouble(read["ukupno"].ToString()) * promil, 2).ToString(),
-                                totalAmount = Math.Round(myVar.toDouble(read["ukupno"].ToString()) * promil, 2).ToString()
+                                unitPrice = Math.Round(myVar.toDouble(read["ukupno"].ToString()) * promil, 2).ToString(CultureInfo.InvariantCulture),
+                                totalAmount = Math.Round(myVar.toDouble(read["ukupno"].ToString()) * promil, 2).ToString(CultureInfo.InvariantCulture)
                             });
                     }
                     else {
@@ -500,10 +502,10 @@ namespace ixvinix {
                         }
                         invoice_Items.Add(new Invoice.Item() {
                             name = jm,
-                            quantity = quantity.ToString(),
+                            quantity = quantity.ToString(CultureInfo.InvariantCulture),
                             labels = new[] { oznaka },
-                            unitPrice = Math.Round(myVar.toDouble(read["ukupno"].ToString()) * promil, 2).ToString(),
-                            totalAmount = Math.Round(myVar.toDouble(read["ukupno"].ToString()) * promil, 2).ToString()
+                            unitPrice = Math.Round(myVar.toDouble(read["ukupno"].ToString()) * promil, 2).ToString(CultureInfo.InvariantCulture),
+                            totalAmount = Math.Round(myVar.toDouble(read["ukupno"].ToString()) * promil, 2).ToString(CultureInfo.InvariantCulture)
                         });
                     }
                 }

@@ -1,4 +1,7 @@
 using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -65,6 +68,23 @@ namespace ixvinix.Tests
 
         static object[] Racun(long id) => Upit($"select invoiceType, transactionType, ukupno, referentDocumentNumber from racuni where id = {id}").Single();
 
+        static readonly string pdf = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+
+        // The text of the first receipt copy printed after pre.
+        static string Kopija(string[] pre)
+        {
+            for (int i = 0; i < 150; i++, System.Threading.Thread.Sleep(100))
+                foreach (string f in Directory.GetFiles(pdf, "*.pdf").Except(pre))
+                {
+                    var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + f + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+                    string t = p.StandardOutput.ReadToEnd();
+                    if (t.Contains("КОПИЈА")) return t;
+                }
+            return "";
+        }
+
+        static string Zurnal(long id) => Vrednost($"select _invoice_text from racuni where id = {id}").ToString();
+
         static string[] Stavke(long id) => Upit($"select sifra, kolicina from st_racuni where id_racuna = {id} order by sifra").Select(x => string.Join(" ", x)).ToArray();
 
         [Fact]
@@ -108,6 +128,50 @@ namespace ixvinix.Tests
         }
 
         [Fact]
+        public void Kopija_racuna_placenog_virmanom_ili_mobilnim_novcem_stampa_povracaj()
+        {
+            using (var g = Glavni(out var kasa))
+            {
+                long a = Prodaj(kasa);
+                var p = Pregled(g);
+                foreach (string placanje in new[] { "_Wire_Transfer", "_Mobile_Money" })
+                {
+                    // 100 in cash and 200 by another method on a total of 270.
+                    Upit($"update racuni set _Cash = 100, _Wire_Transfer = 0, _Mobile_Money = 0, {placanje} = 200 where id = {a}");
+                    Trazi(p, Broj(a));
+                    Izaberi(p, a);
+                    Dugme(p, "copyInvoice", "Yes");
+                    var pre = Directory.GetFiles(pdf, "*.pdf");
+                    Dugme(p, "makeCopy");
+                    Assert.Matches(@"Повраћај:\s+30\.00", Kopija(pre));
+                }
+            }
+        }
+
+        [Fact]
+        public void Kopija_kupcu_bez_isprave_navodnici_u_nazivu_i_bez_stampaca()
+        {
+            using (var g = Glavni(out var kasa))
+            {
+                long a;
+                using (new Dijalozi()) a = Prodaja.Izdaj(kasa, new[] { ("101", 2.0) }, 110, kupac: "КУПАЦ ПРВИ");
+                Upit($"update st_racuni set naziv = 'Хлеб \"Бели\"' where id_racuna = {a}");
+                var p = Pregled(g);
+                Izaberi(p, a);
+                Dugme(p, "copyInvoice", "Yes");
+                string stampac = myClass.PrinterName;
+                myClass.PrinterName = "nema";
+                try { Dugme(p, "makeCopy"); }
+                finally { myClass.PrinterName = stampac; }
+                long k = Poslednji();
+                Assert.Equal(new object[] { 2L, 0L, 110.0, Broj(a) }, Racun(k));
+                Assert.Contains("Хлеб \"Бели\"", Zurnal(k));
+                Assert.Contains("ИД купца:", Zurnal(k));
+                Assert.DoesNotContain("Опционо поље купца", Zurnal(k));
+            }
+        }
+
+        [Fact]
         public void J24_refundacija_upisanih_kolicina()
         {
             using (var g = Glavni(out var kasa))
@@ -122,6 +186,25 @@ namespace ixvinix.Tests
                 long r = Poslednji();
                 Assert.Equal(new object[] { 0L, 1L, 60.0, Broj(a) }, Racun(r));
                 Assert.Equal(new[] { "101 1" }, Stavke(r));
+            }
+        }
+
+        [Fact]
+        public void Refundacija_na_racunaru_sa_crticom_u_imenu()
+        {
+            using (var g = Glavni(out var kasa))
+            {
+                long a = Prodaj(kasa);
+                var p = Pregled(g);
+                // The table name a computer named "PC-01" gives.
+                typeof(pregled_racuna).GetField("serverName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p, "tmp_PC-");
+                Izaberi(p, a);
+                Kolicine(p, "1");
+                Dugme(p, "storno_all_racun");
+                Dugme(p, "storniraj", "Yes");
+                Assert.Equal(new object[] { 0L, 1L, 60.0, Broj(a) }, Racun(Poslednji()));
+                Assert.Equal(0L, Vrednost("select count(*) from sqlite_master where name = 'tmp_PC-'"));
+                Assert.False(p.IsDisposed);
             }
         }
 
@@ -160,6 +243,8 @@ namespace ixvinix.Tests
             using (var g = Glavni(out var kasa))
             {
                 long avans = Prodaj(kasa, true);
+                // The label of 101 stored in Latin letters.
+                Upit($"update st_racuni set oznaka_stope = 'E' where id_racuna = {avans} and sifra = '101'");
                 var p = Pregled(g);
                 Trazi(p, Broj(avans));
                 Izaberi(p, avans);
@@ -168,6 +253,8 @@ namespace ixvinix.Tests
                 Dugme(p, "storniraj", "Yes");
                 long kopija = Poslednji(), r = kopija - 1;
                 Assert.Equal(new object[] { 4L, 1L, 270.0, Broj(avans) }, Racun(r));
+                Assert.Equal(new[] { "Ђ 25", "Е 10.91" }, Upit($"select label, amount from taxItems where id_racuna = {r} order by label").Select(x => string.Join(" ", x)));
+                Assert.Contains("11: Аванс (Е)", Zurnal(r));
                 Assert.Equal(Vrednost($"select avans_id from racuni where id = {avans}"), Vrednost($"select avans_id from racuni where id = {r}"));
                 Assert.Equal(new object[] { 2L, 1L, 270.0, Broj(r) }, Racun(kopija));
             }
@@ -188,6 +275,26 @@ namespace ixvinix.Tests
                 long r = Poslednji();
                 Assert.Equal(new object[] { 3L, 1L, 270.0, Broj(a) }, Racun(r));
                 Assert.Equal(Stavke(a), Stavke(r));
+            }
+        }
+
+        [Fact]
+        public void Obuka_bez_upisanih_kolicina_uz_decimalni_zarez()
+        {
+            using (var g = Glavni(out var kasa))
+            {
+                long a;
+                using (new Dijalozi()) a = Prodaja.Izdaj(kasa, new[] { ("101", 1.5), ("102", 1.0) }, 240);
+                var p = Pregled(g);
+                Izaberi(p, a);
+                Dugme(p, "storno_all_racun");
+                var kultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("sr-Latn-RS");
+                try { Dugme(p, "obuka", "Yes"); }
+                finally { System.Threading.Thread.CurrentThread.CurrentCulture = kultura; }
+                long r = Poslednji();
+                Assert.Equal(new object[] { 3L, 1L, 240.0, Broj(a) }, Racun(r));
+                Assert.Equal(new[] { "101 1.5", "102 1" }, Stavke(r));
             }
         }
     }
