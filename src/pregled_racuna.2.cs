@@ -698,6 +698,7 @@ namespace ixvinix
                 }
             }
 
+            drawFont.Dispose(); drawBrush.Dispose(); fontPeople.Dispose(); brushPeople.Dispose(); prviRed.Dispose(); fontGL.Dispose(); brushGL.Dispose(); newImage.Dispose(); strFormat.Dispose(); stringFormatHeader.Dispose(); stringFormatRightHeader.Dispose(); stringFormatLeftHeader.Dispose(); imageQR.Dispose(); imageQRRotate.Dispose(); qrCode.Dispose(); qrCodeData.Dispose(); qrGenerator.Dispose();
         }
     }
 }

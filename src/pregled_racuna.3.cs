@@ -697,6 +697,7 @@ namespace ixvinix
                 }
                 catch { }
             }
+            drawFont.Dispose(); drawBrush.Dispose(); drawFontBold.Dispose(); drawBrushBold.Dispose(); fontInvoice.Dispose(); img.Dispose(); frontColorFormatP.Dispose(); drawFormat2.Dispose(); drawFormatForEachString.Dispose(); drawFormatForEachStringRight.Dispose(); qrCodeImage.Dispose(); img1.Dispose(); qrCode.Dispose(); qrCodeData.Dispose(); qrGenerator.Dispose();
         }
 
         /// <summary>
