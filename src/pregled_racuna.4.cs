@@ -229,7 +229,7 @@ namespace ixvinix
                                 myReader = myCommand.ExecuteReader();
                                 myReader.Read();
                                 nextMatId = myReader["referentDocumentNumber"].ToString();
-                                invoiceForRefound = myVar.toInt(myReader["id"].ToString());
+                                invoiceForRefound = myVar.toInt64(myReader["id"].ToString());
                                 myReader.Close();
                             }
                             else

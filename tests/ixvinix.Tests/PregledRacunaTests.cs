@@ -261,6 +261,25 @@ namespace ixvinix.Tests
         }
 
         [Fact]
+        public void Refundacija_lanca_avansa_posle_32767_racuna()
+        {
+            using (var g = Glavni(out var kasa))
+            {
+                // A shop past its 32767th receipt.
+                Upit("insert into racuni (id) values (40000); delete from racuni where id = 40000");
+                long prvi = Prodaj(kasa, true), drugi;
+                using (new Dijalozi()) drugi = Prodaja.Izdaj(kasa, new[] { ("101", 2.0), ("102", 1.0) }, 270, true, referenca: Broj(prvi));
+                var p = Pregled(g);
+                Trazi(p, Broj(drugi));
+                Izaberi(p, drugi);
+                Kolicine(p, "2", "1");
+                Dugme(p, "storno_all_racun");
+                Dugme(p, "storniraj", "Yes");
+                Assert.Equal(new object[] { 4L, 1L, 270.0, Broj(drugi) }, Racun(Poslednji() - 1));
+            }
+        }
+
+        [Fact]
         public void J25_obuka_stornira_ceo_racun()
         {
             using (var g = Glavni(out var kasa))
