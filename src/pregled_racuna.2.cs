@@ -666,14 +666,13 @@ namespace ixvinix
             {
                 if (tipRacuna == 1)
                 {
-                    // On narrow paper the QR code's vertical position is computed from the journal
-                    // index, not from posT. For example, i = 40 gives (44 * 16) + 21 = 725, or 729
-                    // when tipRacuna is not 1.
-                    ev.Graphics.DrawImage(imageQRRotate, 4, (i + 4) * 16 + 21, 200, 200);
+                    // On narrow paper the QR code is drawn at posT too, 4 lower when tipRacuna
+                    // is not 1.
+                    ev.Graphics.DrawImage(imageQRRotate, 4, posT, 200, 200);
                 }
                 else
                 {
-                    ev.Graphics.DrawImage(imageQRRotate, 4, (i + 4) * 16 + 25, 200, 200);
+                    ev.Graphics.DrawImage(imageQRRotate, 4, posT + 4, 200, 200);
                 }
 
                 
