@@ -65,7 +65,7 @@ namespace ixvinix
                 if (myVar.toDouble(reader["idPP"].ToString()) != 0)
                 {
                     newInvoice.buyerId = myVar.seekPibPP(reader["idPP"].ToString());
-                    newInvoice.buyerCostCenterId = $"{prefix}:{broj_legitimacije.Text.Trim()}";
+                    if (broj_legitimacije.Text.Trim().Length > 0) newInvoice.buyerCostCenterId = $"{prefix}:{broj_legitimacije.Text.Trim()}";
                 }
                 else
                 {
@@ -150,17 +150,17 @@ namespace ixvinix
             #region Payment
 
             // Only non-zero amounts are sent. Each is rounded to two decimals, for example 12.345
-            // becomes "12.35" in the current culture. The numbers 0 to 6 are the payment type
+            // becomes "12.35" whatever the machine's culture. The numbers 0 to 6 are the payment type
             // codes written into the request.
             List<Invoice.Payment> payment = new List<Invoice.Payment>();
 
-            if (pmtCash != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtCash, 2).ToString(), paymentType = 1 });
-            if (pmtCard != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtCard, 2).ToString(), paymentType = 2 });
-            if (pmtCheck != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtCheck, 2).ToString(), paymentType = 3 });
-            if (pmtWireTransfer != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtWireTransfer, 2).ToString(), paymentType = 4 });
-            if (pmtVoucher != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtVoucher, 2).ToString(), paymentType = 5 });
-            if (pmtMobileMoney != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtMobileMoney, 2).ToString(), paymentType = 6 });
-            if (pmtOther != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtOther, 2).ToString(), paymentType = 0 });
+            if (pmtCash != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtCash, 2).ToString(CultureInfo.InvariantCulture), paymentType = 1 });
+            if (pmtCard != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtCard, 2).ToString(CultureInfo.InvariantCulture), paymentType = 2 });
+            if (pmtCheck != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtCheck, 2).ToString(CultureInfo.InvariantCulture), paymentType = 3 });
+            if (pmtWireTransfer != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtWireTransfer, 2).ToString(CultureInfo.InvariantCulture), paymentType = 4 });
+            if (pmtVoucher != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtVoucher, 2).ToString(CultureInfo.InvariantCulture), paymentType = 5 });
+            if (pmtMobileMoney != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtMobileMoney, 2).ToString(CultureInfo.InvariantCulture), paymentType = 6 });
+            if (pmtOther != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtOther, 2).ToString(CultureInfo.InvariantCulture), paymentType = 0 });
 
             newInvoice.payment = payment;
 
@@ -235,9 +235,8 @@ namespace ixvinix
 
             #region ostali detalji i poziv za formiranje Json fajla
 
-            string _get = JsonSerializer.Serialize(newInvoice);
-            // Unescape turns JSON escapes back into literal characters before the text is sent.
-            _get = Regex.Unescape(_get);
+            // Cyrillic and '+' are written as they are; quotes and backslashes in a text stay escaped.
+            string _get = JsonSerializer.Serialize(newInvoice, new JsonSerializerOptions { Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping });
 
             // These string removals only match the exact compact serializer output. A property is
             // dropped only when it is null and is followed by another property.
@@ -302,6 +301,13 @@ namespace ixvinix
                 // The print handlers read this field, so it is set before printing starts.
                 tmp_invoiceType = invoiceType;
 
+                // Saving happens before printing, so a printer that fails cannot lose the signed
+                // invoice. The totals passed here are the payment amounts as finally chosen above.
+                long writtenInvoice = 0;
+                writtenInvoice = myVar.write_invoice(this, totalAmount, pmtCash, pmtCard, pmtCheck, pmtWireTransfer, pmtVoucher, pmtMobileMoney, pmtOther,
+                                               _sdcDateTime, sdcDateTime, invoiceNumber,
+                                               _legitArg1, result, _invoiceType, transactionType, selectDG);
+
                 // ovde se inicira stampa
                 if (invoiceType == 2)
                 {
@@ -317,13 +323,6 @@ namespace ixvinix
                     p.PrintPage += new PrintPageEventHandler(printInvoice);
                     p.Print();
                 }
-
-                // Saving happens only after printing. The totals passed here are the payment
-                // amounts as finally chosen above.
-                long writtenInvoice = 0;
-                writtenInvoice = myVar.write_invoice(this, totalAmount, pmtCash, pmtCard, pmtCheck, pmtWireTransfer, pmtVoucher, pmtMobileMoney, pmtOther,
-                                               _sdcDateTime, sdcDateTime, invoiceNumber,
-                                               _legitArg1, result, _invoiceType, transactionType, selectDG);
             }
 
             #endregion

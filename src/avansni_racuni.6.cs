@@ -18,9 +18,10 @@ namespace ixvinix
         #region postavljanje V PFR
 
         /// <summary>
-        /// Cancels the selected advance invoice. It copies its rows into the temp table, sends an
-        /// advance-refund invoice with the original payments, stores the signed result, flags both
-        /// invoices and prints.
+        /// Cancels the refund of an advance (offered when the selected receipt's advance chain holds
+        /// one). It copies the selected receipt's rows into the temp table, sends an advance sale
+        /// that refers to it with its payments, stores the signed result, flags both invoices and
+        /// prints.
         /// </summary>
         private void odradi_refundaciju_ponistenja()
         {
@@ -108,7 +109,7 @@ namespace ixvinix
             racun1.dateAndTimeOfIssue = mojeVreme;
             racun1.cashier = myVar.seekKasir();
             racun1.referentDocumentNumber = ref_racunBroj;
-            // The cancellation is always sent as type 4, advance refund, so only case 4 of the
+            // The cancellation is always sent as type 4 (advance), so only case 4 of the
             // switch below is ever taken.
             _invoiceType = 4; // 0 - normal, 1 - avans, 2 - konačan, 3 - korektivni, 4 - advance_refund
             racun1.referentDocumentDT = myVar.ref_vreme(ref_racunDT);
@@ -132,8 +133,8 @@ namespace ixvinix
                     break;
             }
 
-            // The transaction type stays 0 (sale) even though this is a refund of an advance. The
-            // refund nature is carried by invoiceType 4 and the reference fields.
+            // A sale (0): it undoes the refund, so the advance stands again; a refund here would
+            // refund the advance a second time.
             racun1.transactionType = 0; //0 - sale, 1 refund
             racun1.invoiceNumber = "1124/1.1";
             racun1.buyerId = myClass.pib ?? "";
@@ -174,23 +175,24 @@ namespace ixvinix
                 conn.Close();
             }
 
-            // Only non-zero payment methods are copied, each rounded to 2 decimals. Example:
-            // 1199.995 becomes "1200". Other (_Other) maps to paymentType 0.
+            // Only non-zero payment methods are copied, each rounded to 2 decimals and written with a
+            // dot whatever the culture. Example: 1199.995 becomes "1200". Other (_Other) maps to
+            // paymentType 0.
             List<Invoice.Payment> payment2 = new List<Invoice.Payment>();
             if (atC != 0)
-                payment2.Add(new Invoice.Payment { Amount = Math.Round(atC, 2).ToString(), paymentType = 1 });
+                payment2.Add(new Invoice.Payment { Amount = Math.Round(atC, 2).ToString(System.Globalization.CultureInfo.InvariantCulture), paymentType = 1 });
             if (atK != 0)
-                payment2.Add(new Invoice.Payment { Amount = Math.Round(atK, 2).ToString(), paymentType = 2 });
+                payment2.Add(new Invoice.Payment { Amount = Math.Round(atK, 2).ToString(System.Globalization.CultureInfo.InvariantCulture), paymentType = 2 });
             if (atCh != 0)
-                payment2.Add(new Invoice.Payment { Amount = Math.Round(atCh, 2).ToString(), paymentType = 3 });
+                payment2.Add(new Invoice.Payment { Amount = Math.Round(atCh, 2).ToString(System.Globalization.CultureInfo.InvariantCulture), paymentType = 3 });
             if (atW != 0)
-                payment2.Add(new Invoice.Payment { Amount = Math.Round(atW, 2).ToString(), paymentType = 4 });
+                payment2.Add(new Invoice.Payment { Amount = Math.Round(atW, 2).ToString(System.Globalization.CultureInfo.InvariantCulture), paymentType = 4 });
             if (atV != 0)
-                payment2.Add(new Invoice.Payment { Amount = Math.Round(atV, 2).ToString(), paymentType = 5 });
+                payment2.Add(new Invoice.Payment { Amount = Math.Round(atV, 2).ToString(System.Globalization.CultureInfo.InvariantCulture), paymentType = 5 });
             if (atM != 0)
-                payment2.Add(new Invoice.Payment { Amount = Math.Round(atM, 2).ToString(), paymentType = 6 });
+                payment2.Add(new Invoice.Payment { Amount = Math.Round(atM, 2).ToString(System.Globalization.CultureInfo.InvariantCulture), paymentType = 6 });
             if (atO != 0)
-                payment2.Add(new Invoice.Payment { Amount = Math.Round(atO, 2).ToString(), paymentType = 0 });
+                payment2.Add(new Invoice.Payment { Amount = Math.Round(atO, 2).ToString(System.Globalization.CultureInfo.InvariantCulture), paymentType = 0 });
 
             racun1.payment = payment2;
             racun1.buyerId = myClass.pib ?? ""; //Posebno za virtuelnim kasama
@@ -205,9 +207,8 @@ namespace ixvinix
             List<Invoice.Item> items = invoice_itemAvansPonistenjeRefundacije();
             racun1.items = items;
 
-            // Regex.Unescape reverses the escaping that System.Text.Json applies to non-ASCII and
-            // special characters.
-            string stf = System.Text.RegularExpressions.Regex.Unescape(System.Text.Json.JsonSerializer.Serialize(racun1));
+            // Cyrillic and '+' are written as they are; quotes and backslashes in a text stay escaped.
+            string stf = System.Text.Json.JsonSerializer.Serialize(racun1, new JsonSerializerOptions { Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping });
             // The null issue time and the empty cost-centre entry are stripped from the JSON
             // before sending. The exact key text, including the trailing comma, must match for
             // Replace to take effect.
@@ -293,10 +294,13 @@ namespace ixvinix
                         conn.Close();
                     }
                 }
+                else
+                    MessageBox.Show("Fiskalni račun je potpisan, ali nije sačuvan.", "eRacuni", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, "eRacuni", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
 
                 // The receipt goes to the configured printer through printInvoice. It uses the
