@@ -359,14 +359,12 @@ namespace ixvinix
                                     _Other = myVar.toDouble(reader["_Other"].ToString());
                                     ukupno = myVar.toDouble(reader["ukupno"].ToString());
                                 }
-                                // When only cash or nothing is recorded, cash is set to the total,
-                                // so the printed change is 0.00. _Wire_Transfer and _Mobile_Money
-                                // are read but left out of the change sum, and _Mobile_Money only
-                                // affects the cash-only check. Example: total 850, card 0, cash
-                                // 1000 gives change 150.00.
-                                if ((_Other + _Mobile_Money + _Voucher + _check + _card) == 0)
+                                // When no payment is recorded, cash is set to the total, so the
+                                // printed change is 0.00. Every payment counts toward the change.
+                                // Example: total 850, cash 1000 gives change 150.00.
+                                if ((_cash + _Other + _Mobile_Money + _Voucher + _check + _card + _Wire_Transfer) == 0)
                                     _cash = ukupno;
-                                change = (_cash + _card + _check + _Voucher + _Other) - ukupno;
+                                change = (_cash + _card + _check + _Wire_Transfer + _Voucher + _Mobile_Money + _Other) - ukupno;
                                 ev.Graphics.DrawString(change.ToString("N2"), printFont1, drawBrush, printRectangle, myStringAlignFar);
                             } catch { }
                         }

@@ -373,15 +373,14 @@ namespace ixvinix
                                     ukupno = myVar.toDouble(sqlite_datareader["ukupno"].ToString());
                                 }
 
-                                // With no non-cash amount recorded, the whole total is treated as
-                                // paid in cash, so the change printed below comes out as zero
-                                // rather than minus the total.
-                                if(_Other + _Mobile_Money + _Voucher + _Check + _Card == 0) _Cash = ukupno;
+                                // With no payment recorded, the whole total is treated as paid in
+                                // cash, so the change printed below comes out as zero rather than
+                                // minus the total.
+                                if(_Cash + _Other + _Mobile_Money + _Voucher + _Check + _Card + _Wire_Transfer == 0) _Cash = ukupno;
 
-                                // Change equals the paid amounts minus the total. Mobile money is
-                                // read but left out of this sum. Example: cash 1000 and total
-                                // 850.50 print 149.50.
-                                kusur = _Cash+_Card+_Check+_Voucher+_Other - ukupno;
+                                // Change equals the paid amounts minus the total. Example: cash
+                                // 1000 and total 850.50 print 149.50.
+                                kusur = _Cash+_Card+_Check+_Wire_Transfer+_Voucher+_Mobile_Money+_Other - ukupno;
 
                                 ev.Graphics.DrawString(kusur.ToString("N2"), fontRacuna, fontRacunaColor, rect, stringFormatB);
                             }
@@ -626,7 +625,8 @@ namespace ixvinix
 
         /// <summary>
         /// Builds the fiscal request item list from the cart table named by serverName. Prices and
-        /// totals are rounded to 2 decimals and quantities to 3 before being turned into strings.
+        /// totals are rounded to 2 decimals and quantities to 3 before being turned into strings
+        /// with a dot.
         /// </summary>
         List<Invoice.Item> invoice_item()
         {
@@ -635,7 +635,7 @@ namespace ixvinix
 
             using (SQLiteConnection sqlite_conn = new SQLiteConnection(myClass.connStr))
             {
-                string queryStr = string.Format("select * from {0}",serverName);
+                string queryStr = string.Format("select * from '{0}'",serverName);
                 sqlite_conn.Open();
                 SQLiteCommand sqlite_cmd = new SQLiteCommand(queryStr, sqlite_conn);
                 SQLiteDataReader sqlite_datareader = sqlite_cmd.ExecuteReader();
@@ -660,10 +660,10 @@ namespace ixvinix
                         items.Add(new Invoice.Item()
                         {
                             name = itemName,
-                            quantity = quantity.ToString(),
+                            quantity = quantity.ToString(CultureInfo.InvariantCulture),
                             labels = new string[] { oznakeStope },
-                            unitPrice = Math.Round(myVar.toDouble(sqlite_datareader["cena"].ToString()), 2).ToString(),
-                            totalAmount = Math.Round(myVar.toDouble(sqlite_datareader["ukupno"].ToString()), 2).ToString()
+                            unitPrice = Math.Round(myVar.toDouble(sqlite_datareader["cena"].ToString()), 2).ToString(CultureInfo.InvariantCulture),
+                            totalAmount = Math.Round(myVar.toDouble(sqlite_datareader["ukupno"].ToString()), 2).ToString(CultureInfo.InvariantCulture)
                         });
                     }
                     else
@@ -671,10 +671,10 @@ namespace ixvinix
                         items.Add(new Invoice.Item()
                         {
                             name = itemName,
-                            quantity = quantity.ToString(),
+                            quantity = quantity.ToString(CultureInfo.InvariantCulture),
                             labels = new string[] { "A" },
-                            unitPrice = Math.Round(myVar.toDouble(sqlite_datareader["cena"].ToString()), 2).ToString(),
-                            totalAmount = Math.Round(myVar.toDouble(sqlite_datareader["ukupno"].ToString()), 2).ToString()
+                            unitPrice = Math.Round(myVar.toDouble(sqlite_datareader["cena"].ToString()), 2).ToString(CultureInfo.InvariantCulture),
+                            totalAmount = Math.Round(myVar.toDouble(sqlite_datareader["ukupno"].ToString()), 2).ToString(CultureInfo.InvariantCulture)
                         });
                     }
                 }
@@ -733,7 +733,7 @@ namespace ixvinix
                         sqlite_datareader["roba"].ToString() });
                 }
                 sqlite_datareader.Close();
-                queryStr = string.Format(customCulture, "insert into {0} (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba) values (:p0, :p1, :p2, :p3, :p4, :p5, :p6, :p7, :p8, :p9, :p10, :p11, :p12)", serverName);
+                queryStr = string.Format(customCulture, "insert into '{0}' (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba) values (:p0, :p1, :p2, :p3, :p4, :p5, :p6, :p7, :p8, :p9, :p10, :p11, :p12)", serverName);
                 foreach (string[] stavka in stavke)
                 {
                     // A new command per row keeps parameters from piling up across inserts.

@@ -66,10 +66,10 @@ namespace ixvinix
                 // Duplicate rows with the same sifra are deleted first, keeping the highest id, so
                 // that no item is summed twice. The sums are then grouped per rate label, ordered
                 // by porezProc, so the last line belongs to the highest rate.
-                string sqlRefund = "DELETE FROM " + serverName + " WHERE id IN (SELECT t1.id FROM " + serverName + " t1 JOIN " + serverName + " t2 " +
+                string sqlRefund = "DELETE FROM '" + serverName + "' WHERE id IN (SELECT t1.id FROM '" + serverName + "' t1 JOIN '" + serverName + "' t2 " +
                  " ON t1.sifra = t2.sifra " +
                  " AND t1.id < t2.id); " +
-                 "select sum(ukupno_sa_popustom) as ukupno , porezProc, porez, oznaka_stope, jm from " + serverName +
+                 "select sum(ukupno_sa_popustom) as ukupno , porezProc, porez, oznaka_stope, jm from '" + serverName + "'" +
                  " GROUP BY oznaka_stope ORDER BY porezProc;";
 
                 connection.Open();
@@ -134,8 +134,8 @@ namespace ixvinix
                             name = name_avans,
                             quantity = "1",
                             labels = new string[] { uji },
-                            unitPrice = u1.ToString(),
-                            totalAmount = u1.ToString(),
+                            unitPrice = u1.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                            totalAmount = u1.ToString(System.Globalization.CultureInfo.InvariantCulture),
                         });
                     }
 

@@ -71,7 +71,7 @@ namespace ixvinix
                     string p = "@r" + brojReda + "_";
                     // Only the table name is concatenated; every value goes in through parameters.
                     // All inserts run as a single command after the reader is closed.
-                    estra2 += " insert into "+ serverName.ToString(provider) + " (" +
+                    estra2 += " insert into '"+ serverName.ToString(provider) + "' (" +
                         "sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt,  oznaka_stope, id_p_stope, jm, roba, popust, cena_sa_popustom, ukupno_sa_popustom) " + 
                         " values ( " + p + "sifra, " + p + "barCode, " + p + "naziv, " + p + "kolicina, " + p + "porez, " + p + "cena, " + p + "ukupno, " + p + "porezProc, " + p + "idArt, " + p + "oznaka_stope, " + p + "id_p_stope, " + p + "jm, " + p + "roba, " + p + "popust, " + p + "cena_sa_popustom, " + p + "ukupno_sa_popustom); ";
                     parametri.Add(new SQLiteParameter(p + "sifra", sifra));

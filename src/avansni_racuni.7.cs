@@ -470,13 +470,13 @@ namespace ixvinix
                                 query =
                                     string.Format(
                                         cultureInfo,
-                                        " insert into {11} (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba) values ( '{0}', '{1}', '{2}', {3}, '{4}', '{5}', '{6}', '{7}', '{8}', '{9}', '{10}',  '{12}',  '{13}'); ",
+                                        " insert into '{11}' (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba) values ( '{0}', '{1}', '{2}', {3}, '{4}', '{5}', '{6}', '{7}', '{8}', '{9}', '{10}',  '{12}',  '{13}'); ",
                                         escapeSql(dr["sifra"]),
                                         escapeSql(dr["bar_code"]),
                                         escapeSql(dr["naziv"]),
                                         kol,
                                         escapeSql(dr["oznaka_stope"]),
-                                        escapeSql(dr["prodajna_cena"]),
+                                        dr["prodajna_cena"],
                                         myVar.toDouble(dr["prodajna_cena"].ToString()) * kol,
                                         escapeSql(dr["vrednost_stope"]),
                                         escapeSql(dr["id_art"]),
@@ -543,7 +543,6 @@ namespace ixvinix
                             dr = cmd2.ExecuteReader();
                             dr.Read();
                             var ref_next_doc_number = dr["referentDocumentNumber"].ToString();
-                            var avansUkupno = dr["ukupno"].ToString();
                             dr.Close();
 
                             query2 = string.Format("select * from st_racuni where id_racuna = {0}", next_id_rac);
@@ -553,20 +552,19 @@ namespace ixvinix
                             while (dr.Read())
                             {
                                 // Each linked receipt in the chain contributes one line per item,
-                                // with quantity 1 and price and total both set to that receipt's
-                                // whole "ukupno", so a receipt of 1200.00 yields a line of 1 x
-                                // 1200.00 no matter how many items it held.
+                                // with quantity 1 and price and total both set to that line's
+                                // "ukupno", so the lines add up to the receipt's total.
                                 query +=
                                     string.Format(
                                         cultureInfo,
-                                        " insert into {11} (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba) values ( '{0}', '{1}', '{2}', {3}, '{4}', '{5}', '{6}', '{7}', '{8}', '{9}', '{10}', '{12}', '{13}'); ",
+                                        " insert into '{11}' (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba) values ( '{0}', '{1}', '{2}', {3}, '{4}', '{5}', '{6}', '{7}', '{8}', '{9}', '{10}', '{12}', '{13}'); ",
                                         escapeSql(dr["sifra"]),
                                         escapeSql(dr["bar_code"]),
                                         escapeSql(dr["naziv"]),
                                         1,
                                         escapeSql(dr["oznaka_stope"]),
-                                        escapeSql(avansUkupno),
-                                        escapeSql(avansUkupno),
+                                        dr["ukupno"],
+                                        dr["ukupno"],
                                         escapeSql(dr["vrednost_stope"]),
                                         escapeSql(dr["id_art"]),
                                         escapeSql(dr["id_poreske_stope"]),
@@ -722,14 +720,14 @@ namespace ixvinix
                             query =
                                 string.Format(
                                     cultureInfo,
-                                    " insert into {11} (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope) values ( '{0}', '{1}', '{2}', {3}, '{4}', '{5}', '{6}', '{7}', '{8}', '{9}', '{10}'); ",
+                                    " insert into '{11}' (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope) values ( '{0}', '{1}', '{2}', {3}, '{4}', '{5}', '{6}', '{7}', '{8}', '{9}', '{10}'); ",
                                     escapeSql(dr["sifra"]),
                                     escapeSql(dr["bar_code"]),
                                     escapeSql(dr["naziv"]),
-                                    escapeSql(dr["kolicina"]),
+                                    dr["kolicina"],
                                     escapeSql(dr["oznaka_stope"]),
-                                    escapeSql(dr["prodajna_cena"]),
-                                    escapeSql(dr["ukupno"]),
+                                    dr["prodajna_cena"],
+                                    dr["ukupno"],
                                     escapeSql(dr["vrednost_stope"]),
                                     escapeSql(dr["id_art"]),
                                     escapeSql(dr["id_poreske_stope"]),

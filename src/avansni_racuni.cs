@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
@@ -454,7 +455,7 @@ namespace ixvinix
                 using (SQLiteConnection conn = new SQLiteConnection(myClass.connStr))
                 {
                     // Any error, such as the table not existing, is ignored.
-                    string sql = string.Format("drop table {0} ", serverName);
+                    string sql = string.Format("drop table '{0}' ", serverName);
 
                     conn.Open();
                     SQLiteCommand cmd = new SQLiteCommand(sql, conn);
@@ -521,7 +522,7 @@ namespace ixvinix
             using (SQLiteConnection conn = new SQLiteConnection(myClass.connStr))
             {
                 // Total of the temp table, used as the divisor for the paid share.
-                string sqlTmp = string.Format("select sum(ukupno) as ukupno from {0}", serverName);
+                string sqlTmp = string.Format("select sum(ukupno) as ukupno from '{0}'", serverName);
                 conn.Open();
                 SQLiteCommand cmd = new SQLiteCommand(sqlTmp, conn);
 
@@ -561,7 +562,7 @@ namespace ixvinix
             {
                 // Gives one row per tax label, summing the amounts within each label and ordering
                 // by tax percentage. Each row becomes exactly one advance line below.
-                string sqlTmp = string.Format("select sum(ukupno) as ukupno , porezProc, porez, oznaka_stope, jm from {0} GROUP BY oznaka_stope ORDER BY porezProc", serverName);
+                string sqlTmp = string.Format("select sum(ukupno) as ukupno , porezProc, porez, oznaka_stope, jm from '{0}' GROUP BY oznaka_stope ORDER BY porezProc", serverName);
                 conn.Open();
                 SQLiteCommand cmd = new SQLiteCommand(sqlTmp, conn);
 
@@ -622,8 +623,8 @@ namespace ixvinix
                                 quantity = quan.ToString(),
                                 labels = new[] { lable },
 
-                                unitPrice = Math.Round(myVar.toDouble(reader["ukupno"].ToString()) * procenat_uplate, 2).ToString(),
-                                totalAmount = Math.Round(myVar.toDouble(reader["ukupno"].ToString()) * procenat_uplate, 2).ToString()
+                                unitPrice = Math.Round(myVar.toDouble(reader["ukupno"].ToString()) * procenat_uplate, 2).ToString(CultureInfo.InvariantCulture),
+                                totalAmount = Math.Round(myVar.toDouble(reader["ukupno"].ToString()) * procenat_uplate, 2).ToString(CultureInfo.InvariantCulture)
                             });
                         }
                         else
@@ -633,8 +634,8 @@ namespace ixvinix
                                 name = jm,
                                 quantity = quan.ToString(),
                                 labels = new[] { lable },
-                                unitPrice = Math.Round(myVar.toDouble(reader["ukupno"].ToString()) * procenat_uplate, 2).ToString(),
-                                totalAmount = Math.Round(myVar.toDouble(reader["ukupno"].ToString()) * procenat_uplate, 2).ToString()
+                                unitPrice = Math.Round(myVar.toDouble(reader["ukupno"].ToString()) * procenat_uplate, 2).ToString(CultureInfo.InvariantCulture),
+                                totalAmount = Math.Round(myVar.toDouble(reader["ukupno"].ToString()) * procenat_uplate, 2).ToString(CultureInfo.InvariantCulture)
                             });
                         }
                     }
@@ -663,8 +664,8 @@ namespace ixvinix
                             name = jm,
                             quantity = quan.ToString(),
                             labels = new[] { lable },
-                            unitPrice = Math.Round(myVar.toDouble(reader["ukupno"].ToString()) * procenat_uplate, 2).ToString(),
-                            totalAmount = Math.Round(myVar.toDouble(reader["ukupno"].ToString()) * procenat_uplate, 2).ToString()
+                            unitPrice = Math.Round(myVar.toDouble(reader["ukupno"].ToString()) * procenat_uplate, 2).ToString(CultureInfo.InvariantCulture),
+                            totalAmount = Math.Round(myVar.toDouble(reader["ukupno"].ToString()) * procenat_uplate, 2).ToString(CultureInfo.InvariantCulture)
                     });
 
                     }

@@ -406,7 +406,7 @@ namespace ixvinix
 
                     cmd = new SQLiteCommand("insert into st_racuni (id_racuna, id_art, sifra, bar_code, naziv, kolicina, jm, id_poreske_stope, vrednost_stope, oznaka_stope, prodajna_cena, ukupno, " +
                         "vrednost_bez_poreza, vrednost_poreza, sn, roba) select :id, idArt, sifra, barCode, naziv, kolicina, jm, id_p_stope, porezProc, oznaka_stope, cena, ukupno, " +
-                        "round(ukupno * 100.0 / (100 + porezProc), 2), round(ukupno * porezProc / (100.0 + porezProc), 2), '', roba from " + korpa(), conn);
+                        "round(ukupno * 100.0 / (100 + porezProc), 2), round(ukupno * porezProc / (100.0 + porezProc), 2), '', roba from '" + korpa() + "'", conn);
                     cmd.Parameters.AddWithValue("id", id);
                     cmd.ExecuteNonQuery();
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -108,7 +109,7 @@ namespace ixvinix
                 using (var conn = new SQLiteConnection(myClass.connStr))
                 {
                     conn.Open();
-                    var cmd = new SQLiteCommand("insert into " + myClass.korpa() + " (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba) " +
+                    var cmd = new SQLiteCommand("insert into '" + myClass.korpa() + "' (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba) " +
                         "select a.sifra, a.barcode, a.naziv_artikla, :kolicina, a.nazivStope, ifnull(d.cena, a.cena), ifnull(d.cena, a.cena) * :kolicina, a.procenat_stope, a.id_art, a.id_p_stope, a.nazivStope, a.jm, a.roba " +
                         "from artikli a left join dogovorene_cene d on d.id_art = a.id_art and d.id_pp = :idPP " +
                         "where a.sifra = :artikal or a.barcode = :artikal or a.naziv_artikla like '%' || :artikal || '%' order by a.sifra = :artikal desc, a.barcode = :artikal desc limit 1", conn);
@@ -134,7 +135,7 @@ namespace ixvinix
             using (var conn = new SQLiteConnection(myClass.connStr))
             {
                 conn.Open();
-                var rdr = new SQLiteCommand("select sifra, naziv, kolicina, cena, ukupno, oznaka_stope from " + myClass.korpa() + " order by id", conn).ExecuteReader();
+                var rdr = new SQLiteCommand("select sifra, naziv, kolicina, cena, ukupno, oznaka_stope from '" + myClass.korpa() + "' order by id", conn).ExecuteReader();
                 while (rdr.Read())
                 {
                     dgKorpa.Rows.Add(rdr["sifra"], rdr["naziv"], rdr["kolicina"], rdr["cena"], rdr["ukupno"], rdr["oznaka_stope"]);
@@ -153,7 +154,7 @@ namespace ixvinix
             using (var conn = new SQLiteConnection(myClass.connStr))
             {
                 conn.Open();
-                var rdr = new SQLiteCommand("select * from " + myClass.korpa(), conn).ExecuteReader();
+                var rdr = new SQLiteCommand("select * from '" + myClass.korpa() + "'", conn).ExecuteReader();
                 while (rdr.Read())
                 {
                     string itemName = rdr["naziv"].ToString().Replace("\t", "");
@@ -161,10 +162,10 @@ namespace ixvinix
                     items.Add(new Invoice.Item
                     {
                         name = itemName,
-                        quantity = Math.Round(myVar.toDouble(rdr["kolicina"].ToString()), 3).ToString(),
+                        quantity = Math.Round(myVar.toDouble(rdr["kolicina"].ToString()), 3).ToString(CultureInfo.InvariantCulture),
                         labels = new string[] { myClass.production == 1 ? rdr["oznaka_stope"].ToString().ToSerbianCyrilic() : "A" },
-                        unitPrice = Math.Round(myVar.toDouble(rdr["cena"].ToString()), 2).ToString(),
-                        totalAmount = Math.Round(myVar.toDouble(rdr["ukupno"].ToString()), 2).ToString()
+                        unitPrice = Math.Round(myVar.toDouble(rdr["cena"].ToString()), 2).ToString(CultureInfo.InvariantCulture),
+                        totalAmount = Math.Round(myVar.toDouble(rdr["ukupno"].ToString()), 2).ToString(CultureInfo.InvariantCulture)
                     });
                 }
             }
@@ -212,12 +213,12 @@ namespace ixvinix
             double pmtOther = myVar.toDouble(drugo_iznos.Text);
 
             var payment = new List<Invoice.Payment>();
-            if (pmtCash != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtCash, 2).ToString(), paymentType = 1 });
-            if (pmtCard != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtCard, 2).ToString(), paymentType = 2 });
-            if (pmtCheck != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtCheck, 2).ToString(), paymentType = 3 });
-            if (pmtWireTransfer != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtWireTransfer, 2).ToString(), paymentType = 4 });
-            if (pmtVoucher != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtVoucher, 2).ToString(), paymentType = 5 });
-            if (pmtOther != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtOther, 2).ToString(), paymentType = 0 });
+            if (pmtCash != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtCash, 2).ToString(CultureInfo.InvariantCulture), paymentType = 1 });
+            if (pmtCard != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtCard, 2).ToString(CultureInfo.InvariantCulture), paymentType = 2 });
+            if (pmtCheck != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtCheck, 2).ToString(CultureInfo.InvariantCulture), paymentType = 3 });
+            if (pmtWireTransfer != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtWireTransfer, 2).ToString(CultureInfo.InvariantCulture), paymentType = 4 });
+            if (pmtVoucher != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtVoucher, 2).ToString(CultureInfo.InvariantCulture), paymentType = 5 });
+            if (pmtOther != 0) payment.Add(new Invoice.Payment { Amount = Math.Round(pmtOther, 2).ToString(CultureInfo.InvariantCulture), paymentType = 0 });
 
             Invoice newInvoice = new Invoice
             {
@@ -232,7 +233,7 @@ namespace ixvinix
                 options = new Invoice.Options { OmitQRCodeGen = 1, OmitTextualRepresentation = 0 },
                 items = items
             };
-            string _get = Regex.Unescape(JsonSerializer.Serialize(newInvoice));
+            string _get = JsonSerializer.Serialize(newInvoice, new JsonSerializerOptions { Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping });
             _get = _get.Replace("\"dateAndTimeOfIssue\":null,", "").Replace("\"buyerCostCenterId\":null,", "");
 
             myVar.LogFailure(_get);
@@ -250,17 +251,18 @@ namespace ixvinix
             journal = result.journal;
             verificationUrl = result.verificationUrl;
 
+            // The service is given the cash handed over and prints the change; the cash kept is saved,
+            // before printing, so a printer that fails cannot lose the signed receipt.
+            double kusur = Math.Max(0, pmtCash + pmtCard + pmtCheck + pmtWireTransfer + pmtVoucher + pmtOther - myVar.toDouble((string)result.totalAmount));
+            myVar.write_invoice(this, (string)result.totalAmount, Math.Round(pmtCash - kusur, 2), pmtCard, pmtCheck, pmtWireTransfer, pmtVoucher, 0, pmtOther,
+                _sdcDateTime, sdcDateTime, (string)result.invoiceNumber, "", result, invoiceType, 0, refId, idPP);
+
             PrintDocument p = new PrintDocument();
             p.PrinterSettings.PrinterName = myClass.PrinterName;
             p.PrintPage += new PrintPageEventHandler(printInvoice);
             p.Print();
 
-            // The service is given the cash handed over and prints the change; the cash kept is saved.
-            double kusur = Math.Max(0, pmtCash + pmtCard + pmtCheck + pmtWireTransfer + pmtVoucher + pmtOther - myVar.toDouble((string)result.totalAmount));
-            myVar.write_invoice(this, (string)result.totalAmount, Math.Round(pmtCash - kusur, 2), pmtCard, pmtCheck, pmtWireTransfer, pmtVoucher, 0, pmtOther,
-                _sdcDateTime, sdcDateTime, (string)result.invoiceNumber, "", result, invoiceType, 0, refId, idPP);
-
-            izvrsi("delete from " + myClass.korpa());
+            izvrsi("delete from '" + myClass.korpa() + "'");
             prikaziKorpu();
             foreach (var box in new[] { iznos_gotovina, iznos_kartica, iznos_cek, iznos_virman, iznos_vaucer, drugo_iznos }) box.Text = "";
             avansni.Checked = false;

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Devart.Data.SQLite;
 using Newtonsoft.Json;
@@ -80,6 +82,14 @@ namespace ixvinix.Tests
                 typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(1, red.Index, 5, 5, new MouseEventArgs(dugme, 1, 5, 5, 0)) });
         }
 
+        // Runs a under the Serbian culture, whose decimal separator is a comma.
+        static void Zarez(System.Action a)
+        {
+            var kultura = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("sr-Latn-RS");
+            try { a(); } finally { Thread.CurrentThread.CurrentCulture = kultura; }
+        }
+
         // Every line's whole quantity typed into the editable quantity column.
         static void Kolicine(Form f)
         {
@@ -130,6 +140,32 @@ namespace ixvinix.Tests
             }
         }
 
+        // A buyer's advance of an article whose name has quotes, 2.5 of another, 100.50 in cash, on a
+        // comma-decimal machine; its copy is saved though the printer is missing.
+        [Fact]
+        public void J29_kopija_kupcu_pod_zarezom_bez_stampaca()
+        {
+            using (var g = Glavni(out var kasa))
+                Zarez(() =>
+                {
+                    Vrednost("update artikli set naziv_artikla = 'Сок \"Диван\" 1л' where sifra = '102'");
+                    long a;
+                    using (new Dijalozi()) a = Prodaja.Izdaj(kasa, new[] { ("102", 1.0), ("101", 2.5) }, 100.5, true, "КУПАЦ ПРВИ");
+                    var f = Avansi(g);
+                    Klik(f, a);
+                    using (new Dijalozi("Yes")) Dugme(f, "copyInvoice");
+                    string stampac = myClass.PrinterName;
+                    myClass.PrinterName = "nema";
+                    try { Assert.ThrowsAny<System.Exception>(() => Dugme(f, "makeCopy")); } finally { myClass.PrinterName = stampac; }
+                    Assert.Equal(new object[] { 2L, 0L, 277.5, 100.5, 0.0, Broj(a), 1L, 0L }, Racun(Poslednji()));
+                    var z = Zahtev();
+                    Assert.Equal("10:101010101", z["buyerId"].ToString());
+                    Assert.Null(z["buyerCostCenterId"]);
+                    Assert.Equal(new[] { "Сок \"Диван\" 1л 1 140", "Хлеб бели 500г 2.5 137.5" }, z["items"].Select(i => $"{i["name"]} {i["quantity"]} {i["totalAmount"]}"));
+                    Assert.Equal("100.5", z["payment"].Single()["Amount"].ToString());
+                });
+        }
+
         [Fact]
         public void J30_refundacija_sa_vezanim_avansima_a_mladji_racun_blokira()
         {
@@ -160,6 +196,22 @@ namespace ixvinix.Tests
             }
         }
 
+        // Refunding an advance of two lines spreads the refund over their tax groups by each line's total.
+        [Fact]
+        public void J30_refundacija_avansa_od_dve_stavke()
+        {
+            using (var g = Glavni(out var kasa))
+            {
+                long a = Avans(kasa, 210, "101", "102");
+                var f = Avansi(g);
+                Klik(f, a);
+                Kolicine(f);
+                using (new Dijalozi("Yes")) Dugme(f, "storno_all_racun");
+                using (new Dijalozi("Yes")) Dugme(f, "storniraj");
+                Assert.Equal(new[] { "60", "150" }, Zahtev()["items"].Select(i => i["totalAmount"].ToString()));
+            }
+        }
+
         // The advance alone is refunded as a cancellation (answer No), then that refund is cancelled:
         // the rounding remainder of the tax groups goes onto the last one.
         [Fact]
@@ -167,7 +219,7 @@ namespace ixvinix.Tests
         {
             using (var g = Glavni(out var kasa))
             {
-                long a = Avans(kasa, 100, "101", "102", "104");
+                long a = Prodaja.Izdaj(kasa, new[] { ("101", 2.5), ("102", 1.0), ("104", 3.0) }, 100, true);
                 var f = Avansi(g);
                 Klik(f, a);
                 Kolicine(f);
@@ -205,6 +257,21 @@ namespace ixvinix.Tests
                 using (new Dijalozi("Yes")) Dugme(f, "TrainingButton");
                 Assert.Equal(new object[] { 3L, 1L, 150.0, 0.0, 0.0, Broj(a), 1L, 0L }, Racun(Poslednji()));
             }
+        }
+
+        [Fact]
+        public void J32_obuka_razlomljene_kolicine_pod_zarezom()
+        {
+            using (var g = Glavni(out var kasa))
+                Zarez(() =>
+                {
+                    long a = Prodaja.Izdaj(kasa, new[] { ("101", 2.5) }, 150, true);
+                    var f = Avansi(g);
+                    Klik(f, a);
+                    Kolicine(f);
+                    using (new Dijalozi("Yes")) Dugme(f, "TrainingButton");
+                    Assert.Equal(new object[] { 2.5, 150.0 }, Upit($"select kolicina, ukupno from st_racuni where id_racuna = {Poslednji()}").Single());
+                });
         }
     }
 }
