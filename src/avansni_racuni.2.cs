@@ -150,7 +150,7 @@ namespace ixvinix
             #region Payment
 
             // Only non-zero amounts are sent. Each is rounded to two decimals, for example 12.345
-            // becomes "12.35" whatever the machine's culture. The numbers 0 to 6 are the payment type
+            // becomes "12.35" in the invariant culture. The numbers 0 to 6 are the payment type
             // codes written into the request.
             List<Invoice.Payment> payment = new List<Invoice.Payment>();
 
@@ -235,7 +235,7 @@ namespace ixvinix
 
             #region ostali detalji i poziv za formiranje Json fajla
 
-            // Cyrillic and '+' are written as they are; quotes and backslashes in a text stay escaped.
+            // Cyrillic and other text stay literal; quotes and backslashes stay escaped.
             string _get = JsonSerializer.Serialize(newInvoice, new JsonSerializerOptions { Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping });
 
             // These string removals only match the exact compact serializer output. A property is
@@ -301,28 +301,35 @@ namespace ixvinix
                 // The print handlers read this field, so it is set before printing starts.
                 tmp_invoiceType = invoiceType;
 
-                // Saving happens before printing, so a printer that fails cannot lose the signed
-                // invoice. The totals passed here are the payment amounts as finally chosen above.
+                // ovde se inicira stampa; a printer failure is shown and the receipt still saved
+                try
+                {
+                    if (invoiceType == 2)
+                    {
+                        PrintDocument p = new PrintDocument();
+                        p.PrinterSettings.PrinterName = myClass.PrinterName;
+                        p.PrintPage += new PrintPageEventHandler(printInvoiceCopy);
+                        p.Print();
+                    }
+                    else
+                    {
+                        PrintDocument p = new PrintDocument();
+                        p.PrinterSettings.PrinterName = myClass.PrinterName; //Name of the printer 
+                        p.PrintPage += new PrintPageEventHandler(printInvoice);
+                        p.Print();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
+
+                // Saving happens after printing, also when the printer fails. The totals passed
+                // here are the payment amounts as finally chosen above.
                 long writtenInvoice = 0;
                 writtenInvoice = myVar.write_invoice(this, totalAmount, pmtCash, pmtCard, pmtCheck, pmtWireTransfer, pmtVoucher, pmtMobileMoney, pmtOther,
                                                _sdcDateTime, sdcDateTime, invoiceNumber,
                                                _legitArg1, result, _invoiceType, transactionType, selectDG);
-
-                // ovde se inicira stampa
-                if (invoiceType == 2)
-                {
-                    PrintDocument p = new PrintDocument();
-                    p.PrinterSettings.PrinterName = myClass.PrinterName;
-                    p.PrintPage += new PrintPageEventHandler(printInvoiceCopy);
-                    p.Print();
-                }
-                else
-                {
-                    PrintDocument p = new PrintDocument();
-                    p.PrinterSettings.PrinterName = myClass.PrinterName; //Name of the printer 
-                    p.PrintPage += new PrintPageEventHandler(printInvoice);
-                    p.Print();
-                }
             }
 
             #endregion

@@ -207,7 +207,7 @@ namespace ixvinix
             List<Invoice.Item> items = invoice_itemAvansPonistenjeRefundacije();
             racun1.items = items;
 
-            // Cyrillic and '+' are written as they are; quotes and backslashes in a text stay escaped.
+            // Cyrillic and other text stay literal; quotes and backslashes stay escaped.
             string stf = System.Text.Json.JsonSerializer.Serialize(racun1, new JsonSerializerOptions { Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping });
             // The null issue time and the empty cost-centre entry are stripped from the JSON
             // before sending. The exact key text, including the trailing comma, must match for

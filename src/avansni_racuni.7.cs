@@ -476,7 +476,7 @@ namespace ixvinix
                                         escapeSql(dr["naziv"]),
                                         kol,
                                         escapeSql(dr["oznaka_stope"]),
-                                        dr["prodajna_cena"],
+                                        myVar.toDouble(dr["prodajna_cena"].ToString()),
                                         myVar.toDouble(dr["prodajna_cena"].ToString()) * kol,
                                         escapeSql(dr["vrednost_stope"]),
                                         escapeSql(dr["id_art"]),
@@ -563,8 +563,8 @@ namespace ixvinix
                                         escapeSql(dr["naziv"]),
                                         1,
                                         escapeSql(dr["oznaka_stope"]),
-                                        dr["ukupno"],
-                                        dr["ukupno"],
+                                        myVar.toDouble(dr["ukupno"].ToString()),
+                                        myVar.toDouble(dr["ukupno"].ToString()),
                                         escapeSql(dr["vrednost_stope"]),
                                         escapeSql(dr["id_art"]),
                                         escapeSql(dr["id_poreske_stope"]),
@@ -715,8 +715,9 @@ namespace ixvinix
                             dr.Read();
 
                             // This full cancellation copies each line's original quantity and
-                            // total from st_racuni, so the value entered in column 4 only decides
-                            // whether a line is included.
+                            // total from st_racuni, written as numbers in the invariant form of
+                            // cultureInfo, so the value entered in column 4 only decides whether a
+                            // line is included.
                             query =
                                 string.Format(
                                     cultureInfo,
@@ -724,10 +725,10 @@ namespace ixvinix
                                     escapeSql(dr["sifra"]),
                                     escapeSql(dr["bar_code"]),
                                     escapeSql(dr["naziv"]),
-                                    dr["kolicina"],
+                                    myVar.toDouble(dr["kolicina"].ToString()),
                                     escapeSql(dr["oznaka_stope"]),
-                                    dr["prodajna_cena"],
-                                    dr["ukupno"],
+                                    myVar.toDouble(dr["prodajna_cena"].ToString()),
+                                    myVar.toDouble(dr["ukupno"].ToString()),
                                     escapeSql(dr["vrednost_stope"]),
                                     escapeSql(dr["id_art"]),
                                     escapeSql(dr["id_poreske_stope"]),

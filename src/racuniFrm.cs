@@ -251,16 +251,23 @@ namespace ixvinix
             journal = result.journal;
             verificationUrl = result.verificationUrl;
 
-            // The service is given the cash handed over and prints the change; the cash kept is saved,
-            // before printing, so a printer that fails cannot lose the signed receipt.
+            // A printer failure is shown and the receipt still saved.
+            try
+            {
+                PrintDocument p = new PrintDocument();
+                p.PrinterSettings.PrinterName = myClass.PrinterName;
+                p.PrintPage += new PrintPageEventHandler(printInvoice);
+                p.Print();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+
+            // The service is given the cash handed over and prints the change; the cash kept is saved.
             double kusur = Math.Max(0, pmtCash + pmtCard + pmtCheck + pmtWireTransfer + pmtVoucher + pmtOther - myVar.toDouble((string)result.totalAmount));
             myVar.write_invoice(this, (string)result.totalAmount, Math.Round(pmtCash - kusur, 2), pmtCard, pmtCheck, pmtWireTransfer, pmtVoucher, 0, pmtOther,
                 _sdcDateTime, sdcDateTime, (string)result.invoiceNumber, "", result, invoiceType, 0, refId, idPP);
-
-            PrintDocument p = new PrintDocument();
-            p.PrinterSettings.PrinterName = myClass.PrinterName;
-            p.PrintPage += new PrintPageEventHandler(printInvoice);
-            p.Print();
 
             izvrsi("delete from '" + myClass.korpa() + "'");
             prikaziKorpu();

@@ -156,7 +156,7 @@ namespace ixvinix.Tests
                     using (new Dijalozi("Yes")) Dugme(f, "copyInvoice");
                     string stampac = myClass.PrinterName;
                     myClass.PrinterName = "nema";
-                    try { Assert.ThrowsAny<System.Exception>(() => Dugme(f, "makeCopy")); } finally { myClass.PrinterName = stampac; }
+                    try { using (var d = new Dijalozi()) { Dugme(f, "makeCopy"); Assert.Single(d.Prikazani); } } finally { myClass.PrinterName = stampac; }
                     Assert.Equal(new object[] { 2L, 0L, 277.5, 100.5, 0.0, Broj(a), 1L, 0L }, Racun(Poslednji()));
                     var z = Zahtev();
                     Assert.Equal("10:101010101", z["buyerId"].ToString());
