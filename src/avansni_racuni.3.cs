@@ -649,6 +649,7 @@ namespace ixvinix
                 }
                 catch (Exception) { }
             }
+            printFont1.Dispose(); drawBrush.Dispose(); printFontKupac.Dispose(); drawBrushKupac.Dispose(); printFontQR.Dispose(); img.Dispose(); format.Dispose(); myStringAlignCenter.Dispose(); myStringAlignNear.Dispose(); myStringAlignFar.Dispose(); printFontCur.Dispose(); drawBrushCur.Dispose(); qrCodeImage.Dispose(); qrCodeAsBitmap.Dispose(); qrCode.Dispose(); qrCodeData.Dispose(); qrGenerator.Dispose();
         }
     }
 }

@@ -619,6 +619,7 @@ namespace ixvinix
                 }
                 catch{ }
             }
+            fontRacuna.Dispose(); fontRacunaColor.Dispose(); fontBold.Dispose(); fontBoldColor.Dispose(); fontVerification.Dispose(); logo.Dispose(); d.Dispose(); format.Dispose(); stringFormatA.Dispose(); stringFormatB.Dispose(); _qrCode_img.Dispose(); qrCodeImage.Dispose(); qrCode.Dispose(); qrCodeData.Dispose(); qrGenerator.Dispose();
         }
 
 
