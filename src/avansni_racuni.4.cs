@@ -717,15 +717,16 @@ namespace ixvinix
                 while (sqlite_datareader.Read())
                 {
                     // The order of the values must match the p0 to p12 order in the insert column
-                    // list. oznaka_stope fills both porez and oznaka_stope.
+                    // list. oznaka_stope fills both porez and oznaka_stope. Numbers are written
+                    // with a dot, so the cart stores them as numbers whatever the culture.
                     stavke.Add(new string[] {
                         sqlite_datareader["sifra"].ToString(),
                         sqlite_datareader["bar_code"].ToString(),
                         sqlite_datareader["naziv"].ToString(),
-                        sqlite_datareader["kolicina"].ToString(),
+                        Convert.ToString(sqlite_datareader["kolicina"], customCulture),
                         sqlite_datareader["oznaka_stope"].ToString(),
-                        sqlite_datareader["prodajna_cena"].ToString(),
-                        sqlite_datareader["ukupno"].ToString(),
+                        Convert.ToString(sqlite_datareader["prodajna_cena"], customCulture),
+                        Convert.ToString(sqlite_datareader["ukupno"], customCulture),
                         sqlite_datareader["vrednost_stope"].ToString(),
                         sqlite_datareader["id_art"].ToString(),
                         sqlite_datareader["id_poreske_stope"].ToString(),

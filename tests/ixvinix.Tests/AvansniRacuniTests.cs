@@ -158,6 +158,7 @@ namespace ixvinix.Tests
                     myClass.PrinterName = "nema";
                     try { using (var d = new Dijalozi()) { Dugme(f, "makeCopy"); Assert.Single(d.Prikazani); } } finally { myClass.PrinterName = stampac; }
                     Assert.Equal(new object[] { 2L, 0L, 277.5, 100.5, 0.0, Broj(a), 1L, 0L }, Racun(Poslednji()));
+                    Assert.Equal(2.5, Vrednost($"select kolicina from st_racuni where id_racuna = {Poslednji()} and sifra = '101'"));
                     var z = Zahtev();
                     Assert.Equal("10:101010101", z["buyerId"].ToString());
                     Assert.Null(z["buyerCostCenterId"]);
