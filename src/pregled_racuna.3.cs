@@ -914,15 +914,16 @@ namespace ixvinix
                 while (dr.Read())
                 {
                     // Field order must match the insert columns p0..p12: oznaka_stope is read
-                    // twice, first as the tax column porez and then as oznaka_stope.
+                    // twice, first as the tax column porez and then as oznaka_stope. Numbers are
+                    // written with a dot, so the cart stores them as numbers whatever the culture.
                     rows.Add(new string[] {
                         dr["sifra"].ToString(),
                         dr["bar_code"].ToString(),
                         dr["naziv"].ToString(),
-                        dr["kolicina"].ToString(),
+                        Convert.ToString(dr["kolicina"], CultureInfo.InvariantCulture),
                         dr["oznaka_stope"].ToString(),
-                        dr["prodajna_cena"].ToString(),
-                        dr["ukupno"].ToString(),
+                        Convert.ToString(dr["prodajna_cena"], CultureInfo.InvariantCulture),
+                        Convert.ToString(dr["ukupno"], CultureInfo.InvariantCulture),
                         dr["vrednost_stope"].ToString(),
                         dr["id_art"].ToString(),
                         dr["id_poreske_stope"].ToString(),

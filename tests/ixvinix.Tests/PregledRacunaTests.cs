@@ -128,6 +128,25 @@ namespace ixvinix.Tests
         }
 
         [Fact]
+        public void Kopija_razlomljene_kolicine_uz_decimalni_zarez()
+        {
+            using (var g = Glavni(out var kasa))
+            {
+                long a;
+                using (new Dijalozi()) a = Prodaja.Izdaj(kasa, new[] { ("101", 1.5) }, 90);
+                var p = Pregled(g);
+                Izaberi(p, a);
+                var kultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("sr-Latn-RS");
+                try { Dugme(p, "copyInvoice", "Yes"); Dugme(p, "makeCopy"); }
+                finally { System.Threading.Thread.CurrentThread.CurrentCulture = kultura; }
+                long k = Poslednji();
+                Assert.Equal(new object[] { 2L, 0L, 90.0, Broj(a) }, Racun(k));
+                Assert.Equal(new[] { "101 1.5" }, Stavke(k));
+            }
+        }
+
+        [Fact]
         public void Kopija_racuna_placenog_virmanom_ili_mobilnim_novcem_stampa_povracaj()
         {
             using (var g = Glavni(out var kasa))
