@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Devart.Data.SQLite;
 using Newtonsoft.Json;
@@ -80,14 +78,6 @@ namespace ixvinix.Tests
                 typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, red.Index) });
             else
                 typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(1, red.Index, 5, 5, new MouseEventArgs(dugme, 1, 5, 5, 0)) });
-        }
-
-        // Runs a under the Serbian culture, whose decimal separator is a comma.
-        static void Zarez(System.Action a)
-        {
-            var kultura = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("sr-Latn-RS");
-            try { a(); } finally { Thread.CurrentThread.CurrentCulture = kultura; }
         }
 
         // Every line's whole quantity typed into the editable quantity column.

@@ -63,6 +63,14 @@ namespace ixvinix.Tests
 
         public static object Vrednost(string sql) => Upit(sql).Select(r => r[0]).FirstOrDefault();
 
+        // Runs a under the Serbian culture, whose decimal separator is a comma.
+        public static void Zarez(System.Action a)
+        {
+            var kultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("sr-Latn-RS");
+            try { a(); } finally { System.Threading.Thread.CurrentThread.CurrentCulture = kultura; }
+        }
+
         public static T Nadji<T>(Control koren, string ime) where T : Control => (T)koren.Controls.Find(ime, true).Single();
 
         public void Dispose() => server.Dispose();

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -136,10 +135,7 @@ namespace ixvinix.Tests
                 using (new Dijalozi()) a = Prodaja.Izdaj(kasa, new[] { ("101", 1.5) }, 90);
                 var p = Pregled(g);
                 Izaberi(p, a);
-                var kultura = System.Threading.Thread.CurrentThread.CurrentCulture;
-                System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("sr-Latn-RS");
-                try { Dugme(p, "copyInvoice", "Yes"); Dugme(p, "makeCopy"); }
-                finally { System.Threading.Thread.CurrentThread.CurrentCulture = kultura; }
+                Zarez(() => { Dugme(p, "copyInvoice", "Yes"); Dugme(p, "makeCopy"); });
                 long k = Poslednji();
                 Assert.Equal(new object[] { 2L, 0L, 90.0, Broj(a) }, Racun(k));
                 Assert.Equal(new[] { "101 1.5" }, Stavke(k));
@@ -326,10 +322,7 @@ namespace ixvinix.Tests
                 var p = Pregled(g);
                 Izaberi(p, a);
                 Dugme(p, "storno_all_racun");
-                var kultura = System.Threading.Thread.CurrentThread.CurrentCulture;
-                System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("sr-Latn-RS");
-                try { Dugme(p, "obuka", "Yes"); }
-                finally { System.Threading.Thread.CurrentThread.CurrentCulture = kultura; }
+                Zarez(() => { Dugme(p, "obuka", "Yes"); });
                 long r = Poslednji();
                 Assert.Equal(new object[] { 3L, 1L, 240.0, Broj(a) }, Racun(r));
                 Assert.Equal(new[] { "101 1.5", "102 1" }, Stavke(r));
