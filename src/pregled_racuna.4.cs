@@ -179,7 +179,6 @@ namespace ixvinix
                             myReader.Read();
 
                             string nextMatId = myReader["referentDocumentNumber"].ToString();
-                            string valueId = myReader["ukupno"].ToString();
                             
                             myReader.Close();
 
