@@ -87,7 +87,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J28_lista_pretraga_stavke_i_kopiranje_broja()
+        public void Lista_pretraga_stavke_i_kopiranje_broja()
         {
             using (var g = Glavni(out var kasa))
             {
@@ -110,7 +110,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J29_kopija_avansa_a_kopija_ne_otvara_refundaciju()
+        public void Kopija_avansa_a_kopija_ne_otvara_refundaciju()
         {
             using (var g = Glavni(out var kasa))
             {
@@ -133,7 +133,7 @@ namespace ixvinix.Tests
         // A buyer's advance of an article whose name has quotes, 2.5 of another, 100.50 in cash, on a
         // comma-decimal machine; its copy is saved though the printer is missing.
         [Fact]
-        public void J29_kopija_kupcu_pod_zarezom_bez_stampaca()
+        public void Kopija_kupcu_pod_zarezom_bez_stampaca()
         {
             using (var g = Glavni(out var kasa))
                 Zarez(() =>
@@ -158,7 +158,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J30_refundacija_sa_vezanim_avansima_a_mladji_racun_blokira()
+        public void Refundacija_sa_vezanim_avansima_a_mladji_racun_blokira()
         {
             using (var g = Glavni(out var kasa))
             {
@@ -189,7 +189,7 @@ namespace ixvinix.Tests
 
         // Refunding an advance of two lines spreads the refund over their tax groups by each line's total.
         [Fact]
-        public void J30_refundacija_avansa_od_dve_stavke()
+        public void Refundacija_avansa_od_dve_stavke()
         {
             using (var g = Glavni(out var kasa))
             {
@@ -206,7 +206,7 @@ namespace ixvinix.Tests
         // The advance alone is refunded as a cancellation (answer No), then that refund is cancelled:
         // the rounding remainder of the tax groups goes onto the last one.
         [Fact]
-        public void J31_ponistavanje_refundacije_avansa()
+        public void Ponistavanje_refundacije_avansa()
         {
             using (var g = Glavni(out var kasa))
             {
@@ -237,7 +237,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J32_obuka_refundira_ceo_racun()
+        public void Obuka_refundira_ceo_racun()
         {
             using (var g = Glavni(out var kasa))
             {
@@ -251,7 +251,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J32_obuka_razlomljene_kolicine_pod_zarezom()
+        public void Obuka_razlomljene_kolicine_pod_zarezom()
         {
             using (var g = Glavni(out var kasa))
                 Zarez(() =>

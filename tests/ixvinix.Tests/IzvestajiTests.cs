@@ -59,7 +59,7 @@ namespace ixvinix.Tests
         static T Forma<T>(MainForm f) => f.MdiChildren.OfType<T>().SingleOrDefault();
 
         [Fact]
-        public void J16_presek_stanja_po_placanju_i_stopi()
+        public void Presek_stanja_po_placanju_i_stopi()
         {
             var f = Glavna.Otvori();
             var r = Kasa(f);
@@ -78,7 +78,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J17_dnevni_izvestaj_upisan_odstampan_poslat()
+        public void Dnevni_izvestaj_upisan_odstampan_poslat()
         {
             var f = Glavna.Otvori();
             var r = Kasa(f);
@@ -116,7 +116,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J18_periodicni_roba_i_usluge()
+        public void Periodicni_roba_i_usluge()
         {
             var f = Glavna.Otvori();
             Prodaj(Kasa(f));
@@ -131,7 +131,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J19_kontrol_panel_podaci_stampaci_i_rupe_u_brojevima()
+        public void Kontrol_panel_podaci_stampaci_i_rupe_u_brojevima()
         {
             var f = Glavna.Otvori();
             var r = Kasa(f);
@@ -175,7 +175,7 @@ namespace ixvinix.Tests
         static JToken EFaktura() => JObject.Parse(File.ReadAllText(Okruzenje.Stanje))["einvoices"].Last;
 
         [Fact]
-        public void J26_J27_e_faktura_i_otpremnica_bez_cena()
+        public void E_faktura_i_otpremnica_bez_cena()
         {
             var (poruke, x) = Dokumenti(true);
             Assert.Equal("E-faktura je poslata, broj " + EFaktura()["InvoiceId"], poruke.Single());
@@ -188,7 +188,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J33_avansni_e_faktura_i_otpremnica()
+        public void Avansni_e_faktura_i_otpremnica()
         {
             var (poruke, x) = Dokumenti(true, true);
             Assert.Equal("E-faktura je poslata, broj " + EFaktura()["InvoiceId"], poruke.Single());

@@ -8,14 +8,14 @@ using Xunit;
 namespace ixvinix.Tests
 {
     /// <summary>
-    /// The start of the program (J1), its exit question (J21), and the rules the start rests on:
+    /// The start of the program, its exit question, and the rules the start rests on:
     /// the database made from schema.sql.
     /// </summary>
     [Collection("program")]
     public class MainFormTests
     {
         [Fact]
-        public void J1_start_priprema_bazu_prikazuje_status_otvara_racune_i_pokrece_sinhronizaciju()
+        public void Start_priprema_bazu_prikazuje_status_otvara_racune_i_pokrece_sinhronizaciju()
         {
             Okruzenje.NovaBaza();
             Okruzenje.Upit("drop table json");
@@ -37,7 +37,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J21_izlaz_pita_a_na_Ne_program_i_sinhronizacija_rade_dalje()
+        public void Izlaz_pita_a_na_Ne_program_i_sinhronizacija_rade_dalje()
         {
             MainForm f = null;
             try

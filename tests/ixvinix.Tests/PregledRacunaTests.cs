@@ -87,7 +87,7 @@ namespace ixvinix.Tests
         static string[] Stavke(long id) => Upit($"select sifra, kolicina from st_racuni where id_racuna = {id} order by sifra").Select(x => string.Join(" ", x)).ToArray();
 
         [Fact]
-        public void J22_racuni_poslednjeg_meseca_pretraga_i_stavke()
+        public void Racuni_poslednjeg_meseca_pretraga_i_stavke()
         {
             using (var g = Glavni(out var kasa))
             {
@@ -111,7 +111,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J23_kopija_stampana_i_sacuvana()
+        public void Kopija_stampana_i_sacuvana()
         {
             using (var g = Glavni(out var kasa))
             {
@@ -187,7 +187,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J24_refundacija_upisanih_kolicina()
+        public void Refundacija_upisanih_kolicina()
         {
             using (var g = Glavni(out var kasa))
             {
@@ -253,7 +253,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J24_refundacija_avansnog_racuna_ide_lancem()
+        public void Refundacija_avansnog_racuna_ide_lancem()
         {
             using (var g = Glavni(out var kasa))
             {
@@ -295,7 +295,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J25_obuka_stornira_ceo_racun()
+        public void Obuka_stornira_ceo_racun()
         {
             using (var g = Glavni(out var kasa))
             {

@@ -22,7 +22,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J2_prijava_samo_dozvoljenog_kasira_sa_tacnom_lozinkom()
+        public void Prijava_samo_dozvoljenog_kasira_sa_tacnom_lozinkom()
         {
             using (Glavni(out var r))
             using (var d = new Dijalozi())
@@ -41,7 +41,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J3_prodaja_potpisana_stampana_sacuvana()
+        public void Prodaja_potpisana_stampana_sacuvana()
         {
             string pdf = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             DateTime pocetak = DateTime.Now;
@@ -71,7 +71,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J4_avansna_prodaja()
+        public void Avansna_prodaja()
         {
             using (Glavni(out var r))
             {

@@ -13,7 +13,7 @@ using Xunit;
 namespace ixvinix.Tests
 {
     /// <summary>
-    /// The sync jobs (J5-J15): MainForm's sync menu items and its background loop against the
+    /// The sync jobs: MainForm's sync menu items and its background loop against the
     /// stand-in back office, observed in the database and the status bar.
     /// </summary>
     [Collection("program")]
@@ -78,7 +78,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J5_artikli_obrisani_nestaju_izmenjeni_se_zamenjuju()
+        public void Artikli_obrisani_nestaju_izmenjeni_se_zamenjuju()
         {
             using (var f = Glavna.Otvori())
             {
@@ -94,7 +94,7 @@ namespace ixvinix.Tests
         // The mark taken before the change list is asked for, so a product changed while the pass runs
         // comes again next time: the server takes a while to answer.
         [Fact]
-        public void J5_oznaka_je_vreme_pre_zahteva()
+        public void Oznaka_je_vreme_pre_zahteva()
         {
             using (var f = Glavna.Otvori())
             {
@@ -130,7 +130,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J6_puna_sinhronizacija_artikala_i_kolicina()
+        public void Puna_sinhronizacija_artikala_i_kolicina()
         {
             using (var f = Glavna.Otvori())
             using (var d = new Dijalozi())
@@ -143,7 +143,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J7_kolicine()
+        public void Kolicine()
         {
             using (var f = Glavna.Otvori())
             {
@@ -156,7 +156,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J8_kasiri()
+        public void Kasiri()
         {
             using (var f = Glavna.Otvori())
             {
@@ -169,7 +169,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J9_kupci()
+        public void Kupci()
         {
             using (var f = Glavna.Otvori())
             {
@@ -181,7 +181,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J10_dogovorene_cene_u_petlji_obrisane_nestaju()
+        public void Dogovorene_cene_u_petlji_obrisane_nestaju()
         {
             using (var f = Petlja("insert into dogovorene_cene (id_art, id_pp, cena) values (105, 1, 99), (101, 1, 1)"))
             try
@@ -193,7 +193,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J11_poreske_stope()
+        public void Poreske_stope()
         {
             using (var f = Glavna.Otvori())
             {
@@ -205,7 +205,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J12_slanje_racuna()
+        public void Slanje_racuna()
         {
             using (var f = Glavna.Otvori())
             using (new Dijalozi())
@@ -226,7 +226,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J13_slanje_dnevnih_izvestaja()
+        public void Slanje_dnevnih_izvestaja()
         {
             using (var f = Glavna.Otvori())
             {
@@ -243,7 +243,7 @@ namespace ixvinix.Tests
 
         // The server does not answer one report: the others are still marked as sent.
         [Fact]
-        public void J13_izvestaj_bez_odgovora_ne_zadrzava_ostale()
+        public void Izvestaj_bez_odgovora_ne_zadrzava_ostale()
         {
             using (var f = Glavna.Otvori())
             {
@@ -257,7 +257,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J14_sinhronizuj_sve()
+        public void Sinhronizuj_sve()
         {
             using (var f = Glavna.Otvori())
             {
@@ -270,7 +270,7 @@ namespace ixvinix.Tests
         }
 
         [Fact]
-        public void J15_petlja_se_ponavlja()
+        public void Petlja_se_ponavlja()
         {
             using (var f = Petlja())
             try
@@ -285,7 +285,7 @@ namespace ixvinix.Tests
         // What the background loop writes to the status bar is written on the window's own thread
         // (the running program has its window's handle; the test makes it).
         [Fact]
-        public void J15_status_se_pise_na_niti_prozora()
+        public void Status_se_pise_na_niti_prozora()
         {
             using (var f = Petlja())
             try
