@@ -1,8 +1,8 @@
 -- Schema of db/base.db. The program makes the database from this file when it is absent.
 -- ===================== reference / sync tables =====================
-CREATE TABLE IF NOT EXISTS json ( name TEXT );                    -- code also creates it (MainForm.7.cs)
+CREATE TABLE IF NOT EXISTS json ( name TEXT );                    -- code also creates it (MainForm.cs)
 
-CREATE TABLE IF NOT EXISTS artikli (                              -- same layout as the code's own rebuild (MainForm.7.cs)
+CREATE TABLE IF NOT EXISTS artikli (                              -- same layout as the code's own rebuild (MainForm.cs)
   id_art          integer(25) NOT NULL,
   sifra           TEXT,
   barcode         TEXT,
@@ -19,7 +19,7 @@ CREATE TABLE IF NOT EXISTS artikli (                              -- same layout
   procenat_stope  TEXT,
   roba            TEXT,
   record_time     text,
-  id              INTEGER NOT NULL PRIMARY KEY AUTOINCREMENT      -- required: MainForm.7.cs, MainForm.6.cs
+  id              INTEGER NOT NULL PRIMARY KEY AUTOINCREMENT      -- required: MainForm.cs, MainForm.svi_artikli.cs
 );
 CREATE INDEX IF NOT EXISTS art_1 ON artikli (id_art ASC);
 CREATE INDEX IF NOT EXISTS art_2 ON artikli (sifra ASC);
@@ -28,7 +28,7 @@ CREATE INDEX IF NOT EXISTS art_4 ON artikli (dopunski_naziv ASC);
 CREATE INDEX IF NOT EXISTS art_5 ON artikli (naziv_podgrupe ASC);
 CREATE INDEX IF NOT EXISTS art_6 ON artikli (naziv_grupe ASC);
 
-CREATE TABLE IF NOT EXISTS prefiksi (                             -- rows are seeded by the code (MainForm.7.cs)
+CREATE TABLE IF NOT EXISTS prefiksi (                             -- rows are seeded by the code (MainForm.cs)
   prefix TEXT NOT NULL UNIQUE,                                    -- declared type required for "prefix = 50"
   naziv  TEXT
 );
@@ -104,7 +104,7 @@ CREATE TABLE IF NOT EXISTS racuni (
   Voucher_no             TEXT,
   InvoiceId              TEXT,
   _invoice_text          TEXT,
-  _vericationUrl         TEXT,                                    -- spelled like this in MainForm.7.cs
+  _vericationUrl         TEXT,                                    -- spelled like this in MainForm.cs
   datum_sinhronizacije   TEXT DEFAULT NULL,
   avans_id               INTEGER NOT NULL DEFAULT 0,
   ponistenje             INTEGER NOT NULL DEFAULT 0,
@@ -116,7 +116,7 @@ CREATE TABLE IF NOT EXISTS racuni (
   _VoucherDat            REAL DEFAULT 0,
   _OtherDat              REAL DEFAULT 0
 );
-CREATE INDEX IF NOT EXISTS racuni_idx1 ON racuni (invoiceNumber);  -- name expected by MainForm.7.cs
+CREATE INDEX IF NOT EXISTS racuni_idx1 ON racuni (invoiceNumber);  -- name expected by MainForm.cs
 CREATE INDEX IF NOT EXISTS racuni_idx2 ON racuni (referentDocumentNumber);
 CREATE INDEX IF NOT EXISTS racuni_idx3 ON racuni (avans_id);
 CREATE INDEX IF NOT EXISTS racuni_idx4 ON racuni (datum_sinhronizacije);
