@@ -195,7 +195,7 @@ namespace ixvinix
 			{
 				// If any startup step throws, the error is shown and a full item sync is started
 				// through the menu handler.
-				MessageBox.Show(err.Message.ToString());
+				MessageBox.Show(err.Message);
 				sinhronizujeSveArtikleToolStripMenuItem_Click(null, null);
 			}
 		}
@@ -290,7 +290,6 @@ namespace ixvinix
 					if (!rs.Read()) { rs.Close(); return; }
 					var _id = rs["id"].ToString();
 					var _sifra = rs["sifra"].ToString();
-					sql = "";
 					// All deletions run in one transaction, so they are committed together.
 					sql = " BEGIN TRANSACTION; ";
 					while (rs.Read())
@@ -549,7 +548,7 @@ namespace ixvinix
 			}
 			catch (Exception err)
 			{
-				myVar.LogFailure((err.Message).ToString());
+				myVar.LogFailure(err.Message);
 				
 			}
 			_infoStatus.Text = "";

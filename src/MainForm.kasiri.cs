@@ -105,8 +105,8 @@ namespace ixvinix
                         string username = Convert.ToString(uk.korisnicko_ime);
                         string pass = Convert.ToString(uk.password);
                         string token = Convert.ToString(uk.token_id);
-                        string idKasir = Convert.ToString(uk.kasir);
-                        string idMenadzer = Convert.ToString(uk.manager);
+                        string kasir = Convert.ToString(uk.kasir);
+                        string menadzer = Convert.ToString(uk.manager);
                         string dozvoljenKasir = Convert.ToString(uk.dozvoljen_kasir);
                         fullSql +=
                             string.Format("( @id{0}, @ime{0}, @korisnicko{0}, @password{0}, @token{0}, @kasir{0}, @manager{0}, @dozvoljeno{0}),", i);
@@ -115,8 +115,8 @@ namespace ixvinix
                         parametri.Add(new SQLiteParameter("@korisnicko" + i.ToString(), username));
                         parametri.Add(new SQLiteParameter("@password" + i.ToString(), pass));
                         parametri.Add(new SQLiteParameter("@token" + i.ToString(), token));
-                        parametri.Add(new SQLiteParameter("@kasir" + i.ToString(), idKasir));
-                        parametri.Add(new SQLiteParameter("@manager" + i.ToString(), idMenadzer));
+                        parametri.Add(new SQLiteParameter("@kasir" + i.ToString(), kasir));
+                        parametri.Add(new SQLiteParameter("@manager" + i.ToString(), menadzer));
                         parametri.Add(new SQLiteParameter("@dozvoljeno" + i.ToString(), dozvoljenKasir));
                         i++;
                         // i keeps counting across batches, so the names stay unique and i ends as

@@ -98,7 +98,6 @@ public partial class MainForm : KryptonForm
             if (Session.check_net_connect)
             {
                 statusOperacije.Text = "Sinhronizacija količina artikala je započeta " + DateTime.Now.ToString("HH:mm:ss");
-                double num = 0;
                 using WebClient wc = new WebClient();
                 string json = wc.DownloadString(url0);
                 dynamic data = JsonConvert.DeserializeObject(json);
@@ -107,18 +106,15 @@ public partial class MainForm : KryptonForm
                 byte[] encodedDataAsBytes = System.Convert.FromBase64String(file);
                 string ReturnValue = "";
                 double status_zbir = 0;
-                string serverCs = CalculateChecksum(encodedDataAsBytes);
+                string calculatedChecksum = CalculateChecksum(encodedDataAsBytes);
 
                 // The checksum is computed over the decoded archive bytes, not the Base64 text, so
                 // the server must hash the same raw bytes. On mismatch nothing is written and
                 // last_sync_art_q stays unchanged, so the next run asks for the same range again.
-                if (checksum == serverCs)
+                if (checksum == calculatedChecksum)
                 {
-                    byte[] decodedDataAsBytes = System.Convert.FromBase64String(file);
-                    string originalData = Encoding.UTF8.GetString(decodedDataAsBytes);
-
                     // Kreiranje memorijskog toka za smeštanje ZIP arhive
-                    using (MemoryStream zipStream = new MemoryStream(decodedDataAsBytes))
+                    using (MemoryStream zipStream = new MemoryStream(encodedDataAsBytes))
                     {
                         using (ZipArchive archive = new ZipArchive(zipStream, ZipArchiveMode.Read))
                         {
@@ -126,7 +122,6 @@ public partial class MainForm : KryptonForm
                             foreach (ZipArchiveEntry entry in archive.Entries)
                             {
                                 // Otvaranje ulaza u arhivi za čitanje
-                                string jsonValue = entry.FullName;
                                 using (StreamReader reader = new StreamReader(entry.Open()))
                                 {
 
@@ -142,9 +137,8 @@ public partial class MainForm : KryptonForm
                     dynamic response0 = JsonConvert.DeserializeObject<dynamic>(ReturnValue);
                     dynamic original = response0.data.original;
                     List<art_items> art_itm = JsonConvert.DeserializeObject<List<art_items>>(original.ToString());
-                    num = art_itm.Count;
-                    status_zbir = num;
-                    if (num > 0)
+                    status_zbir = art_itm.Count;
+                    if (status_zbir > 0)
                     {
                         using (SQLiteConnection conn_0 = new SQLiteConnection(myClass.connStr))
                         {

@@ -43,11 +43,11 @@ namespace ixvinix
                     path = string.Format("{0}/response_vta/{1}", myClass.server_address,  FingerPrint.Value());
                     WebClient client;
                     client = new WebClient();
-                    string HTML;
-                    HTML = client.DownloadString(path);
+                    string json;
+                    json = client.DownloadString(path);
 
 
-                    var depRoot = JsonConvert.DeserializeObject(HTML)as dynamic;
+                    var depRoot = JsonConvert.DeserializeObject(json)as dynamic;
 
                   
 
@@ -101,15 +101,11 @@ namespace ixvinix
                     if (broji > 0)
                     {
                         {
-                            string xsql;
                             SQLiteCommand sqlCmd;
 
                             SQLiteDataReader sqlDr;
 
-                            xsql = sSQL_stope;
-
-
-                            sqlCmd = new SQLiteCommand(xsql, sqlC);
+                            sqlCmd = new SQLiteCommand(sSQL_stope, sqlC);
 
                             for (int i = 0; i < ids.Count; i++)
                             {

@@ -166,7 +166,6 @@ namespace ixvinix
                         if (Session.check_net_connect)
                         {
                             statusOperacije.Text = "Sinhronizacija količina artikala je započeta " + DateTime.Now.ToString("HH:mm:ss");
-                            Double y = 0d;
 
                             json = new WebClient().DownloadString(url);
 
@@ -190,13 +189,9 @@ namespace ixvinix
                             if (checksum == calculatedChecksum)
                             {
 
-                                // dekodiranje json - u it-u
-                                byte[] data4 = Convert.FromBase64String(zipDataBase64);
-                                string base64Decoded = System.Text.ASCIIEncoding.UTF8.GetString(data4);
-
                                 // Dekompresija json data
 
-                                using (var zipStream = new MemoryStream(data4))
+                                using (var zipStream = new MemoryStream(zipData))
                                 {
                                     using (var archive = new ZipArchive(zipStream))
                                     {
@@ -204,7 +199,6 @@ namespace ixvinix
                                         // in the archive is used.
                                         foreach (var entry in archive.Entries)
                                         {
-                                            string fileName = entry.FullName;
                                             using (var extractStream = new StreamReader(entry.Open()))
                                             {
                                                 jsonData = extractStream.ReadToEnd();
@@ -227,10 +221,8 @@ namespace ixvinix
                                 // Rows whose id_art has no match in artikli are silently not
                                 // updated; brojac still counts them.
                                 upit = " update artikli set kolicina = :kolicina where id_art = :id_art; ";
-                                y = artItemsList.Count;
-
-                                brojac = y;
-                                if (y > 0d)
+                                brojac = artItemsList.Count;
+                                if (brojac > 0d)
                                 {
                                     using (SQLiteConnection cnn = new SQLiteConnection(myClass.connStr))
                                     {
