@@ -217,7 +217,6 @@ namespace ixvinix
                     string sql = " Insert into artikli (id_art, sifra, barcode, naziv_artikla, dopunski_naziv, cena, jm, nazivStope, naziv_podgrupe, naziv_grupe, id_p_stope, procenat_stope, roba, kolicina) values (:id_art, :sifra, :barcode, :naziv_artikla, :dopunski_naziv, :cena, :jm, :nazivStope, :naziv_podgrupe, :naziv_grupe, :id_p_stope, :procenat_stope, :roba, :kolicina) ";
                     foreach (var s in robj.data)
                     {
-                        Conversion c = new Conversion();
                         string id_art = s.id_art;
                         string sifra = s.sifra;
                         string naziv_artikla = s.naziv_artikla;

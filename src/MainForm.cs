@@ -140,7 +140,6 @@ namespace ixvinix
 				Clipboard.SetText(FingerPrint.Value());
 			}
 			catch { }
-			string my_date = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 			foreach (Control control in Controls)
 			{
 				MdiClient client = control as MdiClient;
@@ -463,7 +462,6 @@ namespace ixvinix
 							foreach (racun _rs in racuni)
 							{
 								sync_invoice invoice = new sync_invoice();
-								_invoice my_invoice = new _invoice();
 								invoice.finger = FingerPrint.Value();
 								invoice.id_racuna = myVar.toInt32(_rs.id);
 								invoice.id_magacina = myVar.toInt(_rs.id_magacina);
@@ -494,7 +492,6 @@ namespace ixvinix
 								invoice.InvoiceId = _rs.InvoiceId;
 								List<sync_invoice.ItemR> stavke = invoice_item(_rs.id);
                                 invoice.items = stavke;
-								bool hasEscapeSequences = ContainsEscapeSequences(invoice);
 
 
 								List<sync_invoice.TaxItems> tax_stavke = invoice_tax(_rs.id);
@@ -507,7 +504,6 @@ namespace ixvinix
 								// The JSON is sent as serialized, so a quote or backslash in a text
 								// keeps its escape.
 								var jsonInvoice = JsonConvert.SerializeObject(invoice, settings);
-								string checksum = myVar.CalculateSHA256Checksum(jsonInvoice);
                                 string url = (myClass.server_address + "/addInvoice");
                                 dynamic _respons = myVar.sendDataToSrvPOSTAsync(jsonInvoice, url, null);
 

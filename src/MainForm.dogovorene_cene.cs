@@ -195,8 +195,6 @@ public partial class MainForm : KryptonForm
 
                 statusMreze.Text = "::: On line ::: ";
                 statusOperacije.Text = "Sinhronizacija dogovorenih cena je zavrčena " + DateTime.Now.ToString("HH:mm:ss") + ". Sinhronizovano je " + records + " artikala.";
-                // The completion time is formatted here but is not stored anywhere in this method.
-                string So_date_completed = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
             }
             else //offline

@@ -44,7 +44,6 @@ namespace ixvinix
                     // download still aborts the whole sync before anything is deleted.
                     dynamic data_erased = JsonConvert.DeserializeObject(json);
                     Double brojac = 0d;
-                    string upit = "";
                     url = string.Format("{0}/responseArt/{1}/{2}/{3}", myClass.server_address, Session.id_mag, last_sync_art, FingerPrint.Value());
 
                     json = new WebClient().DownloadString(url);
@@ -52,17 +51,15 @@ namespace ixvinix
 
                     // Resetting sqlite_sequence restarts any AUTOINCREMENT counter on artikli, so
                     // the reloaded rows get low ids again.
-                    upit = @"  Delete from artikli; UPDATE sqlite_sequence SET seq = 0 WHERE name = 'artikli'; ";
+                    string upit = @"  Delete from artikli; UPDATE sqlite_sequence SET seq = 0 WHERE name = 'artikli'; ";
 
                     // The delete runs in the insert transaction below, so an empty download or a
                     // failed insert leaves the table as it was.
-                    brojac = 0d;
                     statusOperacije.Text = "upis art";
                     string upit_ins_art = @" Insert into artikli (id_art, sifra, barcode, naziv_artikla, dopunski_naziv, cena, jm, nazivStope, naziv_podgrupe, naziv_grupe, id_p_stope, procenat_stope, roba, kolicina) values (:p0, :p1, :p2, :p3, :p4, :p5, :p6, :p7, :p8, :p9, :p10, :p11, :p12, :p13); ";
                     List<object[]> redovi_art = new List<object[]>();
                     foreach (var item in data.data)
                     {
-                        Conversion converter = new Conversion();
                         string id_art = ((string)item.id_art);
                         string sifra = ((string)item.sifra);
                         string barcode = ((string)item.barcode);

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Net;
-using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using Devart.Data.SQLite;
@@ -178,12 +177,6 @@ namespace ixvinix
         {
             DateTimeOffset t;
             return DateTimeOffset.TryParse(dt, CultureInfo.InvariantCulture, DateTimeStyles.None, out t) ? t.ToString("yyyy-MM-ddTHH:mm:ss.fffzzz", CultureInfo.InvariantCulture) : dt;
-        }
-
-        public string CalculateSHA256Checksum(string text)
-        {
-            using (var sha = SHA256.Create())
-                return BitConverter.ToString(sha.ComputeHash(Encoding.UTF8.GetBytes(text))).Replace("-", "").ToLowerInvariant();
         }
 
         /// <summary>

@@ -1,10 +1,6 @@
 // Stand-in for the Cyrillic.Convert library: only the members ixvinix uses.
 namespace Cyrillic.Convert
 {
-    public class Conversion
-    {
-    }
-
     /// <summary>Serbian Latin &lt;-&gt; Cyrillic transliteration of strings.</summary>
     public static class SerbianTransliteration
     {
