@@ -15,7 +15,7 @@ namespace ixvinix
 
         private long rewrite_invoice(int invoiceType = 2, int transactionType = 0)
         {
-            long styleBkItem = 0;
+            long rezultat = 0;
 
             int is_error_ = 0;
 
@@ -38,10 +38,7 @@ namespace ixvinix
             double pmtMobileMoney = 0;
             double pmtOther = 0;
 
-            string _erTemp = "0";
-            string _legitArg1 = "";
-            string _legitArg2 = "";
-            string _legitArg3 = "";
+            string voucherNo = "";
 
             #region bazaPodataka
 
@@ -126,11 +123,7 @@ namespace ixvinix
 
                 newInvoice.referentDocumentDT = reader.GetString(4);
 
-                _erTemp = reader["idPP"].ToString();
-
-                _legitArg1 = reader["Voucher_no"].ToString();
-                _legitArg2 = reader["napomena"].ToString();
-                _legitArg3 = reader["referentDocumentNumber"].ToString();
+                voucherNo = reader["Voucher_no"].ToString();
 
                 // Split payment value 
                 if (transactionType == 1 && invoiceType != 2)
@@ -188,9 +181,6 @@ namespace ixvinix
             using (var conn = new SQLiteConnection(myClass.connStr))
             {
 
-                CultureInfo formating = new CultureInfo("en-US");
-                formating.NumberFormat.NumberDecimalSeparator = ".";
-
                 conn.Open();
 
                 string strSQL = "select * from racuni where invoiceNumber = :invoiceNumber";
@@ -203,28 +193,28 @@ namespace ixvinix
 
                 // The referenced invoice's own reference decides whether a second lookup is
                 // needed. An empty value leaves the items unchanged.
-                var _tmp = reader["referentDocumentNumber"].ToString();
+                var referentniBroj = reader["referentDocumentNumber"].ToString();
                 reader.Close();
 
                 // Any failure in the chained lookup, including a missing row, is swallowed. The
                 // items chosen above are then kept.
                 try
                 {
-                    if (_tmp.Length > 0)
+                    if (referentniBroj.Length > 0)
                     {
                         strSQL = "select * from racuni where invoiceNumber = :invoiceNumber";
 
                         cmd = new SQLiteCommand(strSQL, conn);
-                        cmd.Parameters.AddWithValue("invoiceNumber", _tmp);
+                        cmd.Parameters.AddWithValue("invoiceNumber", referentniBroj);
                         reader = cmd.ExecuteReader();
 
                         reader.Read();
 
-                        var _tmp1 = myVar.toInt(reader["invoiceType"].ToString());
+                        var referentniTip = myVar.toInt(reader["invoiceType"].ToString());
 
                         reader.Close();
 
-                        if (_tmp1 == 4) invitem = invoice_itemAvans();
+                        if (referentniTip == 4) invitem = invoice_itemAvans();
                     }
                 }
                 catch { }
@@ -236,25 +226,25 @@ namespace ixvinix
             #region ostali detalji i poziv za formiranje Json fajla
 
             // Cyrillic and other text stay literal; quotes and backslashes stay escaped.
-            string _get = JsonSerializer.Serialize(newInvoice, new JsonSerializerOptions { Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping });
+            string json = JsonSerializer.Serialize(newInvoice, new JsonSerializerOptions { Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping });
 
             // These string removals only match the exact compact serializer output. A property is
             // dropped only when it is null and is followed by another property.
-            _get = _get.Replace("\"dateAndTimeOfIssue\":null,", "");
+            json = json.Replace("\"dateAndTimeOfIssue\":null,", "");
 
             // The cost center is removed only when the identity field is empty. Otherwise it is
             // sent, possibly as null.
             if (broj_legitimacije.Text.Length == 0)
             {
-                _get = _get.Replace("\"buyerCostCenterId\":null,", "");
+                json = json.Replace("\"buyerCostCenterId\":null,", "");
             }
 
 
             var _isOk = false;
 
             // The full request is logged before sending, whether or not the call succeeds.
-            myVar.LogFailure(_get);
-            var result = myVar.sendDataToSrvPOSTAsync(_get, myClass.path_api);
+            myVar.LogFailure(json);
+            var result = myVar.sendDataToSrvPOSTAsync(json, myClass.path_api);
             // A null result or a missing sdcDateTime leaves _isOk false. Nothing is printed or
             // saved, and no error is raised.
             try
@@ -271,7 +261,7 @@ namespace ixvinix
                 // time starting at offset 11. For example, "03/15/2024 10:20:30" becomes
                 // "2024-03-15T10:20:30+01:00". Any other layout breaks the substrings.
                 sdcDateTime = sdcDateTime.Substring(6, 4) + "-" + sdcDateTime.Substring(0, 2) + "-" + sdcDateTime.Substring(3, 2) + "T" + sdcDateTime.Substring(11, 8) + "+01:00"; // racuni za online racune spasi!! obavezno
-                // This rebuilds day.month.year plus the time from the ISO string. For example,
+                // This rebuilds month.day.year plus the time from the ISO string. For example,
                 // "2024-03-15T10:20:30+01:00" gives "03.15.2024T10:20:30+01:00".
                 string _sdcDateTime = (sdcDateTime.Substring(5, 2) + "." + sdcDateTime.Substring(8, 2) + "." + sdcDateTime.Substring(0, 4) + sdcDateTime.Substring(10));
 
@@ -326,16 +316,15 @@ namespace ixvinix
 
                 // Saving happens after printing, also when the printer fails. The totals passed
                 // here are the payment amounts as finally chosen above.
-                long writtenInvoice = 0;
-                writtenInvoice = myVar.write_invoice(this, totalAmount, pmtCash, pmtCard, pmtCheck, pmtWireTransfer, pmtVoucher, pmtMobileMoney, pmtOther,
+                long writtenInvoice = myVar.write_invoice(this, totalAmount, pmtCash, pmtCard, pmtCheck, pmtWireTransfer, pmtVoucher, pmtMobileMoney, pmtOther,
                                                _sdcDateTime, sdcDateTime, invoiceNumber,
-                                               _legitArg1, result, _invoiceType, transactionType, selectDG);
+                                               voucherNo, result, _invoiceType, transactionType, selectDG);
             }
 
             #endregion
 
             // The return value is always 0, because nothing assigns to it.
-            return styleBkItem;
+            return rezultat;
         }
     }
 }
