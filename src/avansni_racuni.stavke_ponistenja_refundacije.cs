@@ -11,7 +11,7 @@ namespace ixvinix
         //invoice item lista refundacija
         private List<Invoice.Item> invoice_itemAvansPonistenjeRefundacije()
         {
-            List<Invoice.Item> list1 = new List<Invoice.Item>();
+            List<Invoice.Item> items = new List<Invoice.Item>();
 
             //uzimanje varijabli
             //***uzimanje nacinaplacanja sa originalnog racuna
@@ -24,19 +24,19 @@ namespace ixvinix
             using (SQLiteConnection connection = new SQLiteConnection(myClass.connStr))
             {
                 connection.Open();
-                string sqbb = String.Format("select * from racuni where  id = {0}", this.selectDG);
-                SQLiteCommand sqlCommand = new SQLiteCommand(sqbb, connection);
-                SQLiteDataReader readerb = sqlCommand.ExecuteReader();
+                string sql = String.Format("select * from racuni where  id = {0}", this.selectDG);
+                SQLiteCommand sqlCommand = new SQLiteCommand(sql, connection);
+                SQLiteDataReader reader = sqlCommand.ExecuteReader();
 
-                readerb.Read();
+                reader.Read();
 
-                _Cash = myVar.toDouble(readerb["_Cash"].ToString());
-                _Card = myVar.toDouble(readerb["_Card"].ToString());
-                _Check = myVar.toDouble(readerb["_Check"].ToString());
-                _Wire_Transfer = myVar.toDouble(readerb["_Wire_Transfer"].ToString());
-                _Voucher = myVar.toDouble(readerb["_Voucher"].ToString());
+                _Cash = myVar.toDouble(reader["_Cash"].ToString());
+                _Card = myVar.toDouble(reader["_Card"].ToString());
+                _Check = myVar.toDouble(reader["_Check"].ToString());
+                _Wire_Transfer = myVar.toDouble(reader["_Wire_Transfer"].ToString());
+                _Voucher = myVar.toDouble(reader["_Voucher"].ToString());
 
-                readerb.Close();
+                reader.Close();
                 connection.Close();
             }
 
@@ -48,10 +48,6 @@ namespace ixvinix
             // Scales each group's total to the share that was actually paid. Example: 60 paid on a
             // 100 invoice gives 0.6, so a 50 group becomes 30.
             double multiplayer = totalPaied / iznos_racuna();
-
-            //ukupan iznos koji se dijeli
-            //ukupan iznos za dijeljenje
-            double ukuPno_ad  = totalPaied;
 
             //refundacija
             List<double> ukupnoam = new List<double>();
@@ -80,16 +76,16 @@ namespace ixvinix
                 while (reader.Read())
                 {
 
-                    string a1 = reader["oznaka_stope"].ToString().ToUpper();
+                    string oznaka = reader["oznaka_stope"].ToString().ToUpper();
 
-                    double f1 = myVar.toDouble(reader["ukupno"].ToString()) * multiplayer;//osnovice
+                    double iznos = myVar.toDouble(reader["ukupno"].ToString()) * multiplayer;//osnovice
 
 
-                    double f2 = Math.Round(f1, 2);
-                    ukupnoam.Add(f2);
-                    item_add.Add(a1);
+                    double iznosZaokruzen = Math.Round(iznos, 2);
+                    ukupnoam.Add(iznosZaokruzen);
+                    item_add.Add(oznaka);
 
-                    new_ukupnoSaPdv += f2;
+                    new_ukupnoSaPdv += iznosZaokruzen;
 
 
                 }
@@ -99,7 +95,7 @@ namespace ixvinix
                 // it, goes onto the last tax-rate group. The lines then add up to exactly what was
                 // paid. Example: 100 paid over three equal groups gives 33.33 each, 99.99 in
                 // total, so the last line becomes 33.34.
-                ne_uracumove_stope = Math.Round((ukuPno_ad - new_ukupnoSaPdv), 2);
+                ne_uracumove_stope = Math.Round((totalPaied - new_ukupnoSaPdv), 2);
               
                 // The difference goes onto the last group whether it is negative or positive. This
                 // assumes at least one group was read, because an empty list has no last element
@@ -116,26 +112,26 @@ namespace ixvinix
                 //avnasni racun
                 for (int i = 0; i < ukupnoam.Count; i++)
                 {
-                    double u1 = ukupnoam[i];
-                    string uji = item_add[i];
+                    double iznos = ukupnoam[i];
+                    string oznaka = item_add[i];
 
                     string name_avans = "Аванс ";
 
                     if (myClass.production == 1)
                     {
                         // Only production gets the rate label converted to Cyrillic.
-                        uji = uji.ToSerbianCyrilic();
+                        oznaka = oznaka.ToSerbianCyrilic();
 
                     }
 
                     {
-                        list1.Add(new Invoice.Item
+                        items.Add(new Invoice.Item
                         {
                             name = name_avans,
                             quantity = "1",
-                            labels = new string[] { uji },
-                            unitPrice = u1.ToString(System.Globalization.CultureInfo.InvariantCulture),
-                            totalAmount = u1.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                            labels = new string[] { oznaka },
+                            unitPrice = iznos.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                            totalAmount = iznos.ToString(System.Globalization.CultureInfo.InvariantCulture),
                         });
                     }
 
@@ -147,7 +143,7 @@ namespace ixvinix
                 connection.Close();
             }
 
-            return list1;
+            return items;
         }
     }
 }
