@@ -40,18 +40,15 @@ namespace ixvinix
                 string estra2 = "";
                 List<SQLiteParameter> parametri = new List<SQLiteParameter>();
                 int brojReda = 0;
-                System.Globalization.CultureInfo provider = new System.Globalization.CultureInfo("en-US");
-                provider.NumberFormat.NumberDecimalSeparator = ".";
                 while (red.Read())
                 {
                     String sifra = red["sifra"].ToString();
                     String barCode = red["bar_code"].ToString();
                     String naziv = red["naziv"].ToString();
                     String kolicina = red["kolicina"].ToString();
-                    String porezProc = red["vrednost_stope"].ToString();
                     String cena = red["prodajna_cena"].ToString();
                     String ukupno = red["ukupno"].ToString();
-                    String oznakaStope = red["vrednost_stope"].ToString();
+                    String vrednostStope = red["vrednost_stope"].ToString();
                     id_art = red["id_art"].ToString();
                     String id_p_stope = red["id_poreske_stope"].ToString();
                     String oznaka_stope = red["oznaka_stope"].ToString();
@@ -71,7 +68,7 @@ namespace ixvinix
                     string p = "@r" + brojReda + "_";
                     // Only the table name is concatenated; every value goes in through parameters.
                     // All inserts run as a single command after the reader is closed.
-                    estra2 += " insert into '"+ serverName.ToString(provider) + "' (" +
+                    estra2 += " insert into '"+ serverName + "' (" +
                         "sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt,  oznaka_stope, id_p_stope, jm, roba, popust, cena_sa_popustom, ukupno_sa_popustom) " + 
                         " values ( " + p + "sifra, " + p + "barCode, " + p + "naziv, " + p + "kolicina, " + p + "porez, " + p + "cena, " + p + "ukupno, " + p + "porezProc, " + p + "idArt, " + p + "oznaka_stope, " + p + "id_p_stope, " + p + "jm, " + p + "roba, " + p + "popust, " + p + "cena_sa_popustom, " + p + "ukupno_sa_popustom); ";
                     parametri.Add(new SQLiteParameter(p + "sifra", sifra));
@@ -79,10 +76,10 @@ namespace ixvinix
                     parametri.Add(new SQLiteParameter(p + "naziv", naziv));
                     parametri.Add(new SQLiteParameter(p + "kolicina", red["kolicina"]));
                     // Both porez and porezProc receive vrednost_stope.
-                    parametri.Add(new SQLiteParameter(p + "porez", oznakaStope));
+                    parametri.Add(new SQLiteParameter(p + "porez", vrednostStope));
                     parametri.Add(new SQLiteParameter(p + "cena", cena));
                     parametri.Add(new SQLiteParameter(p + "ukupno", ukupno));
-                    parametri.Add(new SQLiteParameter(p + "porezProc", oznakaStope));
+                    parametri.Add(new SQLiteParameter(p + "porezProc", vrednostStope));
                     parametri.Add(new SQLiteParameter(p + "idArt", id_art));
                     parametri.Add(new SQLiteParameter(p + "oznaka_stope", oznaka_stope));
                     parametri.Add(new SQLiteParameter(p + "id_p_stope", id_p_stope));
@@ -101,10 +98,7 @@ namespace ixvinix
                 red.Close();
             }
 
-            int secondCounter = 0;
             Invoice racun1 = new Invoice();
-            bool birajKupca = true;
-            DateTime vreme1 = System.DateTime.Now;
             string mojeVreme = System.DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss.fffzzz");
             racun1.dateAndTimeOfIssue = mojeVreme;
             racun1.cashier = myVar.seekKasir();
@@ -148,7 +142,6 @@ namespace ixvinix
             	   atO = 0;
 
             string atVN = "";
-            double IznosRacuna2 = 0;
             // iznos_racuna() is read before the sends. IznosRacuna is overwritten with the
             // service's totalAmount when signing succeeds.
             double iznos = iznos_racuna();
@@ -215,7 +208,7 @@ namespace ixvinix
             stf = stf.Replace("\"dateAndTimeOfIssue\":null,", ""); //Posebno za Virtuelnim kasama
             stf = stf.Replace("\"buyerCostCenterId\":\":\",", ""); //Posebno za Virtual POS
 
-            bool g = false;
+            bool potpisan = false;
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
             dynamic data = null;
 
@@ -225,18 +218,18 @@ namespace ixvinix
             data = myVar.sendDataToSrvPOSTAsync(stf, url);
 
             // A missing or failed response leaves data without sdcDateTime. Accessing it
-            // dynamically throws, and that is caught here, so g stays false and nothing is saved
+            // dynamically throws, and that is caught here, so potpisan stays false and nothing is saved
             // or printed.
             try
             {
                 if (data.sdcDateTime != null)
-                    g = true;
+                    potpisan = true;
             }
             catch
             {
 
             }
-            if (g)
+            if (potpisan)
             {
                 string tag = data.sdcDateTime;
                 // The service returns sdcDateTime as MM/dd/yyyy HH:mm:ss. Example: "03/14/2024
