@@ -554,9 +554,8 @@ namespace ixvinix
             using (SQLiteConnection sqlCon = new SQLiteConnection(myClass.connStr))
             {
                 sqlCon.Open();
-                string sqlStInsert = String.Empty;
 
-                sqlStInsert = "select * from vta order by ime_stope";
+                string sqlStInsert = "select * from vta order by ime_stope";
 
                 SQLiteCommand command = new SQLiteCommand(sqlStInsert, sqlCon);
                 SQLiteDataReader dr = command.ExecuteReader();
