@@ -682,7 +682,7 @@ namespace ixvinix
         private int seek_element(string[,] t_vta, string naziv_stope)
         {
             int _back = 0;
-            for (int i = 0; !(i > t_vta.Length); i++)
+            for (int i = 0; i <= t_vta.Length; i++)
             {
                 if (t_vta[i, 0] == naziv_stope)
                 {
