@@ -105,7 +105,7 @@ namespace ixvinix
                 sirina = 192;
             }
 
-            float ddlgRightMargin = 5;
+            float leviOdmak = 5;
 
 
             // lineHeight matches the step of 15 added to yPosHeight before each row, so rows
@@ -132,7 +132,7 @@ namespace ixvinix
             s1.LineAlignment = StringAlignment.Center;
             s1.Alignment = StringAlignment.Center;
 
-            RectangleF AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            RectangleF AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
 
             // The separator is paperSize/2 '=' characters, plus 10 on 80 mm paper. For example, 80
             // gives 50 characters, and a paperSize of 58 would give 29.
@@ -142,7 +142,7 @@ namespace ixvinix
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2, '='), myFont, myBrush, AdresaFirme, s1);
             yPosHeight = yPosHeight + 15;
 
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString(myClass.firma, myFont, myBrush, AdresaFirme, s1);
 
 
@@ -155,16 +155,16 @@ namespace ixvinix
 
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString(myClass.fAdresa.Trim(), myFont, myBrush, AdresaFirme, s1);
 
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString(myClass.fMesto.Trim(), myFont, myBrush, AdresaFirme, s1);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             if (myClass.paperSize == 80)
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2 + 10, '='), myFont, myBrush, AdresaFirme, s1);
             else
@@ -177,26 +177,26 @@ namespace ixvinix
             string zaPeriod = String.Format("za period od {0} do {1}", odDatuma, doDatuma);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("PERIODIČNI IZVEŠTAJ", myFont, myBrush, AdresaFirme, s1);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString(zaPeriod, myFont, myBrush, AdresaFirme, s1);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Štampano: " + DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss"), myFont, myBrush, AdresaFirme, leftAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             if (myClass.paperSize == 80)
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2 + 10, '='), myFont, myBrush, AdresaFirme, s1);
             else
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2, '='), myFont, myBrush, AdresaFirme, s1);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Specifikacija prodaje", myFont, myBrush, AdresaFirme, s1);
 
 
@@ -236,42 +236,42 @@ namespace ixvinix
 
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Ostali načini plaćanja: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(ostalo.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Gotovinsko plaćanje: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(gotovina.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Kartica: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(kartica.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Ček: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(cek.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Virmansko plaćanje: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(prenos.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Vaučera: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(vaucer.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Mob. transfer: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(mob_transfer.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Specifikacija  izlaznog  PDV-a", myFont, myBrush, AdresaFirme, s1);
 
             // Holds at most 30 rate rows of label, summed amount and rate. A 31st row throws on
@@ -314,7 +314,7 @@ namespace ixvinix
                     try
                     {
                         yPosHeight = yPosHeight + 15;
-                        AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+                        AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
                         // Each row draws the label on the left and the amount on the right of the
                         // same rectangle, so both halves share one line.
                         ev.Graphics.DrawString("Stopa: " + dr["ime_stope"].ToString() + " - " + dr["procenat_stope"].ToString() + "%", myFont, myBrush, AdresaFirme, leftAlignment);
@@ -341,7 +341,7 @@ namespace ixvinix
             }
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             if (myClass.paperSize == 80)
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2 + 10, '='), myFont, myBrush, AdresaFirme, s1);
             else
@@ -354,7 +354,7 @@ namespace ixvinix
 
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Specifikacija STORNIRANE prodaje", myFont, myBrush, AdresaFirme, s1);
 
             using (SQLiteConnection sqlCon = new SQLiteConnection(myClass.connStr))
@@ -387,42 +387,42 @@ namespace ixvinix
 
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Ostali načini plaćanja: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(ostaloS.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Gotovinsko plaćanje: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(gotovinaS.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Kartica: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(karticaS.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Ček: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(cekS.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Virmansko plaćanje: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(prenosS.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Vaučera: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(vaucerS.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Mob. transfer: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(mob_transferS.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Specifikacija STORNIRANOG  izlaznog  PDV-a", myFont, myBrush, AdresaFirme, s1);
 
             // This table must survive past this block, because the net VAT section reads it
@@ -460,7 +460,7 @@ namespace ixvinix
                     try
                     {
                         yPosHeight = yPosHeight + 15;
-                        AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+                        AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
                         ev.Graphics.DrawString("Stopa: " + dr["ime_stope"].ToString() + " - " + dr["procenat_stope"].ToString() + "%", myFont, myBrush, AdresaFirme, leftAlignment);
                         double d = 0;
                         try
@@ -484,25 +484,25 @@ namespace ixvinix
             yPosHeight = yPosHeight + 15;
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             if (myClass.paperSize == 80)
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2 + 10, '='), myFont, myBrush, AdresaFirme, s1);
             else
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2, '='), myFont, myBrush, AdresaFirme, s1);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("ZBIRNA SPECIFIKACIJA PRODAJE", myFont, myBrush, AdresaFirme, s1);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             if (myClass.paperSize == 80)
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2 + 10, '='), myFont, myBrush, AdresaFirme, s1);
             else
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2, '='), myFont, myBrush, AdresaFirme, s1);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Ostali načini plaćanja: ", myFont, myBrush, AdresaFirme, leftAlignment);
             // Net per payment method is sales minus cancelled. For example, 1,000.00 sold and
             // 150.00 cancelled prints 1,000.00 − 150.00 = 850.00.
@@ -511,38 +511,38 @@ namespace ixvinix
 
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Gotovinsko plaćanje: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString((gotovina - gotovinaS).ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Kartica: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString((kartica - karticaS).ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Ček: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString((cek - cekS).ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Virmansko plaćanje: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString((prenos - prenosS).ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Vaučera: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString((vaucer - vaucerS).ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Mob. transfer: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString((mob_transfer - mob_transferS).ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("ZBIRNA SPECIFIKACIJA IZLAZNOG PDV-a", myFont, myBrush, AdresaFirme, s1);
 
             double _sRoba = 0;
@@ -564,7 +564,7 @@ namespace ixvinix
                     try
                     {
                         yPosHeight = yPosHeight + 15;
-                        AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+                        AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
                         ev.Graphics.DrawString("Stopa: " + dr["ime_stope"].ToString() + " - " + dr["procenat_stope"].ToString() + "%", myFont, myBrush, AdresaFirme, leftAlignment);
                         
                         double rp = 0, pp = 0;
@@ -599,14 +599,14 @@ namespace ixvinix
                 dr.Close();
 
                 yPosHeight = yPosHeight + 15;
-                AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+                AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
                 if (myClass.paperSize == 80)
                     ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2 + 10, '='), myFont, myBrush, AdresaFirme, s1);
                 else
                     ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2, '='), myFont, myBrush, AdresaFirme, s1);
 
                 yPosHeight = yPosHeight + 15;
-                AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+                AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
                 ev.Graphics.DrawString("SPECIFIKACIJA ROBE I USLUGE", myFont, myBrush, AdresaFirme, s1);
 
 
@@ -656,18 +656,18 @@ namespace ixvinix
                 dr.Close();
 
                 yPosHeight = yPosHeight + 15;
-                AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+                AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
                 ev.Graphics.DrawString("Ukupan promet roba: ", myFont, myBrush, AdresaFirme, leftAlignment);
                 ev.Graphics.DrawString(_sRoba.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
                 yPosHeight = yPosHeight + 15;
-                AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+                AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
                 ev.Graphics.DrawString("Ukupan promet usluga: ", myFont, myBrush, AdresaFirme, leftAlignment);
                 ev.Graphics.DrawString(_sUsluga.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
             }
 
             yPosHeight = yPosHeight + 15;
-            AdresaFirme = new RectangleF(ddlgRightMargin, yPosHeight, sirina, lineHeight);
+            AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             if (myClass.paperSize == 80)
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2 + 10, '='), myFont, myBrush, AdresaFirme, s1);
             else
