@@ -108,7 +108,7 @@ namespace ixvinix
             float leviOdmak = 5;
 
 
-            // lineHeight matches the step of 15 added to yPosHeight before each row, so rows
+            // lineHeight is also the step added to yPosHeight before each row, so rows
             // neither overlap nor leave gaps.
             float lineHeight = 15;
             float yPosHeight = 40;
@@ -140,7 +140,7 @@ namespace ixvinix
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2 + 10, '='), myFont, myBrush, AdresaFirme, s1);
             else
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2, '='), myFont, myBrush, AdresaFirme, s1);
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
 
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString(myClass.firma, myFont, myBrush, AdresaFirme, s1);
@@ -154,16 +154,16 @@ namespace ixvinix
 
 
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString(myClass.fAdresa.Trim(), myFont, myBrush, AdresaFirme, s1);
 
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString(myClass.fMesto.Trim(), myFont, myBrush, AdresaFirme, s1);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             if (myClass.paperSize == 80)
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2 + 10, '='), myFont, myBrush, AdresaFirme, s1);
@@ -176,26 +176,26 @@ namespace ixvinix
             string doDatuma = _doDatuma.Substring(6, 2) + "." + _doDatuma.Substring(4, 2) + "." + _doDatuma.Substring(0, 4);
             string zaPeriod = String.Format("za period od {0} do {1}", odDatuma, doDatuma);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("PERIODIČNI IZVEŠTAJ", myFont, myBrush, AdresaFirme, s1);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString(zaPeriod, myFont, myBrush, AdresaFirme, s1);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Štampano: " + DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss"), myFont, myBrush, AdresaFirme, leftAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             if (myClass.paperSize == 80)
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2 + 10, '='), myFont, myBrush, AdresaFirme, s1);
             else
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2, '='), myFont, myBrush, AdresaFirme, s1);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Specifikacija prodaje", myFont, myBrush, AdresaFirme, s1);
 
@@ -235,42 +235,42 @@ namespace ixvinix
             }
 
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Ostali načini plaćanja: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(ostalo.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Gotovinsko plaćanje: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(gotovina.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Kartica: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(kartica.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Ček: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(cek.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Virmansko plaćanje: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(prenos.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Vaučera: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(vaucer.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Mob. transfer: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(mob_transfer.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Specifikacija  izlaznog  PDV-a", myFont, myBrush, AdresaFirme, s1);
 
@@ -313,7 +313,7 @@ namespace ixvinix
                 {
                     try
                     {
-                        yPosHeight = yPosHeight + 15;
+                        yPosHeight = yPosHeight + lineHeight;
                         AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
                         // Each row draws the label on the left and the amount on the right of the
                         // same rectangle, so both halves share one line.
@@ -340,7 +340,7 @@ namespace ixvinix
                 dr.Close();
             }
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             if (myClass.paperSize == 80)
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2 + 10, '='), myFont, myBrush, AdresaFirme, s1);
@@ -353,7 +353,7 @@ namespace ixvinix
             double gotovinaS = 0, karticaS = 0, cekS = 0, prenosS = 0, vaucerS = 0, ostaloS = 0, mob_transferS = 0;
 
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Specifikacija STORNIRANE prodaje", myFont, myBrush, AdresaFirme, s1);
 
@@ -386,42 +386,42 @@ namespace ixvinix
             }
 
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Ostali načini plaćanja: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(ostaloS.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Gotovinsko plaćanje: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(gotovinaS.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Kartica: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(karticaS.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Ček: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(cekS.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Virmansko plaćanje: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(prenosS.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Vaučera: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(vaucerS.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Mob. transfer: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString(mob_transferS.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Specifikacija STORNIRANOG  izlaznog  PDV-a", myFont, myBrush, AdresaFirme, s1);
 
@@ -459,7 +459,7 @@ namespace ixvinix
                 {
                     try
                     {
-                        yPosHeight = yPosHeight + 15;
+                        yPosHeight = yPosHeight + lineHeight;
                         AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
                         ev.Graphics.DrawString("Stopa: " + dr["ime_stope"].ToString() + " - " + dr["procenat_stope"].ToString() + "%", myFont, myBrush, AdresaFirme, leftAlignment);
                         double d = 0;
@@ -481,27 +481,27 @@ namespace ixvinix
                 dr.Close();
             }
             // This extra step leaves one empty line before the separator.
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             if (myClass.paperSize == 80)
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2 + 10, '='), myFont, myBrush, AdresaFirme, s1);
             else
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2, '='), myFont, myBrush, AdresaFirme, s1);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("ZBIRNA SPECIFIKACIJA PRODAJE", myFont, myBrush, AdresaFirme, s1);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             if (myClass.paperSize == 80)
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2 + 10, '='), myFont, myBrush, AdresaFirme, s1);
             else
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2, '='), myFont, myBrush, AdresaFirme, s1);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Ostali načini plaćanja: ", myFont, myBrush, AdresaFirme, leftAlignment);
             // Net per payment method is sales minus cancelled. For example, 1,000.00 sold and
@@ -510,38 +510,38 @@ namespace ixvinix
 
 
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Gotovinsko plaćanje: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString((gotovina - gotovinaS).ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Kartica: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString((kartica - karticaS).ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Ček: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString((cek - cekS).ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Virmansko plaćanje: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString((prenos - prenosS).ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Vaučera: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString((vaucer - vaucerS).ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("Mob. transfer: ", myFont, myBrush, AdresaFirme, leftAlignment);
             ev.Graphics.DrawString((mob_transfer - mob_transferS).ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             ev.Graphics.DrawString("ZBIRNA SPECIFIKACIJA IZLAZNOG PDV-a", myFont, myBrush, AdresaFirme, s1);
 
@@ -563,7 +563,7 @@ namespace ixvinix
                 {
                     try
                     {
-                        yPosHeight = yPosHeight + 15;
+                        yPosHeight = yPosHeight + lineHeight;
                         AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
                         ev.Graphics.DrawString("Stopa: " + dr["ime_stope"].ToString() + " - " + dr["procenat_stope"].ToString() + "%", myFont, myBrush, AdresaFirme, leftAlignment);
                         
@@ -598,14 +598,14 @@ namespace ixvinix
                 }
                 dr.Close();
 
-                yPosHeight = yPosHeight + 15;
+                yPosHeight = yPosHeight + lineHeight;
                 AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
                 if (myClass.paperSize == 80)
                     ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2 + 10, '='), myFont, myBrush, AdresaFirme, s1);
                 else
                     ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2, '='), myFont, myBrush, AdresaFirme, s1);
 
-                yPosHeight = yPosHeight + 15;
+                yPosHeight = yPosHeight + lineHeight;
                 AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
                 ev.Graphics.DrawString("SPECIFIKACIJA ROBE I USLUGE", myFont, myBrush, AdresaFirme, s1);
 
@@ -655,18 +655,18 @@ namespace ixvinix
                 }
                 dr.Close();
 
-                yPosHeight = yPosHeight + 15;
+                yPosHeight = yPosHeight + lineHeight;
                 AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
                 ev.Graphics.DrawString("Ukupan promet roba: ", myFont, myBrush, AdresaFirme, leftAlignment);
                 ev.Graphics.DrawString(_sRoba.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
 
-                yPosHeight = yPosHeight + 15;
+                yPosHeight = yPosHeight + lineHeight;
                 AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
                 ev.Graphics.DrawString("Ukupan promet usluga: ", myFont, myBrush, AdresaFirme, leftAlignment);
                 ev.Graphics.DrawString(_sUsluga.ToString("N2"), myFont, myBrush, AdresaFirme, rightAlignment);
             }
 
-            yPosHeight = yPosHeight + 15;
+            yPosHeight = yPosHeight + lineHeight;
             AdresaFirme = new RectangleF(leviOdmak, yPosHeight, sirina, lineHeight);
             if (myClass.paperSize == 80)
                 ev.Graphics.DrawString(myVar.centeredString("=", myClass.paperSize / 2 + 10, '='), myFont, myBrush, AdresaFirme, s1);
