@@ -208,10 +208,10 @@ namespace ixvinix
             {
                 // invoiceType 0 with transactionType 0 selects normal sales. The aggregate with no
                 // GROUP BY always yields exactly one row, so a single Read is enough.
-                string sqlStInsert = "select sum(_Cash) as _Cash, sum(_Card) as _Card, sum(_Check) as _Check,  sum(_Wire_Transfer) as _Wire_Transfer,  sum(_Mobile_Money) as _Mobile_Money, sum(_Voucher) as _Voucher, sum(_Other) as _Other, _datum from racuni_view   where invoiceType = 0  and transactionType = 0  and _datum >= :odDatuma and _datum <= :doDatuma";
+                string sql = "select sum(_Cash) as _Cash, sum(_Card) as _Card, sum(_Check) as _Check,  sum(_Wire_Transfer) as _Wire_Transfer,  sum(_Mobile_Money) as _Mobile_Money, sum(_Voucher) as _Voucher, sum(_Other) as _Other, _datum from racuni_view   where invoiceType = 0  and transactionType = 0  and _datum >= :odDatuma and _datum <= :doDatuma";
                 sqlCon.Open();
 
-                SQLiteCommand command = new SQLiteCommand(sqlStInsert, sqlCon);
+                SQLiteCommand command = new SQLiteCommand(sql, sqlCon);
                 addDateParameters(command);
                 SQLiteDataReader dr = command.ExecuteReader();
                 dr.Read();
@@ -283,8 +283,8 @@ namespace ixvinix
                 sqlCon.Open();
                 // One row per rate. The label column is what seek_element later matches against
                 // vta.ime_stope, so the two must hold identical text.
-                string sqlStInsert = "select label, sum(amount) as amount, rate, _datum  from tax_view  where  invoiceType = 0 and transactionType = 0 and _datum >= :odDatuma and _datum <= :doDatuma GROUP BY rate";
-                SQLiteCommand command0 = new SQLiteCommand(sqlStInsert, sqlCon);
+                string sql = "select label, sum(amount) as amount, rate, _datum  from tax_view  where  invoiceType = 0 and transactionType = 0 and _datum >= :odDatuma and _datum <= :doDatuma GROUP BY rate";
+                SQLiteCommand command0 = new SQLiteCommand(sql, sqlCon);
                 addDateParameters(command0);
                 SQLiteDataReader dr0 = command0.ExecuteReader();
                 int i = 0;
@@ -306,8 +306,8 @@ namespace ixvinix
 
                 // Iterates the configured rates from vta instead of the summed rows, so every rate
                 // is printed, including rates with no turnover in the period.
-                sqlStInsert = "select * from vta order by ime_stope";
-                SQLiteCommand command = new SQLiteCommand(sqlStInsert, sqlCon);
+                sql = "select * from vta order by ime_stope";
+                SQLiteCommand command = new SQLiteCommand(sql, sqlCon);
                 SQLiteDataReader dr = command.ExecuteReader();
                 while (dr.Read())
                 {
@@ -361,10 +361,10 @@ namespace ixvinix
             {
                 // Same query as the sales totals but with transactionType = 1. The column list
                 // must stay aligned with the reads below.
-                string sqlStInsert = "select sum(_Cash) as _Cash, sum(_Card) as _Card, sum(_Check) as _Check,  sum(_Wire_Transfer) as _Wire_Transfer,  sum(_Mobile_Money) as _Mobile_Money, sum(_Voucher) as _Voucher, sum(_Other) as _Other, _datum from racuni_view   where invoiceType = 0 and transactionType = 1 and _datum >= :odDatuma and _datum <= :doDatuma";
+                string sql = "select sum(_Cash) as _Cash, sum(_Card) as _Card, sum(_Check) as _Check,  sum(_Wire_Transfer) as _Wire_Transfer,  sum(_Mobile_Money) as _Mobile_Money, sum(_Voucher) as _Voucher, sum(_Other) as _Other, _datum from racuni_view   where invoiceType = 0 and transactionType = 1 and _datum >= :odDatuma and _datum <= :doDatuma";
                 sqlCon.Open();
 
-                SQLiteCommand command = new SQLiteCommand(sqlStInsert, sqlCon);
+                SQLiteCommand command = new SQLiteCommand(sql, sqlCon);
                 addDateParameters(command);
                 SQLiteDataReader dr = command.ExecuteReader();
                 dr.Read();
@@ -431,8 +431,8 @@ namespace ixvinix
             using (SQLiteConnection sqlCon = new SQLiteConnection(myClass.connStr))
             {
                 sqlCon.Open();
-                string sqlStInsert = "select label, sum(amount) as amount, rate, _datum  from tax_view  where  invoiceType = 0  and transactionType = 1 and _datum >= :odDatuma and _datum <= :doDatuma GROUP BY rate";
-                SQLiteCommand command0 = new SQLiteCommand(sqlStInsert, sqlCon);
+                string sql = "select label, sum(amount) as amount, rate, _datum  from tax_view  where  invoiceType = 0  and transactionType = 1 and _datum >= :odDatuma and _datum <= :doDatuma GROUP BY rate";
+                SQLiteCommand command0 = new SQLiteCommand(sql, sqlCon);
                 addDateParameters(command0);
                 SQLiteDataReader dr0 = command0.ExecuteReader();
                 int i = 0;
@@ -452,8 +452,8 @@ namespace ixvinix
                 }
                 dr0.Close();
 
-                sqlStInsert = "select * from vta order by ime_stope";
-                SQLiteCommand command = new SQLiteCommand(sqlStInsert, sqlCon);
+                sql = "select * from vta order by ime_stope";
+                SQLiteCommand command = new SQLiteCommand(sql, sqlCon);
                 SQLiteDataReader dr = command.ExecuteReader();
                 while (dr.Read())
                 {
@@ -555,9 +555,9 @@ namespace ixvinix
             {
                 sqlCon.Open();
 
-                string sqlStInsert = "select * from vta order by ime_stope";
+                string sql = "select * from vta order by ime_stope";
 
-                SQLiteCommand command = new SQLiteCommand(sqlStInsert, sqlCon);
+                SQLiteCommand command = new SQLiteCommand(sql, sqlCon);
                 SQLiteDataReader dr = command.ExecuteReader();
                 while (dr.Read())
                 {
@@ -614,9 +614,9 @@ namespace ixvinix
 
                 // Item lines are summed row by row because the goods/services split comes from
                 // myVar.isGoods on each item code, not from a column the query could group on.
-                sqlStInsert = "select *  from st_racuni_view where invoiceType = 0  and transactionType = 0 and _datum >= :odDatuma and _datum <= :doDatuma ";
+                sql = "select *  from st_racuni_view where invoiceType = 0  and transactionType = 0 and _datum >= :odDatuma and _datum <= :doDatuma ";
      
-                command = new SQLiteCommand(sqlStInsert, sqlCon);
+                command = new SQLiteCommand(sql, sqlCon);
                 addDateParameters(command);
                 dr = command.ExecuteReader();
                 while (dr.Read())
@@ -637,9 +637,9 @@ namespace ixvinix
 
                 // Cancelled item lines are subtracted from the same accumulators, so _sRoba and
                 // _sUsluga end as net figures and can go negative.
-                sqlStInsert = "select *  from st_racuni_view where invoiceType = 0  and transactionType = 1 and _datum >= :odDatuma and _datum <= :doDatuma";
+                sql = "select *  from st_racuni_view where invoiceType = 0  and transactionType = 1 and _datum >= :odDatuma and _datum <= :doDatuma";
 
-                command = new SQLiteCommand(sqlStInsert, sqlCon);
+                command = new SQLiteCommand(sql, sqlCon);
                 addDateParameters(command);
                 dr = command.ExecuteReader();
                 while (dr.Read())
