@@ -80,9 +80,7 @@ namespace ixvinix
 
                 SQLiteCommand cmd = new SQLiteCommand("SELECT * FROM pp  order by naziv_pp", con);
 
-                SQLiteDataReader rdr = null;
-
-                rdr = cmd.ExecuteReader();
+                SQLiteDataReader rdr = cmd.ExecuteReader();
 
                 printerBox.Items.Clear();
                 printerBox.ResetText();
