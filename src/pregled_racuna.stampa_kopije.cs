@@ -22,10 +22,9 @@ namespace ixvinix
             // inch the layout is written in.
             ev.Graphics.PageUnit = GraphicsUnit.Point;
             ev.Graphics.ScaleTransform(0.72f, 0.72f);
-            string[] jnal = new string[9999];
             // Journal lines are split on CRLF first; if that yields a single element, the text is
             // taken as LF-only and split again.
-            jnal = Regex.Split(journal, "\r\n");
+            string[] jnal = Regex.Split(journal, "\r\n");
             if (jnal.Length == 1)
             {
                 jnal = Regex.Split(journal, "\n");
@@ -87,8 +86,8 @@ namespace ixvinix
             // Near draws against the left edge of the rectangle and Far against its right edge.
             // Drawing the same rectangle with both gives a label on the left and a value on the
             // right.
-            StringFormat stringFormatRightHeader = new StringFormat() { Alignment = StringAlignment.Near } as StringFormat;
-            StringFormat stringFormatLeftHeader = new StringFormat() { Alignment = StringAlignment.Far } as StringFormat;
+            StringFormat stringFormatRightHeader = new StringFormat() { Alignment = StringAlignment.Near };
+            StringFormat stringFormatLeftHeader = new StringFormat() { Alignment = StringAlignment.Far };
 
             posT += 15;
             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
