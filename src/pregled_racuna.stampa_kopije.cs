@@ -86,8 +86,8 @@ namespace ixvinix
             // Near draws against the left edge of the rectangle and Far against its right edge.
             // Drawing the same rectangle with both gives a label on the left and a value on the
             // right.
-            StringFormat stringFormatRightHeader = new StringFormat() { Alignment = StringAlignment.Near };
-            StringFormat stringFormatLeftHeader = new StringFormat() { Alignment = StringAlignment.Far };
+            StringFormat stringFormatLeft = new StringFormat() { Alignment = StringAlignment.Near };
+            StringFormat stringFormatRight = new StringFormat() { Alignment = StringAlignment.Far };
 
             posT += 15;
             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
@@ -138,12 +138,12 @@ namespace ixvinix
                     {
                         try
                         {
-                            ev.Graphics.DrawString(netos[0].Trim(), drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
-                            ev.Graphics.DrawString(netos[1].Trim(), drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                            ev.Graphics.DrawString(netos[0].Trim(), drawFont, drawBrush, focusRectangle, stringFormatLeft);
+                            ev.Graphics.DrawString(netos[1].Trim(), drawFont, drawBrush, focusRectangle, stringFormatRight);
                         }
                         catch
                         {
-                            ev.Graphics.DrawString(netos[0].Trim(), drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                            ev.Graphics.DrawString(netos[0].Trim(), drawFont, drawBrush, focusRectangle, stringFormatRight);
                         }
                     }
 
@@ -181,12 +181,12 @@ namespace ixvinix
             i++;
 
             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-            ev.Graphics.DrawString(jnal[i].Trim(), drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
+            ev.Graphics.DrawString(jnal[i].Trim(), drawFont, drawBrush, focusRectangle, stringFormatLeft);
             posT += 15;
             i++;
 
             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-            ev.Graphics.DrawString(jnal[i].Trim(), drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
+            ev.Graphics.DrawString(jnal[i].Trim(), drawFont, drawBrush, focusRectangle, stringFormatLeft);
             i++;
 
             string[] stari = Regex.Split(jnal[i], "  ");
@@ -200,25 +200,25 @@ namespace ixvinix
 
             posT += 15;
             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-            ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
+            ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
             // Column right edges on 80 mm paper are 103, 191 and stampArea. On narrower paper they
             // are 83, 145 and stampArea. All three columns are right-aligned to those edges.
             if (myClass.paperSize == 80)
             {
                 focusRectangle = new RectangleF(posL, posT, 103, lineSize);
-                ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRight);
                 focusRectangle = new RectangleF(posL, posT, 191, lineSize);
-                ev.Graphics.DrawString(stari[2], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                ev.Graphics.DrawString(stari[2], drawFont, drawBrush, focusRectangle, stringFormatRight);
             } else
             {
                 focusRectangle = new RectangleF(posL, posT, 83, lineSize);
-                ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRight);
                 focusRectangle = new RectangleF(posL, posT, 145, lineSize);
-                ev.Graphics.DrawString(stari[2], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                ev.Graphics.DrawString(stari[2], drawFont, drawBrush, focusRectangle, stringFormatRight);
             }
             
             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-            ev.Graphics.DrawString(stari[3], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+            ev.Graphics.DrawString(stari[3], drawFont, drawBrush, focusRectangle, stringFormatRight);
 
 
             i++;
@@ -236,7 +236,7 @@ namespace ixvinix
                     // The unit of measure found by seekJM for the item name is appended after a
                     // slash.
                     _nazivart = _nazivart + "/" + myVar.seekJM(_nazivart);
-                    ev.Graphics.DrawString(_nazivart, drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
+                    ev.Graphics.DrawString(_nazivart, drawFont, drawBrush, focusRectangle, stringFormatLeft);
 
                     stari = null;
                     // Item number lines are split on a single space, unlike the rest of the
@@ -254,16 +254,16 @@ namespace ixvinix
                     if (myClass.paperSize == 80)
                     {
                         focusRectangle = new RectangleF(posL, posT, 103, lineSize);
-                        ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                        ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatRight);
                         focusRectangle = new RectangleF(posL, posT, 191, lineSize);
-                        ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                        ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRight);
                     } else
                     {
                         focusRectangle = new RectangleF(posL, posT, 83, lineSize);
-                        ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                        ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatRight);
                         // On narrow paper the quantity column ends at 145, as in the heading row above.
                         focusRectangle = new RectangleF(posL, posT, 145, lineSize);
-                        ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                        ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRight);
                     }
                     
                     
@@ -272,7 +272,7 @@ namespace ixvinix
                     try
                     {
                         focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-                        ev.Graphics.DrawString(stari[2], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                        ev.Graphics.DrawString(stari[2], drawFont, drawBrush, focusRectangle, stringFormatRight);
                     }
                     catch
                     {
@@ -316,8 +316,8 @@ namespace ixvinix
                                 starirta.Add(r);
                         }
                         stari = starirta.ToArray();
-                        ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
-                        ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                        ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
+                        ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRight);
                     } else
                     {
                         i = ll;
@@ -342,8 +342,8 @@ namespace ixvinix
                                 starirta.Add(r);
                         }
                         stari = starirta.ToArray();
-                        ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
-                        ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                        ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
+                        ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRight);
                     }
                     else
                     {
@@ -353,7 +353,7 @@ namespace ixvinix
                         {
                             posT += 15;
                             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-                            ev.Graphics.DrawString("Повраћај:", drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
+                            ev.Graphics.DrawString("Повраћај:", drawFont, drawBrush, focusRectangle, stringFormatLeft);
 
                             double _wtf = 0;
                             // Any database or conversion failure leaves the label printed with no
@@ -401,7 +401,7 @@ namespace ixvinix
                                 // Every payment method counts. Example: cash 1000, card 0, total
                                 // 850 gives 150.00 printed with N2 in the current culture.
                                 _wtf = (_Cash + _Card + _Check + _Voucher + _Other + _Mobile_Money + _Wire_Transfer) - _ukupno;
-                                ev.Graphics.DrawString(_wtf.ToString("N2"), drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                                ev.Graphics.DrawString(_wtf.ToString("N2"), drawFont, drawBrush, focusRectangle, stringFormatRight);
                             }
                             catch
                             {
@@ -471,22 +471,22 @@ namespace ixvinix
                     stari = starirta.ToArray();
 
                     focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-                    ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
+                    ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
                     if (myClass.paperSize == 80)
                     {
                         focusRectangle = new RectangleF(posL, posT, 103, lineSize);
-                        ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                        ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRight);
                         focusRectangle = new RectangleF(posL, posT, 191, lineSize);
-                        ev.Graphics.DrawString(stari[2], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                        ev.Graphics.DrawString(stari[2], drawFont, drawBrush, focusRectangle, stringFormatRight);
                     } else
                     {
                         focusRectangle = new RectangleF(posL, posT, 83, lineSize);
-                        ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                        ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRight);
                         focusRectangle = new RectangleF(posL, posT, 131, lineSize);
-                        ev.Graphics.DrawString(stari[2], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                        ev.Graphics.DrawString(stari[2], drawFont, drawBrush, focusRectangle, stringFormatRight);
                     }
                     focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-                    ev.Graphics.DrawString(stari[3], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                    ev.Graphics.DrawString(stari[3], drawFont, drawBrush, focusRectangle, stringFormatRight);
 
                 }
                 else
@@ -515,8 +515,8 @@ namespace ixvinix
             stari = starirta.ToArray();
             posT += 15;
             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-            ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
-            ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+            ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
+            ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRight);
             i++;
             posT += 15;
             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
@@ -540,18 +540,18 @@ namespace ixvinix
             {
                 posT += 15;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-                ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
-                ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
+                ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRight);
             }
             else
             {
                 posT += 15;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-                ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
+                ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
 
                 posT += 15;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-                ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
+                ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeft);
             }
                 
             stari = null;
@@ -568,17 +568,17 @@ namespace ixvinix
             {
                 posT += 15;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-                ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
-                ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
+                ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRight);
             }
             else
             {
                 posT += 15;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-                ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
+                ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
                 posT += 15;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-                ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
+                ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeft);
             }
             
  
@@ -596,17 +596,17 @@ namespace ixvinix
             {
                 posT += 15;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-                ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
-                ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeftHeader);
+                ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
+                ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRight);
             }
             else
             {
                 posT += 15;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-                ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
+                ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
                 posT += 15;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-                ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRightHeader);
+                ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeft);
             }
             
             
@@ -696,7 +696,7 @@ namespace ixvinix
                 }
             }
 
-            drawFont.Dispose(); drawBrush.Dispose(); fontPeople.Dispose(); brushPeople.Dispose(); prviRed.Dispose(); fontGL.Dispose(); brushGL.Dispose(); newImage.Dispose(); strFormat.Dispose(); stringFormatHeader.Dispose(); stringFormatRightHeader.Dispose(); stringFormatLeftHeader.Dispose(); imageQR.Dispose(); imageQRRotate.Dispose(); qrCode.Dispose(); qrCodeData.Dispose(); qrGenerator.Dispose();
+            drawFont.Dispose(); drawBrush.Dispose(); fontPeople.Dispose(); brushPeople.Dispose(); prviRed.Dispose(); fontGL.Dispose(); brushGL.Dispose(); newImage.Dispose(); strFormat.Dispose(); stringFormatHeader.Dispose(); stringFormatLeft.Dispose(); stringFormatRight.Dispose(); imageQR.Dispose(); imageQRRotate.Dispose(); qrCode.Dispose(); qrCodeData.Dispose(); qrGenerator.Dispose();
         }
     }
 }
