@@ -91,12 +91,12 @@ namespace ixvinix
 
             posT += 15;
             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
-            string klb = "Артикли";
+            string oznakaArtikli = "Артикли";
 
             int i = 0;
             // ij is the index of the "Артикли" line. The header loop covers lines 1 to ij - 2, so
             // the header block ends two lines before that marker.
-            int ij = myVar.seekEleInArr(jnal, klb);
+            int ij = myVar.seekEleInArr(jnal, oznakaArtikli);
             for (int ik = 1; ik < ij - 1; ik++)
             {
                 posT += 15;
@@ -355,7 +355,7 @@ namespace ixvinix
                             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                             ev.Graphics.DrawString("Повраћај:", drawFont, drawBrush, focusRectangle, stringFormatLeft);
 
-                            double _wtf = 0;
+                            double povracaj = 0;
                             // Any database or conversion failure leaves the label printed with no
                             // amount.
                             try
@@ -400,8 +400,8 @@ namespace ixvinix
                                 if ((_Other + _Mobile_Money + _Voucher + _Check + _Card + _Cash + _Wire_Transfer) == 0) _Cash = _ukupno;
                                 // Every payment method counts. Example: cash 1000, card 0, total
                                 // 850 gives 150.00 printed with N2 in the current culture.
-                                _wtf = (_Cash + _Card + _Check + _Voucher + _Other + _Mobile_Money + _Wire_Transfer) - _ukupno;
-                                ev.Graphics.DrawString(_wtf.ToString("N2"), drawFont, drawBrush, focusRectangle, stringFormatRight);
+                                povracaj = (_Cash + _Card + _Check + _Voucher + _Other + _Mobile_Money + _Wire_Transfer) - _ukupno;
+                                ev.Graphics.DrawString(povracaj.ToString("N2"), drawFont, drawBrush, focusRectangle, stringFormatRight);
                             }
                             catch
                             {
