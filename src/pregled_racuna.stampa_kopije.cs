@@ -89,7 +89,7 @@ namespace ixvinix
             StringFormat stringFormatLeft = new StringFormat() { Alignment = StringAlignment.Near };
             StringFormat stringFormatRight = new StringFormat() { Alignment = StringAlignment.Far };
 
-            posT += 15;
+            posT += lineSize;
             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
             string oznakaArtikli = "Артикли";
 
@@ -99,7 +99,7 @@ namespace ixvinix
             int ij = myVar.seekEleInArr(jnal, oznakaArtikli);
             for (int ik = 1; ik < ij - 1; ik++)
             {
-                posT += 15;
+                posT += lineSize;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                 // Fields are separated by runs of two or more spaces. Splitting on a double space
                 // leaves empty entries, and those are dropped, so netos keeps only the real label
@@ -158,7 +158,7 @@ namespace ixvinix
 
 
 
-            posT += 15;
+            posT += lineSize;
             // From here i steps through ij - 1 (centred with '-'), ij, ij + 1 and then ij + 2, the
             // column heading row.
             i++;
@@ -177,12 +177,12 @@ namespace ixvinix
                 jnal[i] = jnal[i].Replace("-", "");
             }
             ev.Graphics.DrawString(myVar.centeredString(jnal[i], myClass.paperSize / 2 + mym, '-'), fontPeople, brushPeople, focusRectangle, stringFormatHeader);
-            posT += 15;
+            posT += lineSize;
             i++;
 
             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
             ev.Graphics.DrawString(jnal[i].Trim(), drawFont, drawBrush, focusRectangle, stringFormatLeft);
-            posT += 15;
+            posT += lineSize;
             i++;
 
             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
@@ -198,7 +198,7 @@ namespace ixvinix
             }
             stari = starirta.ToArray();
 
-            posT += 15;
+            posT += lineSize;
             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
             ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
             // Column right edges on 80 mm paper are 103, 191 and stampArea. On narrower paper they
@@ -230,7 +230,7 @@ namespace ixvinix
                 // any line shorter than five characters.
                 if (jnal[ik].Substring(0, 5) != "-----")
                 {
-                    posT += 15;
+                    posT += lineSize;
                     focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                     string _nazivart = jnal[ik].Trim();
                     // The unit of measure found by seekJM for the item name is appended after a
@@ -250,7 +250,7 @@ namespace ixvinix
                     }
                     stari = starirta.ToArray();
 
-                    posT += 15;
+                    posT += lineSize;
                     if (myClass.paperSize == 80)
                     {
                         focusRectangle = new RectangleF(posL, posT, 103, lineSize);
@@ -289,7 +289,7 @@ namespace ixvinix
             }
 
             // subtotal
-            posT += 15;
+            posT += lineSize;
             // i pointed at the last numbers line; this moves it to the dashed separator after the
             // items.
             i++;
@@ -306,7 +306,7 @@ namespace ixvinix
                 {
                     if (jnal[ll].Substring(0, 4) == "Укуп")
                     {
-                        posT += 15;
+                        posT += lineSize;
                         focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                         stari = Regex.Split(jnal[ll], "  ");
                         starirta = new List<string>();
@@ -332,7 +332,7 @@ namespace ixvinix
                     // and value.
                     if (jnal[ll].Substring(0, 8) != "========")
                     {
-                        posT += 15;
+                        posT += lineSize;
                         focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                         stari = Regex.Split(jnal[ll], "  ");
                         starirta = new List<string>();
@@ -351,7 +351,7 @@ namespace ixvinix
                         // from the local database rather than from the journal.
                         if (tmp_invoiceType == 2)
                         {
-                            posT += 15;
+                            posT += lineSize;
                             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                             ev.Graphics.DrawString("Повраћај:", drawFont, drawBrush, focusRectangle, stringFormatLeft);
 
@@ -415,11 +415,11 @@ namespace ixvinix
 
             }
 
-            posT += 15;
+            posT += lineSize;
             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
             ev.Graphics.DrawString(myVar.centeredString(jnal[i], myClass.paperSize / 2, '='), drawFont, drawBrush, focusRectangle, stringFormatHeader);
 
-            posT += 15;
+            posT += lineSize;
             i++;
 
             Font fontGL = new Font("Courier New", 12);
@@ -459,7 +459,7 @@ namespace ixvinix
             {
                 if (jnal[ii].Substring(0, 5) != "-----")
                 {
-                    posT += 15;
+                    posT += lineSize;
                     stari = null;
                     stari = Regex.Split(jnal[ii], "  ");
                     starirta = new List<string>();
@@ -499,7 +499,7 @@ namespace ixvinix
 
 
 
-            posT += 15;
+            posT += lineSize;
             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
             ev.Graphics.DrawString(myVar.centeredString(jnal[i], myClass.paperSize, '-'), drawFont, drawBrush, focusRectangle, stringFormatHeader);
             i++;
@@ -513,12 +513,12 @@ namespace ixvinix
                     starirta.Add(r);
             }
             stari = starirta.ToArray();
-            posT += 15;
+            posT += lineSize;
             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
             ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
             ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRight);
             i++;
-            posT += 15;
+            posT += lineSize;
             focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
             ev.Graphics.DrawString(myVar.centeredString(jnal[i], myClass.paperSize / 2, '='), drawFont, drawBrush, focusRectangle, stringFormatHeader);
 
@@ -538,18 +538,18 @@ namespace ixvinix
             // instead of 15.
             if (myClass.paperSize == 80)
             {
-                posT += 15;
+                posT += lineSize;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                 ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
                 ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRight);
             }
             else
             {
-                posT += 15;
+                posT += lineSize;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                 ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
 
-                posT += 15;
+                posT += lineSize;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                 ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeft);
             }
@@ -566,17 +566,17 @@ namespace ixvinix
             stari = starirta.ToArray();
             if (myClass.paperSize == 80)
             {
-                posT += 15;
+                posT += lineSize;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                 ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
                 ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRight);
             }
             else
             {
-                posT += 15;
+                posT += lineSize;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                 ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
-                posT += 15;
+                posT += lineSize;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                 ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeft);
             }
@@ -594,17 +594,17 @@ namespace ixvinix
             stari = starirta.ToArray();
             if (myClass.paperSize == 80)
             {
-                posT += 15;
+                posT += lineSize;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                 ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
                 ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatRight);
             }
             else
             {
-                posT += 15;
+                posT += lineSize;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                 ev.Graphics.DrawString(stari[0], drawFont, drawBrush, focusRectangle, stringFormatLeft);
-                posT += 15;
+                posT += lineSize;
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                 ev.Graphics.DrawString(stari[1], drawFont, drawBrush, focusRectangle, stringFormatLeft);
             }
@@ -621,7 +621,7 @@ namespace ixvinix
             Bitmap imageQR = qrCode.GetGraphic(20);
 
             Image imageQRRotate = (Bitmap)imageQR.Clone();
-            posT += 15;
+            posT += lineSize;
             i++;
             
             if (myClass.paperSize == 80)
@@ -629,7 +629,7 @@ namespace ixvinix
                 focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                 jnal[i] = jnal[i].Replace("=", "");
                 ev.Graphics.DrawString(myVar.centeredString(jnal[i], myClass.paperSize / 2 -6, '='), drawFont, drawBrush, focusRectangle, stringFormatHeader);
-                posT += 15;
+                posT += lineSize;
                 // The QR code is drawn at posT, and the text that follows moves down by its height
                 // plus 10.
                 ev.Graphics.DrawImage(imageQRRotate, 42, posT, 200, 200);
@@ -642,7 +642,7 @@ namespace ixvinix
                     posT += 30;
                     focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                     ev.Graphics.DrawString("Потпис купца ____________________________", drawFont, drawBrush, focusRectangle, stringFormatHeader);
-                    posT += 15;
+                    posT += lineSize;
                 }
 
                 
@@ -652,7 +652,7 @@ namespace ixvinix
                 // nothing is printed.
                 try
                 {
-                    posT += 15;
+                    posT += lineSize;
                     focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                     ev.Graphics.DrawString(myVar.centeredString(jnal[i], myClass.paperSize / 2 - 6, '='), drawFont, drawBrush, focusRectangle, stringFormatHeader);
                 }
@@ -684,7 +684,7 @@ namespace ixvinix
 
                 try
                 {
-                    posT += 15;
+                    posT += lineSize;
                     focusRectangle = new RectangleF(posL, posT, stampArea, lineSize);
                     // The pre-increment moves to the next footer line before it is read. If that
                     // line is missing, nothing is printed.
