@@ -33,11 +33,10 @@ namespace ixvinix
             // inch the layout is written in.
             ev.Graphics.PageUnit = GraphicsUnit.Point;
             ev.Graphics.ScaleTransform(0.72f, 0.72f);
-            string[] fromFile = new string[9999];
             // Journals are split on CRLF first; if that yields a single element the text is taken
             // to use bare LF, so a one-line journal is also split a second time, to the same
             // result.
-            fromFile = Regex.Split(journal, "\r\n");
+            string[] fromFile = Regex.Split(journal, "\r\n");
             if (fromFile.Length == 1)
             {
                 fromFile = Regex.Split(journal, "\n");
@@ -734,8 +733,7 @@ namespace ixvinix
                     }
                     catch { }
 
-                    string artika_id = "";
-                    artika_id = dr1["sifra"].ToString();
+                    string artika_id = dr1["sifra"].ToString();
 
                     // A code that fails the GTIN check is replaced by null; artika_id is not used
                     // further here.
@@ -804,7 +802,7 @@ namespace ixvinix
 
                 using (var conn = new SQLiteConnection(myClass.connStr))
                 {
-                    long i = Convert.ToInt64(dgItems.RowCount.ToString());
+                    long i = dgItems.RowCount;
                     double uk = 0;
                     // Refund total = sum of unit price (column 5) times absolute quantity (column
                     // 4) over the grid rows. Absolute values keep the total positive even when
@@ -896,8 +894,7 @@ namespace ixvinix
                 string query = string.Format("select * from racuni where id = '{0}'", selectDG);
                 conn.Open();
                 SQLiteCommand cmd = new SQLiteCommand(query, conn);
-                SQLiteDataReader dr = null;
-                dr = cmd.ExecuteReader();
+                SQLiteDataReader dr = cmd.ExecuteReader();
 
                 dr.Read();
                 // The id is read back from the receipt row so the item query receives the stored
