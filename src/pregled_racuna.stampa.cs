@@ -108,13 +108,13 @@ namespace ixvinix
             yPoint += heightRedRed;
             r = new System.Drawing.RectangleF(xPoint, yPoint, xMaxLen, heightRedRed);
 
-            string jmStr = "Артикли";
+            string oznakaArtikli = "Артикли";
             int j = 0;
             // Index of the "Артикли" line. The header loop stops two lines before it, and j is set
             // from the loop so the three lines after the header can be printed in order. If the
             // marker is not found, the returned value decides how many header lines print.
-            int indexOfJm = myVar.seekEleInArr(fromFile, jmStr);
-            for (int i = 1; i < indexOfJm - 1; i++)
+            int indeksArtikala = myVar.seekEleInArr(fromFile, oznakaArtikli);
+            for (int i = 1; i < indeksArtikala - 1; i++)
             {
                 yPoint += heightRedRed;
                 r = new System.Drawing.RectangleF(xPoint, yPoint, xMaxLen, heightRedRed);
@@ -178,11 +178,11 @@ namespace ixvinix
             j++;
             r = new System.Drawing.RectangleF(xPoint, yPoint, xMaxLen, heightRedRed);
 
-            // The dashes are removed from the marker line at indexOfJm itself, while the line
+            // The dashes are removed from the marker line at indeksArtikala itself, while the line
             // actually drawn is fromFile[j]. On 80 mm paper j should land on the marker so both
             // are the same line; on other paper the dashes are stripped from fromFile[j]
             // explicitly before re-padding.
-            fromFile[(indexOfJm)] = fromFile[(indexOfJm)].Replace("-", "");
+            fromFile[(indeksArtikala)] = fromFile[(indeksArtikala)].Replace("-", "");
             int whiteSpacePx = 2;
 
             if (myClass.paperSize != 80)
@@ -249,7 +249,7 @@ namespace ixvinix
             j++;
 
             //ispisi artikle
-            for (int i = (indexOfJm + 3); i < fromFile.Count(); i += 2)
+            for (int i = (indeksArtikala + 3); i < fromFile.Count(); i += 2)
             {
                 if (fromFile[i].Substring(0, 5) != "-----")
                 {
@@ -719,7 +719,7 @@ namespace ixvinix
 
                 while (dr1.Read())
                 {
-                    string selectedJM = dr1["oznaka_stope"].ToString();
+                    string oznakaStope = dr1["oznaka_stope"].ToString();
 
                     double kol = Math.Round(myVar.toDouble(dr1["kolicina"].ToString()), 3);
 
@@ -744,13 +744,13 @@ namespace ixvinix
                     // Cyrillic; otherwise every item is labelled "A".
                     if (myClass.production == 1)
                     {
-                        selectedJM = selectedJM.ToSerbianCyrilic();
+                        oznakaStope = oznakaStope.ToSerbianCyrilic();
                         _itms.Add(new Invoice.Item()
                         {
                             name = article_name,
                             quantity = kol.ToString(CultureInfo.InvariantCulture),
 
-                            labels = new string[] { selectedJM },
+                            labels = new string[] { oznakaStope },
 
                             unitPrice = Math.Round(myVar.toDouble(dr1["cena"].ToString()), 2).ToString(CultureInfo.InvariantCulture),
                             totalAmount = Math.Round(myVar.toDouble(dr1["ukupno"].ToString()), 2).ToString(CultureInfo.InvariantCulture)
