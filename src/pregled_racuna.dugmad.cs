@@ -160,8 +160,7 @@ namespace ixvinix
                     System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo("en-US");
                     ci.NumberFormat.NumberDecimalSeparator = ".";
 
-                    long invoiceForRefound = 0;
-                    invoiceForRefound = selectDG;
+                    long invoiceForRefound = selectDG;
 
                     String doAdmin = "";
                     bool getSelected = false;
@@ -340,7 +339,7 @@ namespace ixvinix
             if (MessageBox.Show("Odštampati da stornirate kompletan račun?", "ERacuni", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 // Full cancellation of the whole receipt.
-                long noviRedova = Convert.ToInt64(dgItems.RowCount.ToString());
+                long noviRedova = dgItems.RowCount;
                 kreirajTempTabelu();
                 bool getSelected = false;
                 System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo("en-US");
@@ -459,8 +458,8 @@ namespace ixvinix
             // E-FAKTURA
             if (selectDG > 0)
             {
-                // The returned value is not used further here.
-                string  qrno = eInvoiceClient.myEIinvoice(myVar.toInt64( selectDG.ToString() ) );
+                // The returned value is ignored.
+                eInvoiceClient.myEIinvoice(selectDG);
             }
         }
 
