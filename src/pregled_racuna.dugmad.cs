@@ -162,7 +162,7 @@ namespace ixvinix
 
                     long invoiceForRefound = selectDG;
 
-                    String doAdmin = "";
+                    String upiti = "";
                     bool getSelected = false;
                     using (SQLiteConnection myConnection = new SQLiteConnection(myClass.connStr))
                     {
@@ -192,7 +192,7 @@ namespace ixvinix
                                 // Each row of every invoice in the chain is copied with quantity 1
                                 // and with the row's own total as both price and line total, so
                                 // the rows of an invoice add up to that invoice's total.
-                                doAdmin += string.Format( ci ," insert into '{11}' (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba "+
+                                upiti += string.Format( ci ," insert into '{11}' (sifra, barCode, naziv, kolicina, porez, cena, ukupno, porezProc, idArt, id_p_stope, oznaka_stope, jm, roba "+
                                                     " ) values ( '{0}', '{1}', '{2}', {3}, '{4}', '{5}', '{6}', '{7}', '{8}', '{9}', '{10}', '{12}', '{13}'"+
                                                     "); ",
                                                                 escapeSql(myReader["sifra"].ToString()),            //-> [{0}] sifra
@@ -232,12 +232,12 @@ namespace ixvinix
                             }
                             else
                             {
-                                // All inserts collected in doAdmin run here as one multi-statement
+                                // All inserts collected in upiti run here as one multi-statement
                                 // command against the temp table named by serverName.
-                                myCommand = new SQLiteCommand(doAdmin, myConnection);
+                                myCommand = new SQLiteCommand(upiti, myConnection);
                                 myReader = myCommand.ExecuteReader();
                                 myReader.Close();
-                                Console.WriteLine( doAdmin );
+                                Console.WriteLine( upiti );
                                 myConnection.Close();
                                 break;
                             }
