@@ -182,8 +182,7 @@ namespace ixvinix {
             using (SQLiteConnection conn = new SQLiteConnection(myClass.connStr)) {
                 conn.Open();
                 SQLiteCommand comm = new SQLiteCommand("SELECT * FROM prefiksi", conn);
-                SQLiteDataReader reader = null;
-                reader = comm.ExecuteReader();
+                SQLiteDataReader reader = comm.ExecuteReader();
                 tip.Items.Clear();
                 tip.ResetText();
                 string st, nz;
