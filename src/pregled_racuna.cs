@@ -408,13 +408,8 @@ namespace ixvinix {
                     string gTIN = "";
                     if (!myVar.IsValidGtin(gTIN)) gTIN = null;
                     String oznaka = read["oznaka_stope"].ToString().ToUpper();
-                    string oznakaStope = oznaka;
-                    // totalAmount and txt are computed but not placed in any item; the items take
-                    // their amounts straight from ukupno times promil, rounded to 2 decimals.
-                    double totalAmount = Math.Round(myVar.vrednost_poreza(myVar.toDouble(read["ukupno"].ToString()), myVar.toDouble(read["porezProc"].ToString())) * promil, 2);
                     double quantity = 1;
                     string jm = "";
-                    string txt = "";
                     try {
                         // Substring(0, 32) on a shorter string throws, and the empty catch
                         // swallows it, so jm keeps its value here.
@@ -430,19 +425,15 @@ namespace ixvinix {
                         switch (oznaka.ToSerbianCyrilic()) {
                             case "Ђ":
                                 jm = "10: Аванс ";
-                                txt = "10: Аванс Ђ";
                                 break;
                             case "Е":
                                 jm = "11: Аванс ";
-                                txt = "11: Аванс Е";
                                 break;
                             case "Г":
                                 jm = "12: Аванс ";
-                                txt = "12: Аванс Г";
                                 break;
                             case "А":
                                 jm = "13: Аванс ";
-                                txt = "13: Аванс А";
                                 break;
                         }
                         // The label is converted to Serbian Cyrillic before it goes into the
@@ -470,33 +461,26 @@ namespace ixvinix {
                         switch (oznaka) {
                             case "Ж":
                                 jm = "10: Аванс ";
-                                txt = "10: Аванс Ж";
                                 break;
                             case "A":
                                 jm = "11: Аванс ";
-                                txt = "11: Аванс A";
                                 break;
                             case "T":
                                 jm = "12: Аванс ";
-                                txt = "12: Аванс T";
                                 break;
                             case "E":
                                 jm = "13: Аванс ";
-                                txt = "13: Аванс E";
                                 break;
                             case "B":
                                 jm = "13: Аванс ";
-                                txt = "13: Аванс B";
                                 break;
                             case "N":
                                 jm = "13: Аванс ";
-                                txt = "13: Аванс N";
                                 break;
                             // Any unlisted label in this branch falls back to the "11" advance
                             // name while still carrying its own label.
                             default:
                                 jm = "11: Аванс ";
-                                txt = "11: Аванс A";
                                 break;
                         }
                         invoice_Items.Add(new Invoice.Item() {
