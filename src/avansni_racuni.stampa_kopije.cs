@@ -32,11 +32,9 @@ namespace ixvinix
             // inch the layout is written in.
             ev.Graphics.PageUnit = GraphicsUnit.Point;
             ev.Graphics.ScaleTransform(0.72f, 0.72f);
-            string[] matches = new string[9999];
             // Journals saved with CRLF line endings split here. If only one element comes back,
-            // the text used bare LF, so it is split again on "\n". Any value assigned before this
-            // line is replaced.
-            matches = System.Text.RegularExpressions.Regex.Split(journal, "\r\n");
+            // the text used bare LF, so it is split again on "\n".
+            string[] matches = System.Text.RegularExpressions.Regex.Split(journal, "\r\n");
             if (matches.Length == 1)
             {
                 matches = System.Text.RegularExpressions.Regex.Split(journal, "\n");
