@@ -43,7 +43,7 @@ namespace ixvinix
             SolidBrush drawBrush = new SolidBrush(Color.Black);
             // A refund copy is detected by this marker anywhere in the journal. It adds the
             // customer signature line below the QR code, but only on 80 mm paper.
-            bool tmpK = matches.Any(s => s is string && s.Contains("КОПИЈА - РЕФУНДАЦИЈА"));
+            bool kopijaRefundacije = matches.Any(s => s is string && s.Contains("КОПИЈА - РЕФУНДАЦИЈА"));
             Font printFontKupac = new Font("Courier New", 10);
             SolidBrush drawBrushKupac = new SolidBrush(Color.Black);
             Font printFontQR = new Font("Courier New", 8);
@@ -597,7 +597,7 @@ namespace ixvinix
                 lastint++;
 
                 yPrintRectangle += 210;
-                if (tmpK)
+                if (kopijaRefundacije)
                 {
                     yPrintRectangle += 30;
                     printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
