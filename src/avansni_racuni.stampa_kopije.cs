@@ -93,7 +93,7 @@ namespace ixvinix
             StringFormat myStringAlignNear = new StringFormat() { Alignment = StringAlignment.Near };
             StringFormat myStringAlignFar = new StringFormat() { Alignment = StringAlignment.Far };
 
-            yPrintRectangle += 15;
+            yPrintRectangle += heightPrintRectangle;
             printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
             string nametmp = "Артикли";
             int lastint = 0;
@@ -107,7 +107,7 @@ namespace ixvinix
             // right-aligned instead.
             for (int i = 1; i < pointer - 1; i++)
             {
-                yPrintRectangle += 15;
+                yPrintRectangle += heightPrintRectangle;
                 printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
                 String[] stringarr = System.Text.RegularExpressions.Regex.Split(matches[i], "  ");
 
@@ -145,7 +145,7 @@ namespace ixvinix
                 }
                 lastint = i;
             };
-            yPrintRectangle += 15;
+            yPrintRectangle += heightPrintRectangle;
             // lastint now points just past the header block, at the separator line above the items
             // header.
             lastint++;
@@ -161,11 +161,11 @@ namespace ixvinix
                 matches[lastint] = matches[lastint].Replace("-", "");
             }
             ev.Graphics.DrawString(myVar.centeredString(matches[lastint], myClass.paperSize / 2 + dashLen, '-'), printFontKupac, drawBrushKupac, printRectangle, myStringAlignCenter);
-            yPrintRectangle += 15;
+            yPrintRectangle += heightPrintRectangle;
             lastint++;
             printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
             ev.Graphics.DrawString(matches[lastint].Trim(), printFont1, drawBrush, printRectangle, myStringAlignNear);
-            yPrintRectangle += 15;
+            yPrintRectangle += heightPrintRectangle;
             lastint++;
             printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
             ev.Graphics.DrawString(matches[lastint].Trim(), printFont1, drawBrush, printRectangle, myStringAlignNear);
@@ -181,7 +181,7 @@ namespace ixvinix
                     col1.Add(item);
             }
             strarr = col1.ToArray();
-            yPrintRectangle += 15;
+            yPrintRectangle += heightPrintRectangle;
             printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
             ev.Graphics.DrawString(strarr[0], printFont1, drawBrush, printRectangle, myStringAlignNear);
             if (myClass.paperSize == 80)
@@ -208,7 +208,7 @@ namespace ixvinix
             {
                 if (matches[i].Substring(0, 5) != "-----")
                 {
-                    yPrintRectangle += 15;
+                    yPrintRectangle += heightPrintRectangle;
                     printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
                     string tmpSifra = matches[i].Trim();
                     // The value from seekJM is appended to the item line after a slash.
@@ -222,7 +222,7 @@ namespace ixvinix
                             col2.Add(item);
                     }
                     strarr = col2.ToArray();
-                    yPrintRectangle += 15;
+                    yPrintRectangle += heightPrintRectangle;
                     if (myClass.paperSize == 80)
                     {
                         printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, 103, heightPrintRectangle);
@@ -258,7 +258,7 @@ namespace ixvinix
                 }
             }
 
-            yPrintRectangle += 15;
+            yPrintRectangle += heightPrintRectangle;
             lastint++;
             printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
             ev.Graphics.DrawString(myVar.centeredString(matches[lastint], myClass.paperSize, '-'), printFont1, drawBrush, printRectangle, myStringAlignCenter);
@@ -273,7 +273,7 @@ namespace ixvinix
                 {
                     if (matches[i].Substring(0, 4) == "Укуп")
                     {
-                        yPrintRectangle += 15;
+                        yPrintRectangle += heightPrintRectangle;
                         printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
                         strarr = System.Text.RegularExpressions.Regex.Split(matches[i], "  ");
                         var col3 = new List<string>();
@@ -302,7 +302,7 @@ namespace ixvinix
                 {
                     if (matches[i].Substring(0, 8) != "========")
                     {
-                        yPrintRectangle += 15;
+                        yPrintRectangle += heightPrintRectangle;
                         printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
                         strarr = System.Text.RegularExpressions.Regex.Split(matches[i], "  ");
                         var col3 = new List<string>();
@@ -322,7 +322,7 @@ namespace ixvinix
                         // database or parse failure leaves the label with no amount.
                         if (tmp_invoiceType == 2)
                         {
-                            yPrintRectangle += 15;
+                            yPrintRectangle += heightPrintRectangle;
                             printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
                             ev.Graphics.DrawString("Повраћај:", printFont1, drawBrush, printRectangle, myStringAlignNear);
                             double change = 0;
@@ -372,10 +372,10 @@ namespace ixvinix
                 }
             }
 
-            yPrintRectangle += 15;
+            yPrintRectangle += heightPrintRectangle;
             printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
             ev.Graphics.DrawString(myVar.centeredString(matches[lastint], myClass.paperSize / 2, '='), printFont1, drawBrush, printRectangle, myStringAlignCenter);
-            yPrintRectangle += 15;
+            yPrintRectangle += heightPrintRectangle;
             lastint++;
 
 
@@ -422,7 +422,7 @@ namespace ixvinix
             {
                 if (matches[i].Substring(0, 5) != "-----")
                 {
-                    yPrintRectangle += 15;
+                    yPrintRectangle += heightPrintRectangle;
                     strarr = null;
                     strarr = System.Text.RegularExpressions.Regex.Split(matches[i], "  ");
                     var col4 = new List<string>();
@@ -458,7 +458,7 @@ namespace ixvinix
                 }
             }
 
-            yPrintRectangle += 15;
+            yPrintRectangle += heightPrintRectangle;
             printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
             ev.Graphics.DrawString(myVar.centeredString(matches[lastint], myClass.paperSize, '-'), printFont1, drawBrush, printRectangle, myStringAlignCenter);
             lastint++;
@@ -473,14 +473,14 @@ namespace ixvinix
                     col5.Add(item);
             }
             strarr = col5.ToArray();
-            yPrintRectangle += 15;
+            yPrintRectangle += heightPrintRectangle;
             printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
 
             ev.Graphics.DrawString(strarr[0], printFont1, drawBrush, printRectangle, myStringAlignNear);
             ev.Graphics.DrawString(strarr[1], printFont1, drawBrush, printRectangle, myStringAlignFar);
             lastint++;
 
-            yPrintRectangle += 15;
+            yPrintRectangle += heightPrintRectangle;
             printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
             ev.Graphics.DrawString(myVar.centeredString(matches[lastint], myClass.paperSize / 2, '='), printFont1, drawBrush, printRectangle, myStringAlignCenter);
             strarr = null;
@@ -498,17 +498,17 @@ namespace ixvinix
             // an extra 15 units of height.
             if (myClass.paperSize == 80)
             {
-                yPrintRectangle += 15;
+                yPrintRectangle += heightPrintRectangle;
                 printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
                 ev.Graphics.DrawString(strarr[0], printFont1, drawBrush, printRectangle, myStringAlignNear);
                 ev.Graphics.DrawString(strarr[1], printFont1, drawBrush, printRectangle, myStringAlignFar);
             }
             else
             {
-                yPrintRectangle += 15;
+                yPrintRectangle += heightPrintRectangle;
                 printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
                 ev.Graphics.DrawString(strarr[0], printFont1, drawBrush, printRectangle, myStringAlignNear);
-                yPrintRectangle += 15;
+                yPrintRectangle += heightPrintRectangle;
                 printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
 
                 ev.Graphics.DrawString(strarr[1], printFont1, drawBrush, printRectangle, myStringAlignNear);
@@ -526,17 +526,17 @@ namespace ixvinix
             strarr = col7.ToArray();
             if (myClass.paperSize == 80)
             {
-                yPrintRectangle += 15;
+                yPrintRectangle += heightPrintRectangle;
                 printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
                 ev.Graphics.DrawString(strarr[0], printFont1, drawBrush, printRectangle, myStringAlignNear);
                 ev.Graphics.DrawString(strarr[1], printFont1, drawBrush, printRectangle, myStringAlignFar);
             }
             else
             {
-                yPrintRectangle += 15;
+                yPrintRectangle += heightPrintRectangle;
                 printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
                 ev.Graphics.DrawString(strarr[0], printFont1, drawBrush, printRectangle, myStringAlignNear);
-                yPrintRectangle += 15;
+                yPrintRectangle += heightPrintRectangle;
                 printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
 
                 ev.Graphics.DrawString(strarr[1], printFont1, drawBrush, printRectangle, myStringAlignNear);
@@ -553,17 +553,17 @@ namespace ixvinix
             strarr = col8.ToArray();
             if (myClass.paperSize == 80)
             {
-                yPrintRectangle += 15;
+                yPrintRectangle += heightPrintRectangle;
                 printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
                 ev.Graphics.DrawString(strarr[0], printFont1, drawBrush, printRectangle, myStringAlignNear);
                 ev.Graphics.DrawString(strarr[1], printFont1, drawBrush, printRectangle, myStringAlignFar);
             }
             else
             {
-                yPrintRectangle += 15;
+                yPrintRectangle += heightPrintRectangle;
                 printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
                 ev.Graphics.DrawString(strarr[0], printFont1, drawBrush, printRectangle, myStringAlignNear);
-                yPrintRectangle += 15;
+                yPrintRectangle += heightPrintRectangle;
                 printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
 
                 ev.Graphics.DrawString(strarr[1], printFont1, drawBrush, printRectangle, myStringAlignNear);
@@ -582,7 +582,7 @@ namespace ixvinix
 
 
 
-            yPrintRectangle += 15;
+            yPrintRectangle += heightPrintRectangle;
             lastint++;
             if (myClass.paperSize == 80)
             {
@@ -590,7 +590,7 @@ namespace ixvinix
                 matches[lastint] = matches[lastint].Replace("=", "");
                 ev.Graphics.DrawString(myVar.centeredString(matches[lastint], myClass.paperSize / 2 - 6, '='), printFont1, drawBrush, printRectangle, myStringAlignCenter);
 
-                yPrintRectangle += 15;
+                yPrintRectangle += heightPrintRectangle;
                 // On 80 mm paper the QR code follows the running y position. 210 units are
                 // reserved below it before the optional signature line and the closing line.
                 ev.Graphics.DrawImage(qrCodeImage, 42, yPrintRectangle, 200, 200);
@@ -602,14 +602,14 @@ namespace ixvinix
                     yPrintRectangle += 30;
                     printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
                     ev.Graphics.DrawString("Потпис купца ____________________________", printFont1, drawBrush, printRectangle, myStringAlignCenter);
-                    yPrintRectangle += 15;
+                    yPrintRectangle += heightPrintRectangle;
                 }
 
                 // The final closing line may not exist in the journal. An index past the end is
                 // ignored.
                 try
                 {
-                    yPrintRectangle += 15;
+                    yPrintRectangle += heightPrintRectangle;
                     printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
                     ev.Graphics.DrawString(myVar.centeredString(matches[lastint], myClass.paperSize / 2 - 6, '='), printFont1, drawBrush, printRectangle, myStringAlignCenter);
                 }
@@ -639,7 +639,7 @@ namespace ixvinix
                 ev.Graphics.DrawString(myVar.centeredString(matches[lastint], myClass.paperSize / 2 - 6, '='), printFont1, drawBrush, printRectangle, myStringAlignCenter);
                 try
                 {
-                    yPrintRectangle += 15;
+                    yPrintRectangle += heightPrintRectangle;
                     printRectangle = new RectangleF(xPrintRectangle, yPrintRectangle, widthPrintRectangle, heightPrintRectangle);
                     // The pre-increment moves to the line after the centred '=' line. A journal
                     // that ends earlier is ignored by the catch.
