@@ -26,10 +26,9 @@ namespace ixvinix
             // inch the layout is written in.
             ev.Graphics.PageUnit = GraphicsUnit.Point;
             ev.Graphics.ScaleTransform(0.72f, 0.72f);
-            // The array size is irrelevant because Regex.Split replaces it. Splitting on CRLF
+            // Splitting on CRLF
             // first and falling back to LF handles journals with either line ending.
-            string[] racunLinija = new string[9999];
-            racunLinija = System.Text.RegularExpressions.Regex.Split(journal, "\r\n");
+            string[] racunLinija = System.Text.RegularExpressions.Regex.Split(journal, "\r\n");
             if (racunLinija.Length == 1)
             {
                 racunLinija = System.Text.RegularExpressions.Regex.Split(journal, "\n");
