@@ -647,8 +647,7 @@ namespace ixvinix
                     // Names longer than 35 characters are cut to 35. Shorter names make Substring
                     // throw and are kept whole.
                     try { itemName = itemName.Substring(0, 35); } catch { }
-                    string sifraArtikla = "";
-                    sifraArtikla = sqlite_datareader["sifra"].ToString();
+                    string sifraArtikla = sqlite_datareader["sifra"].ToString();
                     // Only codes that pass the GTIN check are sent. Any other code is cleared to
                     // null.
                     if (!myVar.IsValidGtin(sifraArtikla)) sifraArtikla = null;
