@@ -754,7 +754,7 @@ namespace ixvinix
         /// </summary>
         private bool proveri_mladji()
         {
-            bool greska = false;
+            bool slobodan = false;
             using (SQLiteConnection sqlite_conn = new SQLiteConnection(myClass.connStr))
             {
                 string queryStr = string.Format("select * from racuni where id = {0}", selectDG);
@@ -770,10 +770,10 @@ namespace ixvinix
                 cmd.Parameters.AddWithValue("invNum", invNum);
                 sqlite_datareader = cmd.ExecuteReader();
                 if (!sqlite_datareader.HasRows)
-                    greska = true;
+                    slobodan = true;
                 sqlite_datareader.Close();
             }
-            return greska;
+            return slobodan;
         }
 
         /// <summary>
@@ -782,7 +782,7 @@ namespace ixvinix
         /// </summary>
         private bool proveri_refundacije()
         {
-            bool greska = false;
+            bool slobodan = false;
             using (SQLiteConnection sqlite_conn = new SQLiteConnection(myClass.connStr))
             {
                 string queryStr = string.Format("select * from racuni where id = {0}", selectDG);
@@ -800,10 +800,10 @@ namespace ixvinix
                 sqlite_datareader = cmd.ExecuteReader();
                 if (!sqlite_datareader.HasRows)
                 {
-                    greska = true;
+                    slobodan = true;
                 }
             }
-            return greska;
+            return slobodan;
         }
 
 
