@@ -174,7 +174,7 @@ namespace ixvinix
                         var cena = 0.0;
                         try
                         {
-                            // Column 5 is the returned quantity; any cell that cannot be parsed is
+                            // Column 5 is the price; any cell that cannot be parsed is
                             // counted as 0.
                             cena = this.myVar.toDouble(this.dgItems.Rows[i].Cells[5].Value.ToString());
                         }
@@ -318,10 +318,10 @@ namespace ixvinix
                         var cnt1 = this.myVar.toInt(this.dgItems.RowCount.ToString());
                         for (var i = 0; i < cnt1; i++)
                         {
-                            var cena = 0.0;
+                            var kolicina = 0.0;
                             try
                             {
-                                cena = this.myVar.toDouble(this.dgItems.Rows[i].Cells[3].Value.ToString());
+                                kolicina = this.myVar.toDouble(this.dgItems.Rows[i].Cells[3].Value.ToString());
                             }
                             catch
                             {
@@ -349,7 +349,7 @@ namespace ixvinix
 
                             // Same cap as when printing, so the refund panel only opens when at
                             // least one row still has a nonzero quantity after capping.
-                            if (kol > cena) kol = cena; // ako je zadato veća količina od dozvoljene, ponudi maksimalnu količinu
+                            if (kol > kolicina) kol = kolicina; // ako je zadato veća količina od dozvoljene, ponudi maksimalnu količinu
 
                             if (kol != 0)
                             {
@@ -420,10 +420,10 @@ namespace ixvinix
 
                     for (var i = 0; i < cnt; i++)
                     {
-                        var cena = 0.0;
+                        var kolicina = 0.0;
                         try
                         {
-                            cena = this.myVar.toDouble(this.dgItems.Rows[i].Cells[3].Value.ToString());
+                            kolicina = this.myVar.toDouble(this.dgItems.Rows[i].Cells[3].Value.ToString());
                         }
                         catch
                         {
@@ -443,9 +443,9 @@ namespace ixvinix
                         // The quantity asked for is capped at column 3 of the row, so no line can
                         // refund more than that value allows; with 5 asked and 3 allowed, 3 is
                         // used.
-                        if (kol > cena)
+                        if (kol > kolicina)
                         {
-                            kol = cena; // ako je zadato veća količina od dozvoljene, ponudi maksimalnu količinu
+                            kol = kolicina; // ako je zadato veća količina od dozvoljene, ponudi maksimalnu količinu
                         }
 
                         // Rows with zero quantity are skipped; newFlag stays false when every row
@@ -678,10 +678,10 @@ namespace ixvinix
                 cultureInfo.NumberFormat.NumberDecimalSeparator = ".";
                 for (var i = 0; i < cnt; i++)
                 {
-                    var cena = 0.0;
+                    var kolicina = 0.0;
                     try
                     {
-                        cena = this.myVar.toDouble(this.dgItems.Rows[i].Cells[3].Value.ToString());
+                        kolicina = this.myVar.toDouble(this.dgItems.Rows[i].Cells[3].Value.ToString());
                     }
                     catch
                     {
@@ -697,9 +697,9 @@ namespace ixvinix
                     }
 
                     var id_st_racuna = this.dgItems.Rows[i].Cells[0].Value.ToString();
-                    if (kol > cena)
+                    if (kol > kolicina)
                     {
-                        kol = cena; // ako je zadato veća količina od dozvoljene, ponudi maksimalnu količinu
+                        kol = kolicina; // ako je zadato veća količina od dozvoljene, ponudi maksimalnu količinu
                     }
 
                     if (kol != 0)
