@@ -225,7 +225,7 @@ namespace ixvinix
                     dr.Close();
 
                     var izKase = 0.0;
-                    var iKes = 0.0;
+                    var izKartice = 0.0;
                     var isCek = 0.0;
                     var isVirman = 0.0;
                     var isVaucer = 0.0;
@@ -263,7 +263,7 @@ namespace ixvinix
                                                                         && dr["ponistenje"].ToString() == "0")
                                 {
                                     izKase += this.myVar.toDouble(dr["_CashDat"].ToString());
-                                    iKes += this.myVar.toDouble(dr["_CardDat"].ToString());
+                                    izKartice += this.myVar.toDouble(dr["_CardDat"].ToString());
                                     isCek += this.myVar.toDouble(dr["_CheckDat"].ToString());
                                     isVirman += this.myVar.toDouble(dr["_Wire_TransferDat"].ToString());
                                     isMobilni += this.myVar.toDouble(dr["_Mobile_MoneyDat"].ToString());
@@ -287,7 +287,7 @@ namespace ixvinix
                                                                         && dr["ponistenje"].ToString() == "0")
                                 {
                                     izKase += this.myVar.toDouble(dr["_CashDat"].ToString());
-                                    iKes += this.myVar.toDouble(dr["_CardDat"].ToString());
+                                    izKartice += this.myVar.toDouble(dr["_CardDat"].ToString());
                                     isCek += this.myVar.toDouble(dr["_CheckDat"].ToString());
                                     isVirman += this.myVar.toDouble(dr["_Wire_TransferDat"].ToString());
                                     isMobilni += this.myVar.toDouble(dr["_Mobile_MoneyDat"].ToString());
@@ -303,7 +303,7 @@ namespace ixvinix
 
                     }
 
-                    this.iznos_kartica.Text = iKes.ToString();
+                    this.iznos_kartica.Text = izKartice.ToString();
                     this.iznos_gotovina.Text = izKase.ToString();
                     this.iznos_cek.Text = isCek.ToString();
                     this.iznos_virman.Text = isVirman.ToString();
@@ -312,7 +312,7 @@ namespace ixvinix
                     var hasQuantity = false;
                     // The refund total is the sum of every payment method, including mobile and
                     // other, even though those two have no text box of their own.
-                    var downLimit = iKes + izKase + isCek + isVirman + isVaucer + isOstalo + isMobilni;
+                    var downLimit = izKartice + izKase + isCek + isVirman + isVaucer + isOstalo + isMobilni;
                     try
                     {
                         var cnt1 = this.myVar.toInt(this.dgItems.RowCount.ToString());
