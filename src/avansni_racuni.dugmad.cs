@@ -167,7 +167,7 @@ namespace ixvinix
                 {
                     // This loop adds price times quantity into tmpOsnovica, but nothing after it
                     // reads that sum.
-                    var cnt = Convert.ToInt64(this.dgItems.RowCount.ToString());
+                    var cnt = this.dgItems.RowCount;
                     var tmpOsnovica = 0.0;
                     for (var i = 0; i < cnt; i++)
                     {
@@ -671,7 +671,7 @@ namespace ixvinix
         {
             if (MessageBox.Show("Odštampati da stornirate kompletan račun?", "ERacuni", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                var cnt = Convert.ToInt64(this.dgItems.RowCount.ToString());
+                var cnt = this.dgItems.RowCount;
                 this.kreirajTempTabelu();
                 var newFlag = false;
                 var cultureInfo = new CultureInfo("en-US");
@@ -809,7 +809,7 @@ namespace ixvinix
             {
                 // A selected receipt's id is passed to create the electronic invoice; the returned
                 // id is not used here.
-                var id_eInvoice = this.EInvoice.myEIinvoice(this.myVar.toInt64(this.selectDG.ToString()));
+                var id_eInvoice = this.EInvoice.myEIinvoice(this.selectDG);
             }
         }
 
