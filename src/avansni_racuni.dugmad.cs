@@ -24,7 +24,7 @@ namespace ixvinix
         /// <returns>true/false</returns>
         private bool isRefundation()
         {
-            bool retVar = false; ;
+            bool retVar = false;
 
             using (var conn = new SQLiteConnection(myClass.connStr))
             {
@@ -78,7 +78,7 @@ namespace ixvinix
         /// <returns></returns>
         private bool isCopy()
         {
-            bool retVar = false; ;
+            bool retVar = false;
 
             using (var conn = new SQLiteConnection(myClass.connStr))
             {
