@@ -524,8 +524,7 @@ namespace ixvinix
                     cultureInfo.NumberFormat.NumberDecimalSeparator = ".";
                     // The first pass reads the selected receipt itself; later passes read the
                     // receipt it references.
-                    var next_id_rac = 0L;
-                    next_id_rac = this.selectDG;
+                    var next_id_rac = this.selectDG;
                     var query = "";
                     var newFlag = false;
 
