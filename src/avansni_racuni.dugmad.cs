@@ -31,9 +31,8 @@ namespace ixvinix
                 var query = string.Format("select * from racuni where id = {0}", this.selectDG);
                 conn.Open();
                 var cmd = new SQLiteCommand(query, conn);
-                SQLiteDataReader dr = null;
 
-                dr = cmd.ExecuteReader();
+                SQLiteDataReader dr = cmd.ExecuteReader();
                 dr.Read();
 
                 int transactionType = 0;
@@ -85,9 +84,8 @@ namespace ixvinix
                 var query = string.Format("select * from racuni where id = {0}", this.selectDG);
                 conn.Open();
                 var cmd = new SQLiteCommand(query, conn);
-                SQLiteDataReader dr = null;
 
-                dr = cmd.ExecuteReader();
+                SQLiteDataReader dr = cmd.ExecuteReader();
                 dr.Read();
 
                 int invoiceType = 0;
@@ -205,8 +203,7 @@ namespace ixvinix
                     conn.Open();
                     var query = string.Format("select * from racuni_view where id = {0}", this.selectDG);
                     var cmd = new SQLiteCommand(query, conn);
-                    SQLiteDataReader dr = null;
-                    dr = cmd.ExecuteReader();
+                    SQLiteDataReader dr = cmd.ExecuteReader();
                     dr.Read();
 
                     this.labelRacun.Text = "Datum i vreme izdavanja računa: " + dr["datum"];
@@ -400,8 +397,7 @@ namespace ixvinix
                     conn.Open();
                     var query = string.Format("select * from racuni where  id = {0}", this.selectDG);
                     var cmd = new SQLiteCommand(query, conn);
-                    SQLiteDataReader dr = null;
-                    dr = cmd.ExecuteReader();
+                    SQLiteDataReader dr = cmd.ExecuteReader();
                     dr.Read();
                     invoice_type = this.myVar.toInt(dr["invoiceType"].ToString());
                     dr.Close();
@@ -458,8 +454,7 @@ namespace ixvinix
                                 var query = "select * from st_racuni where id = @id";
                                 var cmd = new SQLiteCommand(query, conn);
                                 cmd.Parameters.AddWithValue("@id", id_st_racuna);
-                                SQLiteDataReader dr = null;
-                                dr = cmd.ExecuteReader();
+                                SQLiteDataReader dr = cmd.ExecuteReader();
                                 dr.Read();
 
                                 // The quantity is formatted with the en-US culture and the dot
@@ -504,8 +499,7 @@ namespace ixvinix
                             conn.Open();
                             var query = string.Format("select * from racuni where  id = {0}", this.selectDG);
                             var cmd = new SQLiteCommand(query, conn);
-                            SQLiteDataReader dr = null;
-                            dr = cmd.ExecuteReader();
+                            SQLiteDataReader dr = cmd.ExecuteReader();
                             dr.Read();
                             type = this.myVar.toInt(dr["invoiceType"].ToString());
                             invoice_type = type;
@@ -538,8 +532,7 @@ namespace ixvinix
                         {
                             var query2 = string.Format("select * from racuni where id = {0}", next_id_rac);
                             var cmd2 = new SQLiteCommand(query2, conn);
-                            SQLiteDataReader dr = null;
-                            dr = cmd2.ExecuteReader();
+                            SQLiteDataReader dr = cmd2.ExecuteReader();
                             dr.Read();
                             var ref_next_doc_number = dr["referentDocumentNumber"].ToString();
                             dr.Close();
@@ -622,8 +615,7 @@ namespace ixvinix
                             conn.Open();
                             var typeQuery = string.Format("select * from racuni where  id = {0}", this.selectDG);
                             var cmd = new SQLiteCommand(typeQuery, conn);
-                            SQLiteDataReader dr = null;
-                            dr = cmd.ExecuteReader();
+                            SQLiteDataReader dr = cmd.ExecuteReader();
                             dr.Read();
                             type = this.myVar.toInt(dr["invoiceType"].ToString());
                             invoice_type = type;
@@ -709,8 +701,7 @@ namespace ixvinix
                             var query = "select * from st_racuni where id = @id";
                             var cmd = new SQLiteCommand(query, conn);
                             cmd.Parameters.AddWithValue("@id", id_st_racuna);
-                            SQLiteDataReader dr = null;
-                            dr = cmd.ExecuteReader();
+                            SQLiteDataReader dr = cmd.ExecuteReader();
                             dr.Read();
 
                             // This full cancellation copies each line's original quantity and
@@ -752,8 +743,7 @@ namespace ixvinix
                         conn.Open();
                         var query = string.Format("select * from racuni where  id = {0}", this.selectDG);
                         var cmd = new SQLiteCommand(query, conn);
-                        SQLiteDataReader dr = null;
-                        dr = cmd.ExecuteReader();
+                        SQLiteDataReader dr = cmd.ExecuteReader();
                         dr.Read();
                         type = this.myVar.toInt(dr["invoiceType"].ToString());
                         dr.Close();
@@ -783,9 +773,8 @@ namespace ixvinix
                 var query = string.Format("select * from racuni where id = {0} ", this.selectDG);
                 conn.Open();
                 var cmd = new SQLiteCommand(query, conn);
-                SQLiteDataReader dr = null;
 
-                dr = cmd.ExecuteReader();
+                SQLiteDataReader dr = cmd.ExecuteReader();
                 dr.Read();
 
                 refund_type = this.myVar.toInt(dr["transactionType"].ToString());
