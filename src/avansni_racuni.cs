@@ -582,7 +582,6 @@ namespace ixvinix
                     // advance line are equal.
                     var quan = 1.0000;
                     string jm = "";
-                    string porez = "";
 
                     // polje DEskricpions je ograaničeno na 35 karaktera
                     try
@@ -597,14 +596,14 @@ namespace ixvinix
 
                     if (myClass.production == 1)
                     {
-                        // A label with no case here leaves jm and porez empty, so the line goes
+                        // A label with no case here leaves jm empty, so the line goes
                         // out with an empty name.
                         switch (lable)
                         {
-                            case "Ђ": jm = "10: Аванс "; porez = "10: Аванс Ђ"; break;
-                            case "Е": jm = "11: Аванс "; porez = "11: Аванс Е"; break;
-                            case "Г": jm = "12: Аванс "; porez = "12: Аванс Г"; break;
-                            case "А": jm = "13: Аванс "; porez = "13: Аванс А"; break;
+                            case "Ђ": jm = "10: Аванс "; break;
+                            case "Е": jm = "11: Аванс "; break;
+                            case "Г": jm = "12: Аванс "; break;
+                            case "А": jm = "13: Аванс "; break;
                             default: break;
                         }
                         // The production branch sends the label in Cyrillic script, and the other
@@ -645,15 +644,15 @@ namespace ixvinix
 
                         switch (lable)
                         {
-                            case "Ж": jm = "10: Аванс "; porez = "10: Аванс Ж"; break;
-                            case "A": jm = "11: Аванс "; porez = "11: Аванс A"; break;
-                            case "T": jm = "12: Аванс "; porez = "12: Аванс T"; break;
-                            case "E": jm = "13: Аванс "; porez = "13: Аванс E"; break;
-                            case "B": jm = "13: Аванс "; porez = "13: Аванс B"; break;
-                            case "N": jm = "13: Аванс "; porez = "13: Аванс N"; break;
+                            case "Ж": jm = "10: Аванс "; break;
+                            case "A": jm = "11: Аванс "; break;
+                            case "T": jm = "12: Аванс "; break;
+                            case "E": jm = "13: Аванс "; break;
+                            case "B": jm = "13: Аванс "; break;
+                            case "N": jm = "13: Аванс "; break;
                             // In this branch any label not listed still produces a line, with the
                             // same name as label "A".
-                            default: jm = "11: Аванс "; porez = "11: Аванс A"; break;
+                            default: jm = "11: Аванс "; break;
                         }
 
                         // The label is converted to Latin script so it matches the non-production
