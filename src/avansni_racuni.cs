@@ -268,8 +268,7 @@ namespace ixvinix
                 conn.Open();
 
                 SQLiteCommand cmd = new SQLiteCommand("SELECT * FROM prefiksi", conn);
-                SQLiteDataReader reader = null;
-                reader = cmd.ExecuteReader();
+                SQLiteDataReader reader = cmd.ExecuteReader();
 
                 InvoiceTypeBox.Items.Clear();
                 InvoiceTypeBox.ResetText();
