@@ -26,8 +26,7 @@ namespace ixvinix
             // inch the layout is written in.
             ev.Graphics.PageUnit = GraphicsUnit.Point;
             ev.Graphics.ScaleTransform(0.72f, 0.72f);
-            // Splitting on CRLF
-            // first and falling back to LF handles journals with either line ending.
+            // Splitting on CRLF first and falling back to LF handles journals with either line ending.
             string[] racunLinija = System.Text.RegularExpressions.Regex.Split(journal, "\r\n");
             if (racunLinija.Length == 1)
             {
